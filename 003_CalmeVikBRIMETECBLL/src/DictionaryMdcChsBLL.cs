@@ -1,0 +1,78 @@
+using System;
+using System.Data;
+
+using CalmeVik.BRIMETEC.DAL;
+using CalmeVik.BRIMETEC.Model;
+
+namespace CalmeVik.BRIMETEC.BLL
+{
+    public class DictionaryMdcChsBLL
+    {
+        DictionaryMdcChsDAL dictionaryMdcDAL = new DictionaryMdcChsDAL();
+
+        /// <summary>
+        /// 获取字典中药数据
+        /// </summary>
+        /// <returns></returns>
+        public DataTable GetDictionaryMdcChs()
+        {
+            return dictionaryMdcDAL.GetDictionaryMdcChs();
+        }
+        /// <summary>
+        /// 增量取最新药品字典数据。
+        /// </summary>
+        /// <returns></returns>
+        public DataTable GetNewDictionaryMdcChs()
+        {
+            return dictionaryMdcDAL.GetNewDictionaryMdcChs();
+        }
+
+        public int Update(DictionaryMdcChs dictionaryMdc)
+        {
+            return dictionaryMdcDAL.Update(dictionaryMdc);
+        }
+        public int Insert(DictionaryMdcChs dictionaryMdc)
+        {
+            return dictionaryMdcDAL.Insert(dictionaryMdc);
+        }
+        public int Delete(int id)
+        {
+            return dictionaryMdcDAL.Delete(id);
+        }
+        public DataTable GetGetDictionaryMdcChsByChsCode(string chsCode)
+        {
+            return dictionaryMdcDAL.GetGetDictionaryMdcChsByChsCode(chsCode);
+        }
+        /// <summary>
+        /// 取药品字典最大编码值
+        /// </summary>
+        /// <returns></returns>
+        public int GetDictionaryMdcChsMaxNo()
+        {
+            DataTable dt = dictionaryMdcDAL.GetDictionaryMdcChsMaxNo();
+            System.Int32 maxNo = System.Convert.ToInt32(dt.Rows[0]["MaxNo"]);
+            return maxNo;
+        }
+        /// <summary>
+        /// 判断药品是否存在 通过药品名称、规格、生产地、生产厂家单位来判断
+        /// </summary>
+        /// <param name="name"></param>
+        /// <param name="standards"></param>
+        /// <param name="productionAreaCode"></param>
+        /// <param name="unitCode"></param>
+        /// <returns></returns>
+        public bool IsExistDictionaryMdcChs(string name, string standards, string productionAreaCode, string unitCode)
+        {
+            DataTable dt = dictionaryMdcDAL.IsExistDictionaryMdcChs(name, standards, productionAreaCode, unitCode);
+            if (dt.Rows.Count > 0)
+            {
+                return true;
+            }
+            else {
+                return false;
+            
+            }
+           
+        }
+    }
+}

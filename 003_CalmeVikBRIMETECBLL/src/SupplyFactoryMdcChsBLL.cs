@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+
+using CalmeVik.BRIMETEC.DAL;
+using CalmeVik.BRIMETEC.Model;
+namespace CalmeVik.BRIMETEC.BLL
+{
+    public class SupplyFactoryMdcChsBLL
+
+    {
+        SupplyFactoryMdcChsDAL supplyFactoryMdcDAL = new SupplyFactoryMdcChsDAL();
+        /// <summary>
+        /// 新增药品指定供应多厂家对应关系
+        /// </summary>
+        /// <param name="sfMdc">药品指定供应多厂家对应关系</param>
+        /// <returns></returns>
+        public int Insert(SupplyFactoryMdc sfMdc) 
+        {
+            return supplyFactoryMdcDAL.Insert(sfMdc);
+
+        }
+        /// <summary>
+        /// 药品指定供应多厂家对应关系
+        /// </summary>
+        /// <param name="sfMdc">药品指定供应多厂家对应关系实体</param>
+        /// <returns></returns>
+        public int Update(SupplyFactoryMdc sfMdc)
+        {
+            return supplyFactoryMdcDAL.Update(sfMdc);
+        }
+        /// <summary>
+        /// 清空药品指定供应多厂家对应关系表数据
+        /// </summary>
+        /// <returns></returns>
+        public int Delete()
+        {
+            return supplyFactoryMdcDAL.Delete();
+        }
+        /// <summary>
+        /// 根据指定条件删除药品指定供应多厂家对应关系表数据
+        /// </summary>
+        /// <param name="strSqlWhere">Sql条件</param>
+        /// <returns></returns>
+        public int Delete(string strSqlWhere)
+        {
+            return supplyFactoryMdcDAL.Delete(strSqlWhere);
+        }
+        /// <summary>
+        /// 取药品指定供应多厂家对应关系表数据
+        /// </summary>
+        /// <returns></returns>
+        public DataTable Select()
+        {
+            return supplyFactoryMdcDAL.Select();
+        }
+        public bool IsExistSupplyFactory(String SupplyFactoryCode) {
+            DataTable dt = supplyFactoryMdcDAL.Select(string.Format(" where  SupplyFactoryCode ='{0}'", (SupplyFactoryCode ?? "").Replace("'", "''")));
+            if (dt.Rows.Count > 0)
+            {
+                return true;
+            }
+            else {
+                return false;
+            }
+
+        }
+    }
+}
