@@ -1,0 +1,4 @@
+using Xunit;
+
+// SQLHelper keeps one static connection, so test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
