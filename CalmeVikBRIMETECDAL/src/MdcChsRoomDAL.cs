@@ -1,0 +1,268 @@
+using System;
+using System.Data;
+using CalmeVik.BRIMETEC.DAL.Properties;
+using CalmeVik.BRIMETEC.DBUtility;
+using CalmeVik.BRIMETEC.Model;
+
+namespace CalmeVik.BRIMETEC.DAL
+{
+    /// <summary>
+    /// 中药库药品（MdcChsRoom）数据访问
+    /// A where text handed in is an extra condition pasted after the query's own one, e.g.
+    /// " and ChsCode like 'DG%'"; an empty text adds nothing.
+    /// </summary>
+    public class MdcChsRoomDAL
+    {
+        /// <summary>
+        /// The stock columns come from the batches: Count is the sum over all of them, prices,
+        /// supplier, price tier, location and date from the latest one.
+        /// </summary>
+        internal const string SelectView =
+            "SELECT (select Name from BaseInfo Where (MdsType='Z' and NodeType='FL' and Code=MdcChsRoom.TypeCode)) as Type,"
+            + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=MdcChsRoom.UnitCode)) as Unit,"
+            + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=MdcChsRoom.ProductionAreaCode)) as ProductionArea,"
+            + " (select Name from BaseInfo Where (MdsType='X' and NodeType='SC' and Code=MdcChsRoom.ProductionFactoryCode)) as ProductionFactory,"
+            + " (select top 1 InPrice from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as InPrice,"
+            + " (select top 1 OutPrice from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as OutPrice,"
+            + " (select top 1 PriceCode from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as PriceCode,"
+            + " (select top 1 Location from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as Location,"
+            + " (select top 1 InStorageDate from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as InStorageDate,"
+            + " (select top 1 SupplyFactoryCode from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as SupplyFactoryCode,"
+            + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=(select top 1 SupplyFactoryCode from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc))) as SupplyFactory,"
+            + " (select iif(IsNull(sum(Count)),0,sum(Count)) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID) as [Count],"
+            + " ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,ProductionFactoryCode,MinStorage,MaxStorage,"
+            + "IsFraction,IsDiscount,IsUnSell,FractionBase,Discount FROM MdcChsRoom ";
+
+        internal const string Stock = "(select iif(IsNull(sum(Count)),0,sum(Count)) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID)";
+
+        // 警示条件：库存过少、已出完、未定价、超出最大库存、已停用
+        private const string LittleMdc = " where IsUnSell=0 and " + Stock + "<MinStorage";
+        private const string NotInStorage = " where IsUnSell=0 and " + Stock + "=0";
+        private const string NoPrice = " where IsUnSell=0 and (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0";
+        private const string NoMinStorage = " where IsUnSell=0 and " + Stock + ">MaxStorage";
+        private const string Stop = " where IsUnSell<>0";
+
+        #region 药品导出Excel
+        public DataTable ToMdcRoomExcel(string where)
+        {
+            SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
+            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1 " + where + " order by TypeCode,ID");
+        }
+        #endregion
+
+        #region 药品警示
+        public DataTable GetZLittleMdc()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + LittleMdc + " order by TypeCode,ID");
+        }
+        public DataTable GetZNotInStorage()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + NotInStorage + " order by TypeCode,ID");
+        }
+        public DataTable GetZNoPrice()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + NoPrice + " order by TypeCode,ID");
+        }
+        public DataTable GetZNoMinStorage()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + NoMinStorage + " order by TypeCode,ID");
+        }
+        public DataTable GetZStop()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + Stop + " order by TypeCode,ID");
+        }
+        public DataTable GetZLittleMdcCount()
+        {
+            return SQLHelper.ExecuteDataTable("select count(*) from MdcChsRoom" + LittleMdc);
+        }
+        public DataTable GetZNotInStorageCount()
+        {
+            return SQLHelper.ExecuteDataTable("select count(*) from MdcChsRoom" + NotInStorage);
+        }
+        public DataTable GetZNoPriceCount()
+        {
+            return SQLHelper.ExecuteDataTable("select count(*) from MdcChsRoom" + NoPrice);
+        }
+        public DataTable GetZNoMinStorageCount()
+        {
+            return SQLHelper.ExecuteDataTable("select count(*) from MdcChsRoom" + NoMinStorage);
+        }
+        public DataTable GetStopCount()
+        {
+            return SQLHelper.ExecuteDataTable("select count(*) from MdcChsRoom" + Stop);
+        }
+        #endregion
+
+        public DataTable GetInStorageByChsCode(string chsCode)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where ChsCode like ? order by ChsCode,ID", ChsParameters.Of(chsCode + "%"));
+        }
+
+        public DataTable GetInStorageByID(string id)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where ID=?", ChsParameters.Of(id));
+        }
+
+        /// <summary>
+        /// 批次管理：库存上下限、拆零、折扣及停售
+        /// </summary>
+        public int Update_BatchMng(MdcChsRoom mdcRoom)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text,
+                "update MdcChsRoom set MinStorage=?,MaxStorage=?,IsFraction=?,IsDiscount=?,IsUnSell=?,FractionBase=?,Discount=? where ID=?",
+                ChsParameters.Of(mdcRoom.MinStorage, mdcRoom.MaxStorage, mdcRoom.IsFraction, mdcRoom.IsDiscount, mdcRoom.IsUnSell,
+                    mdcRoom.FractionBase, mdcRoom.Discount, mdcRoom.ID));
+        }
+
+        #region 获取无库存上下限的药品(返回ID)
+        public DataTable GetNoStorageRange(string typeCode, string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where MinStorage=0 and MaxStorage=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+        }
+        public DataTable GetNoStorageRange(string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where MinStorage=0 and MaxStorage=0 " + where + " order by ID");
+        }
+        #endregion
+
+        #region 获取未声明拆零药品(返回ID)
+        public DataTable GetNoFraction(string typeCode, string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsFraction=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+        }
+        public DataTable GetNoFraction(string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsFraction=0 " + where + " order by ID");
+        }
+        #endregion
+
+        #region 未设置出售价格的药品(返回ID)
+        public DataTable GetNoOutPrice(string typeCode, string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+        }
+        public DataTable GetNoOutPrice(string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0 " + where + " order by ID");
+        }
+        #endregion
+
+        #region 未声明出售药品(返回ID)
+        public DataTable GetUnSell(string typeCode, string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsUnSell<>0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+        }
+        public DataTable GetUnSell(string where)
+        {
+            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsUnSell<>0 " + where + " order by ID");
+        }
+        #endregion
+
+        /// <summary>
+        /// 最大ID（列 MaxID；空表为空值）
+        /// </summary>
+        public DataTable GetMaxID()
+        {
+            return SQLHelper.ExecuteDataTable("select max(ID) as MaxID from MdcChsRoom");
+        }
+
+        #region 药品库表操作
+        public DataTable GetMdcChsRoom(string where)
+        {
+            SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
+            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1 " + where + " order by TypeCode,ID");
+        }
+
+        public DataTable GetMdcChsRoom(string typeCode, string where)
+        {
+            SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
+            return SQLHelper.ExecuteDataTable(SelectView + " where TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+        }
+
+        /// <summary>
+        /// 出售信息：总库存及最新批次的价格
+        /// </summary>
+        public DataTable GetSell(string id)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where ID=?", ChsParameters.Of(id));
+        }
+
+        /// <summary>
+        /// 出售信息：指定批次的库存及价格
+        /// </summary>
+        public DataTable GetBatchSell(string barCode, DateTime inDate)
+        {
+            return SQLHelper.ExecuteDataTable(
+                "SELECT MdcChsRoom.ID,Name,Standards,"
+                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=MdcChsRoom.UnitCode)) as Unit,"
+                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=MdcChsRoom.ProductionAreaCode)) as ProductionArea,"
+                + " InPrice,OutPrice,[Count],UnitCode,IsDiscount,IsFraction,FractionBase,InStorageDate,PriceCode,Location,Discount,IsUnSell"
+                + " FROM MdcChsRoom INNER JOIN MdcChsBatch ON MdcChsRoom.ID=MdcChsBatch.ID where MdcChsBatch.ID=? and InStorageDate=?",
+                ChsParameters.Of(barCode, inDate));
+        }
+
+        public DataTable GetMdcChsRoomByChsCode(string chsCode)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where ChsCode like ? order by ChsCode,ID", ChsParameters.Of(chsCode + "%"));
+        }
+
+        public int Insert(MdcChsRoom mdcRoom)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text,
+                "insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,MinStorage,MaxStorage,"
+                + "IsFraction,IsDiscount,IsUnSell,FractionBase,Discount,ProductionFactoryCode) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                ChsParameters.Of(mdcRoom.ID, mdcRoom.TypeCode, mdcRoom.Name, mdcRoom.ChsCode, mdcRoom.UnitCode, mdcRoom.Standards,
+                    mdcRoom.ProductionAreaCode, mdcRoom.MinStorage, mdcRoom.MaxStorage, mdcRoom.IsFraction, mdcRoom.IsDiscount,
+                    mdcRoom.IsUnSell, mdcRoom.FractionBase, mdcRoom.Discount, mdcRoom.ProductionFactoryCode));
+        }
+
+        public int Update(MdcChsRoom mdcRoom)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text,
+                "update MdcChsRoom set TypeCode=?,Name=?,ChsCode=?,UnitCode=?,Standards=?,ProductionAreaCode=?,MinStorage=?,MaxStorage=?,"
+                + "IsFraction=?,IsDiscount=?,IsUnSell=?,FractionBase=?,Discount=?,ProductionFactoryCode=? where ID=?",
+                ChsParameters.Of(mdcRoom.TypeCode, mdcRoom.Name, mdcRoom.ChsCode, mdcRoom.UnitCode, mdcRoom.Standards,
+                    mdcRoom.ProductionAreaCode, mdcRoom.MinStorage, mdcRoom.MaxStorage, mdcRoom.IsFraction, mdcRoom.IsDiscount,
+                    mdcRoom.IsUnSell, mdcRoom.FractionBase, mdcRoom.Discount, mdcRoom.ProductionFactoryCode, mdcRoom.ID));
+        }
+
+        /// <summary>
+        /// 修改药品的说明信息（分类、名称、编码、单位、规格、产地、生产厂商）
+        /// </summary>
+        public int UpdateInfo(MdcChsRoom mdcRoom)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text,
+                "update MdcChsRoom set TypeCode=?,Name=?,ChsCode=?,UnitCode=?,Standards=?,ProductionAreaCode=?,ProductionFactoryCode=? where ID=?",
+                ChsParameters.Of(mdcRoom.TypeCode, mdcRoom.Name, mdcRoom.ChsCode, mdcRoom.UnitCode, mdcRoom.Standards,
+                    mdcRoom.ProductionAreaCode, mdcRoom.ProductionFactoryCode, mdcRoom.ID));
+        }
+
+        public int Delete(string id)
+        {
+            return SQLHelper.ExecuteNonQuery(CommandType.Text, "delete from MdcChsRoom where ID=?", ChsParameters.Of(id));
+        }
+
+        public int Delete()
+        {
+            return SQLHelper.ExecuteNonQuery("delete from MdcChsRoom");
+        }
+
+        public DataTable GetMdcChsRoomByCode(string id)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where ID=?", ChsParameters.Of(id));
+        }
+
+        /// <summary>
+        /// 入库计划药品信息：未停售的药品
+        /// </summary>
+        public DataTable GetInPlanRoom()
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where IsUnSell=0 order by TypeCode,ID");
+        }
+        public DataTable GetInPlanRoom(string typeCode)
+        {
+            return SQLHelper.ExecuteDataTable(SelectView + " where IsUnSell=0 and TypeCode=? order by ID", ChsParameters.Of(typeCode));
+        }
+        #endregion
+    }
+}
