@@ -161,28 +161,28 @@ namespace CalmeVik.BRIMETEC.DAL
         }
 
         /// <summary>
-        /// 进库单查询；sqlWhere 为附加条件，如 " and Name like '%归%'"
+        /// 进库单查询；sqlWhere 为不带 where 的条件，如 "Name like '%归%'"，空串时不过滤
         /// </summary>
         public DataTable FindInChsStorage(string sqlWhere)
         {
             SQLHelper.SetOpenDBTime(Settings.Default.InChsStorageHistoryTime);
-            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1 " + sqlWhere + " order by InStorageDate desc,ChsMdcID");
+            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1" + ChsParameters.And(sqlWhere) + " order by InStorageDate desc,ChsMdcID");
         }
 
-        #region 当前批次备份：临时表 InChsStorageHistoryCurBatch
+        #region 当前批次备份：临时表 InChsStorageHistoryTemp
         public int BackUpCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("select * into InChsStorageHistoryCurBatch from InChsStorageHistory");
+            return SQLHelper.ExecuteNonQuery("select * into InChsStorageHistoryTemp from InChsStorageHistory");
         }
 
         public int RestoreCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("insert into InChsStorageHistory select * from InChsStorageHistoryCurBatch");
+            return SQLHelper.ExecuteNonQuery("insert into InChsStorageHistory select * from InChsStorageHistoryTemp");
         }
 
         public int DropCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("drop table InChsStorageHistoryCurBatch");
+            return SQLHelper.ExecuteNonQuery("drop table InChsStorageHistoryTemp");
         }
         #endregion
     }

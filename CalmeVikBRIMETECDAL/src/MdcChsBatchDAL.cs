@@ -147,11 +147,11 @@ namespace CalmeVik.BRIMETEC.DAL
         }
 
         /// <summary>
-        /// 批次查询；where 为附加条件，如 " and ID='00000001'"
+        /// 批次查询；where 为不带 where 的条件，如 "ID='00000001'"，空串时不过滤
         /// </summary>
         public DataTable FindChsBatch(string where)
         {
-            return SQLHelper.ExecuteDataTable(SelectBatch + " where 1=1 " + where + " order by ID,InStorageDate");
+            return SQLHelper.ExecuteDataTable(SelectBatch + " where 1=1" + ChsParameters.And(where) + " order by ID,InStorageDate");
         }
     }
 }

@@ -14,20 +14,20 @@ namespace CalmeVik.BRIMETEC.DAL
             + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=MdcChsInVouchers.SupplyFactoryCode)) as SupplyFactory,"
             + " VoucherNo,InWorker,VoucherDate,IsIn,InStorageTypeCode,[Memo] FROM MdcChsInVouchers ";
 
-        #region 当前批次备份：临时表 MdcChsInVouchersCurBatch
+        #region 当前批次备份：临时表 MdcChsInVouchersTemp
         public int BackUpCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("select * into MdcChsInVouchersCurBatch from MdcChsInVouchers");
+            return SQLHelper.ExecuteNonQuery("select * into MdcChsInVouchersTemp from MdcChsInVouchers");
         }
 
         public int RestoreCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("insert into MdcChsInVouchers select * from MdcChsInVouchersCurBatch");
+            return SQLHelper.ExecuteNonQuery("insert into MdcChsInVouchers select * from MdcChsInVouchersTemp");
         }
 
         public int DropCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("drop table MdcChsInVouchersCurBatch");
+            return SQLHelper.ExecuteNonQuery("drop table MdcChsInVouchersTemp");
         }
         #endregion
 

@@ -113,20 +113,20 @@ namespace CalmeVik.BRIMETEC.DAL
                     mdcMaintenance.Memo, mdcMaintenance.ID));
         }
 
-        #region 当前批次备份：临时表 MdcChsMaintenanceCurBatch
+        #region 当前批次备份：临时表 MdcChsMaintenanceTemp
         public int BackUpCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("select * into MdcChsMaintenanceCurBatch from MdcChsMaintenance");
+            return SQLHelper.ExecuteNonQuery("select * into MdcChsMaintenanceTemp from MdcChsMaintenance");
         }
 
         public int RestoreCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("insert into MdcChsMaintenance select * from MdcChsMaintenanceCurBatch");
+            return SQLHelper.ExecuteNonQuery("insert into MdcChsMaintenance select * from MdcChsMaintenanceTemp");
         }
 
         public int DropCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("drop table MdcChsMaintenanceCurBatch");
+            return SQLHelper.ExecuteNonQuery("drop table MdcChsMaintenanceTemp");
         }
         #endregion
 

@@ -67,20 +67,20 @@ namespace CalmeVik.BRIMETEC.DAL
                 ChsParameters.Of(chsMdcID, value));
         }
 
-        #region 当前批次备份：临时表 MdcChsPriceCurBatch
+        #region 当前批次备份：临时表 MdcChsPriceTemp
         public int BackUpCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("select * into MdcChsPriceCurBatch from MdcChsPrice");
+            return SQLHelper.ExecuteNonQuery("select * into MdcChsPriceTemp from MdcChsPrice");
         }
 
         public int RestoreCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("insert into MdcChsPrice select * from MdcChsPriceCurBatch");
+            return SQLHelper.ExecuteNonQuery("insert into MdcChsPrice select * from MdcChsPriceTemp");
         }
 
         public int DropCurBatch()
         {
-            return SQLHelper.ExecuteNonQuery("drop table MdcChsPriceCurBatch");
+            return SQLHelper.ExecuteNonQuery("drop table MdcChsPriceTemp");
         }
         #endregion
     }

@@ -8,8 +8,8 @@ namespace CalmeVik.BRIMETEC.DAL
 {
     /// <summary>
     /// 中药库药品（MdcChsRoom）数据访问
-    /// A where text handed in is an extra condition pasted after the query's own one, e.g.
-    /// " and ChsCode like 'DG%'"; an empty text adds nothing.
+    /// A where text handed in is a condition without where or and, e.g. "ChsCode like 'DG%'",
+    /// added to the query's own one; an empty text adds nothing.
     /// </summary>
     public class MdcChsRoomDAL
     {
@@ -29,24 +29,41 @@ namespace CalmeVik.BRIMETEC.DAL
             + " (select top 1 InStorageDate from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as InStorageDate,"
             + " (select top 1 SupplyFactoryCode from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc) as SupplyFactoryCode,"
             + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='GY' and Code=(select top 1 SupplyFactoryCode from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc))) as SupplyFactory,"
-            + " (select iif(IsNull(sum(Count)),0,sum(Count)) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID) as [Count],"
+            + " " + Stock + " as [Count],"
             + " ID,TypeCode,Name,ChsCode,UnitCode,Standards,ProductionAreaCode,ProductionFactoryCode,MinStorage,MaxStorage,"
             + "IsFraction,IsDiscount,IsUnSell,FractionBase,Discount FROM MdcChsRoom ";
 
+        /// <summary>
+        /// 出售所用的药品及批次信息；count 为库存列的表达式
+        /// </summary>
+        private static string SelectSell(string count)
+        {
+            return "SELECT MdcChsRoom.ID,Name,Standards,"
+                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=MdcChsRoom.UnitCode)) as Unit,"
+                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=MdcChsRoom.ProductionAreaCode)) as ProductionArea,"
+                + " " + count + " as [Count],InPrice,OutPrice,UnitCode,IsDiscount,IsFraction,FractionBase,InStorageDate,PriceCode,Location,"
+                + "Discount,IsUnSell,SupplyFactoryCode FROM MdcChsRoom INNER JOIN MdcChsBatch ON MdcChsRoom.ID=MdcChsBatch.ID";
+        }
+
         internal const string Stock = "(select iif(IsNull(sum(Count)),0,sum(Count)) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID)";
 
-        // 警示条件：库存过少、已出完、未定价、超出最大库存、已停用
+        // 警示条件：库存少于最小库存、库存已出完、无价格、未设最小库存、已停用
         private const string LittleMdc = " where IsUnSell=0 and " + Stock + "<MinStorage";
         private const string NotInStorage = " where IsUnSell=0 and " + Stock + "=0";
-        private const string NoPrice = " where IsUnSell=0 and (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0";
-        private const string NoMinStorage = " where IsUnSell=0 and " + Stock + ">MaxStorage";
+        private const string NoPrice = " where IsUnSell=0 and (select count(*) from MdcChsPrice where MdcChsPrice.ChsMdcID=MdcChsRoom.ID and PriceValue>0)=0";
+        private const string NoMinStorage = " where IsUnSell=0 and MinStorage<=0";
         private const string Stop = " where IsUnSell<>0";
+
+        private const string NoStorageRange = " where IsUnSell=0 and (MinStorage<=0 or MaxStorage<=0)";
+        private const string NoFraction = " where IsUnSell=0 and IsFraction=0";
+        private const string NoOutPrice = " where IsUnSell=0 and (select top 1 OutPrice from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID order by InStorageDate desc)=0";
+        private const string UnSell = " where " + Stock + "<=0";
 
         #region 药品导出Excel
         public DataTable ToMdcRoomExcel(string where)
         {
             SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
-            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1 " + where + " order by TypeCode,ID");
+            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1" + ChsParameters.And(where) + " order by TypeCode,ID");
         }
         #endregion
 
@@ -114,47 +131,47 @@ namespace CalmeVik.BRIMETEC.DAL
                     mdcRoom.FractionBase, mdcRoom.Discount, mdcRoom.ID));
         }
 
-        #region 获取无库存上下限的药品(返回ID)
+        #region 获取未设库存上下限的药品
         public DataTable GetNoStorageRange(string typeCode, string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where MinStorage=0 and MaxStorage=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+            return SQLHelper.ExecuteDataTable(SelectView + NoStorageRange + " and TypeCode=?" + ChsParameters.And(where) + " order by ID", ChsParameters.Of(typeCode));
         }
         public DataTable GetNoStorageRange(string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where MinStorage=0 and MaxStorage=0 " + where + " order by ID");
+            return SQLHelper.ExecuteDataTable(SelectView + NoStorageRange + ChsParameters.And(where) + " order by TypeCode,ID");
         }
         #endregion
 
-        #region 获取未声明拆零药品(返回ID)
+        #region 获取未声明拆零药品
         public DataTable GetNoFraction(string typeCode, string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsFraction=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+            return SQLHelper.ExecuteDataTable(SelectView + NoFraction + " and TypeCode=?" + ChsParameters.And(where) + " order by ID", ChsParameters.Of(typeCode));
         }
         public DataTable GetNoFraction(string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsFraction=0 " + where + " order by ID");
+            return SQLHelper.ExecuteDataTable(SelectView + NoFraction + ChsParameters.And(where) + " order by TypeCode,ID");
         }
         #endregion
 
-        #region 未设置出售价格的药品(返回ID)
+        #region 未设置出售价格的药品
         public DataTable GetNoOutPrice(string typeCode, string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+            return SQLHelper.ExecuteDataTable(SelectView + NoOutPrice + " and TypeCode=?" + ChsParameters.And(where) + " order by ID", ChsParameters.Of(typeCode));
         }
         public DataTable GetNoOutPrice(string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where (select count(*) from MdcChsBatch where MdcChsBatch.ID=MdcChsRoom.ID and OutPrice<>0)=0 " + where + " order by ID");
+            return SQLHelper.ExecuteDataTable(SelectView + NoOutPrice + ChsParameters.And(where) + " order by TypeCode,ID");
         }
         #endregion
 
-        #region 未声明出售药品(返回ID)
+        #region 已无库存的药品（AdjustData 删除其批次）
         public DataTable GetUnSell(string typeCode, string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsUnSell<>0 and TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+            return SQLHelper.ExecuteDataTable(SelectView + UnSell + " and TypeCode=?" + ChsParameters.And(where) + " order by ID", ChsParameters.Of(typeCode));
         }
         public DataTable GetUnSell(string where)
         {
-            return SQLHelper.ExecuteDataTable("select ID from MdcChsRoom where IsUnSell<>0 " + where + " order by ID");
+            return SQLHelper.ExecuteDataTable(SelectView + UnSell + ChsParameters.And(where) + " order by TypeCode,ID");
         }
         #endregion
 
@@ -170,21 +187,22 @@ namespace CalmeVik.BRIMETEC.DAL
         public DataTable GetMdcChsRoom(string where)
         {
             SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
-            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1 " + where + " order by TypeCode,ID");
+            return SQLHelper.ExecuteDataTable(SelectView + " where 1=1" + ChsParameters.And(where) + " order by TypeCode,ID");
         }
 
         public DataTable GetMdcChsRoom(string typeCode, string where)
         {
             SQLHelper.SetOpenDBTime(Settings.Default.MdcChsRoomTime);
-            return SQLHelper.ExecuteDataTable(SelectView + " where TypeCode=? " + where + " order by ID", ChsParameters.Of(typeCode));
+            return SQLHelper.ExecuteDataTable(SelectView + " where TypeCode=?" + ChsParameters.And(where) + " order by ID", ChsParameters.Of(typeCode));
         }
 
         /// <summary>
-        /// 出售信息：总库存及最新批次的价格
+        /// 出售信息：总库存，价格等取最先出售的（最早入库的）批次
         /// </summary>
         public DataTable GetSell(string id)
         {
-            return SQLHelper.ExecuteDataTable(SelectView + " where ID=?", ChsParameters.Of(id));
+            return SQLHelper.ExecuteDataTable(SelectSell(Stock) + " where MdcChsBatch.ID=? and InStorageDate=(select min(InStorageDate) from MdcChsBatch b where b.ID=MdcChsRoom.ID)",
+                ChsParameters.Of(id));
         }
 
         /// <summary>
@@ -192,12 +210,7 @@ namespace CalmeVik.BRIMETEC.DAL
         /// </summary>
         public DataTable GetBatchSell(string barCode, DateTime inDate)
         {
-            return SQLHelper.ExecuteDataTable(
-                "SELECT MdcChsRoom.ID,Name,Standards,"
-                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='DW' and Code=MdcChsRoom.UnitCode)) as Unit,"
-                + " (select Name from BaseInfo Where (MdsType='Z' and NodeType='CD' and Code=MdcChsRoom.ProductionAreaCode)) as ProductionArea,"
-                + " InPrice,OutPrice,[Count],UnitCode,IsDiscount,IsFraction,FractionBase,InStorageDate,PriceCode,Location,Discount,IsUnSell"
-                + " FROM MdcChsRoom INNER JOIN MdcChsBatch ON MdcChsRoom.ID=MdcChsBatch.ID where MdcChsBatch.ID=? and InStorageDate=?",
+            return SQLHelper.ExecuteDataTable(SelectSell("MdcChsBatch.[Count]") + " where MdcChsBatch.ID=? and InStorageDate=?",
                 ChsParameters.Of(barCode, inDate));
         }
 
