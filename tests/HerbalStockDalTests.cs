@@ -25,7 +25,7 @@ namespace CalmeVik.BRIMETEC.Tests
 
         public HerbalStockDalTests()
         {
-            TestDb.Open();
+            TestDb.Create();
         }
 
         MdcChsRoom Item(string id, string name, int minStorage, bool unSell)
