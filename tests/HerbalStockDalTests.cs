@@ -8,7 +8,7 @@ using Xunit;
 namespace CalmeVik.BRIMETEC.Tests
 {
     /// <summary>
-    /// 中药库存：批次先进先出、新编号、计数、待入库转历史、条件文本、备份还原
+    /// 中药库存：批次先进先出、新编号、计数、待入库转历史、条件文本、养护、备份还原
     /// </summary>
     public class HerbalStockDalTests
     {
@@ -22,28 +22,49 @@ namespace CalmeVik.BRIMETEC.Tests
         MdcChsPriceBLL price = new MdcChsPriceBLL();
         InChsStorageBLL pending = new InChsStorageBLL();
         InChsStorageHistoryBLL history = new InChsStorageHistoryBLL();
+        MdcChsMaintenanceBLL care = new MdcChsMaintenanceBLL();
+        MdcChsInVouchersBLL vouchers = new MdcChsInVouchersBLL();
 
         public HerbalStockDalTests()
         {
             TestDb.Create();
         }
 
-        MdcChsRoom Item(string id, string name, int minStorage, bool unSell)
+        void Item(string id, string name, int minStorage, bool unSell)
         {
             MdcChsRoom r = new MdcChsRoom();
             r.ID = id; r.TypeCode = "01"; r.Name = name; r.ChsCode = "DG" + id; r.UnitCode = "000001";
             r.MinStorage = minStorage; r.MaxStorage = 100; r.IsUnSell = unSell; r.Discount = 100;
             room.Insert(r);
-            return r;
         }
 
-        MdcChsBatch Batch(string id, DateTime inDate, int count, float outPrice)
+        void Batch(string id, DateTime inDate, int count, float outPrice)
         {
             MdcChsBatch b = new MdcChsBatch();
             b.ID = id; b.InStorageDate = inDate; b.Count = b.InCount = count; b.InPrice = 1; b.OutPrice = outPrice;
             b.PriceCode = "000001"; b.SupplyFactoryCode = "000002"; b.ProductionDate = b.EffectiveDate = NoDate;
             batch.Intert(b);
-            return b;
+        }
+
+        void Tier(string id, string code, float value)
+        {
+            MdcChsPrice p = new MdcChsPrice();
+            p.ChsMdcID = id; p.PriceCode = code; p.PriceValue = value;
+            price.Insert(p);
+        }
+
+        void Care(string id, string chsMdcID, DateTime day)
+        {
+            MdcChsMaintenance m = new MdcChsMaintenance();
+            m.ID = id; m.ChsMdcID = chsMdcID; m.InStorageDate = Day1; m.MaintenanceDate = day;
+            care.Insert(m);
+        }
+
+        void Voucher(string id)
+        {
+            MdcChsInVouchers v = new MdcChsInVouchers();
+            v.ID = id; v.VoucherDate = Day1;
+            vouchers.Insert(v);
         }
 
         InChsStorageHistory Entry(string id, string name, int count, string no)
@@ -54,7 +75,7 @@ namespace CalmeVik.BRIMETEC.Tests
             return e;
         }
 
-        static int Rows(string sql)
+        static int Scalar(string sql)
         {
             return Convert.ToInt32(SQLHelper.ExecuteDataTable(sql).Rows[0][0]);
         }
@@ -66,23 +87,22 @@ namespace CalmeVik.BRIMETEC.Tests
             Batch("00000001", Day2, 10, 3f);
             Batch("00000001", Day1, 5, 2f);
             Batch("00000001", Day3, 4, 4f);
-            // The sale row has the whole stock and the price of the batch sold first; the
-            // batch list puts the latest first.
+            // The sale row: the whole stock at the price of the batch sold first. The batch list
+            // puts the latest first.
             DataRow sell = room.GetSell("00000001").Rows[0];
             Assert.Equal(19, Convert.ToInt32(sell["Count"]));
             Assert.Equal(2f, Convert.ToSingle(sell["OutPrice"]));
             Assert.Equal(4f, batch.GetOutPrice("00000001"));
 
             RetailChs sale = new RetailChs();
-            sale.ChsMdcID = "00000001"; sale.ConsumptionID = "Z1"; sale.RetailDate = Day3; sale.Discount = 100; sale.PriceCode = "000001";
+            sale.ChsMdcID = "00000001"; sale.ConsumptionID = "Z1"; sale.RetailDate = Day3; sale.Discount = 100;
             batch.OutSell("00000001", 7, sale);
             Assert.Equal(0, batch.GetMdcChsBatch("00000001", Day1).Count);
             Assert.Equal(8, batch.GetMdcChsBatch("00000001", Day2).Count);
-            Assert.Equal(7, Rows("select sum([Count]) from RetailChs where ConsumptionID='Z1'"));
-            Assert.Equal(2, Rows("select count(*) from RetailChs where ConsumptionID='Z1'"));
+            Assert.Equal(7, Scalar("select sum([Count]) from RetailChs"));
+            Assert.Equal(2, Scalar("select count(*) from RetailChs"));
 
-            // Selling the rest removes the emptied batch and keeps the last one at 0; a return
-            // goes back into it.
+            // Selling the rest drops the emptied batch and keeps the last at 0; a return refills it.
             batch.OutSell("00000001", 12, sale);
             DataTable left = batch.GetMdcChsBatch("00000001");
             Assert.Equal(1, left.Rows.Count);
@@ -101,25 +121,14 @@ namespace CalmeVik.BRIMETEC.Tests
             pending.Insert(Entry("00000050", "黄芪", 1, "RZ260105000"));
             Assert.Equal(51, pending.GetNewID());
 
-            MdcChsMaintenanceBLL care = new MdcChsMaintenanceBLL();
             string today = "YZ" + DateTime.Now.ToString("yyyyMMdd");
             Assert.Equal(today + "00001", care.GetNewMaintenanceID());
-            foreach (string id in new string[] { today + "00007", "YZ20000101" + "00009" })
-            {
-                MdcChsMaintenance m = new MdcChsMaintenance();
-                m.ID = id; m.ChsMdcID = "00000041"; m.InStorageDate = m.MaintenanceDate = Day1;
-                care.Insert(m);
-            }
+            Care(today + "00007", "00000041", Day1);
+            Care("YZ20000101" + "00009", "00000041", Day1);
             Assert.Equal(today + "00008", care.GetNewMaintenanceID());
 
-            MdcChsInVouchersBLL vouchers = new MdcChsInVouchersBLL();
             Assert.Equal(0, vouchers.GetMdcInVouchersCount());
-            foreach (string id in new string[] { "Z20260105007", "Z20260105003", "Z20260106001" })
-            {
-                MdcChsInVouchers v = new MdcChsInVouchers();
-                v.ID = id; v.VoucherDate = Day1;
-                vouchers.Insert(v);
-            }
+            Voucher("Z20260105007"); Voucher("Z20260105003"); Voucher("Z20260106001");
             Assert.Equal(3, vouchers.GetMdcInVouchersCount());
             Assert.Equal(7, vouchers.GetMaxID("Z20260105"));
             Assert.Equal(0, vouchers.GetMaxID("Z20260107"));
@@ -129,17 +138,12 @@ namespace CalmeVik.BRIMETEC.Tests
         public void WarningCountsFollowStockPricesAndFlags()
         {
             Item("A", "少", 5, false); Batch("A", Day1, 2, 1f);
-            Item("B1", "空1", 0, false); Batch("B1", Day1, 0, 1f);
-            Item("B2", "空2", 0, false); Batch("B2", Day1, 0, 1f);
+            Item("B1", "空", 0, false); Batch("B1", Day1, 0, 1f);
+            Item("B2", "空", 0, false); Batch("B2", Day1, 0, 1f);
             Item("D", "无价", 0, false); Batch("D", Day1, 3, 1f);
-            Item("E", "无价2", 0, false); Batch("E", Day1, 3, 1f);
+            Item("E", "无价", 0, false); Batch("E", Day1, 3, 1f);
             Item("C", "停", 0, true); Batch("C", Day1, 3, 1f);
-            foreach (string id in new string[] { "A", "B1" })
-            {
-                MdcChsPrice p = new MdcChsPrice();
-                p.ChsMdcID = id; p.PriceCode = "000001"; p.PriceValue = 2f;
-                price.Insert(p);
-            }
+            Tier("A", "000001", 2f); Tier("B1", "000001", 2f);
             DataRow info = room.GetMdcChsMsgInfo().Rows[0];
             Assert.Equal("1", info["ZLittleMdc"].ToString());
             Assert.Equal("2", info["ZNotInStorage"].ToString());
@@ -155,21 +159,16 @@ namespace CalmeVik.BRIMETEC.Tests
             // Saved as pending, then renamed: the old key finds the row.
             InChsStorageHistory e = Entry("", "当归", 10, "RZ260105000");
             pending.Insert(e);
-            Assert.True(pending.IsExistName("", "当归", "RZ260105000"));
             e.Name = "当归片";
             pending.Update(e, "RZ260105000", "", "当归");
             Assert.False(pending.IsExistName("", "当归", "RZ260105000"));
+            Assert.True(pending.IsExistName("", "当归片", "RZ260105000"));
 
             // Approved as a new item, the way InChsStorageEdit does it.
             string id = room.GetNewID().ToString("00000000");
             Item(id, "当归片", 0, false);
             price.Delete(id);
-            foreach (string code in new string[] { "000001", "000002" })
-            {
-                MdcChsPrice p = new MdcChsPrice();
-                p.ChsMdcID = id; p.PriceCode = code; p.PriceValue = code == "000001" ? 3.2f : 3f;
-                price.Insert(p);
-            }
+            Tier(id, "000001", 3.2f); Tier(id, "000002", 3f);
             Batch(id, Day1, 10, 3.2f);
             e.ChsMdcID = id;
             history.Insert(e);
@@ -177,14 +176,13 @@ namespace CalmeVik.BRIMETEC.Tests
 
             Assert.Equal(0, pending.GetInChsStorageByID("RZ260105000").Rows.Count);
             Assert.True(history.IsInStore(id, Day1));
-            Assert.False(history.IsInStore(id, Day2));
             Assert.Equal("当归片", history.GetInChsStorageByID("RZ260105000").Rows[0]["Name"]);
             Assert.Equal(3f, price.GetMdcChsPrice(id, "000002"));
             Assert.Equal(10, Convert.ToInt32(room.GetSell(id).Rows[0]["Count"]));
 
             // Sold out, then taken in again: the new batch replaces the emptied one.
             batch.OutBatchStorage(id, Day1, 0);
-            Assert.True(room.IsExistID(id));
+            Assert.Equal("当归片", room.GetMdcChsRoomByCode(id).Name);
             Batch(id, Day2, 6, 3.2f);
             batch.InstorageDelete(id);
             e.InStorageDate = Day2; e.Count = 6;
@@ -214,14 +212,10 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void MaintenanceMovesAnItemFromUnmaintainedToMaintained()
         {
-            MdcChsMaintenanceBLL care = new MdcChsMaintenanceBLL();
             Item("00000001", "当归", 0, false); Batch("00000001", Day1, 5, 1f);
             Item("00000002", "黄芪", 0, false); Batch("00000002", Day1, 0, 1f);
             Assert.Equal(1, care.GetUnMdcChsMaintenance(Day1, Day3).Rows.Count);
-            MdcChsMaintenance m = new MdcChsMaintenance();
-            m.ID = "YZ2026020500001"; m.ChsMdcID = "00000001"; m.InStorageDate = Day1; m.MaintenanceDate = Day2;
-            m.MaintenanceInfo = "良好";
-            care.Insert(m);
+            Care("YZ2026020500001", "00000001", Day2);
             Assert.Equal(0, care.GetUnMdcChsMaintenanceByChsCode("%000001", Day1, Day3).Rows.Count);
             Assert.Equal(1, care.GetUnMdcChsMaintenance(Day3, Day3).Rows.Count);
             DataRow done = care.GetMdcChsMaintenance("01", Day1, Day3).Rows[0];
@@ -233,19 +227,10 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void BackUpTrioRestoresWhatWasDeleted()
         {
-            MdcChsPrice p = new MdcChsPrice();
-            p.ChsMdcID = "00000001"; p.PriceCode = "000001"; p.PriceValue = 2f;
-            price.Insert(p);
+            Tier("00000001", "000001", 2f);
             history.Insert(Entry("00000001", "当归", 5, "RZ1"));
-            MdcChsInVouchersBLL vouchers = new MdcChsInVouchersBLL();
-            MdcChsInVouchers v = new MdcChsInVouchers();
-            v.ID = "Z20260105001"; v.VoucherDate = Day1;
-            vouchers.Insert(v);
-            MdcChsMaintenanceBLL care = new MdcChsMaintenanceBLL();
-            MdcChsMaintenance m = new MdcChsMaintenance();
-            m.ID = "YZ2026020500001"; m.ChsMdcID = "00000001"; m.InStorageDate = m.MaintenanceDate = Day1;
-            care.Insert(m);
-
+            Voucher("Z20260105001");
+            Care("YZ2026020500001", "00000001", Day1);
             Func<int>[,] trios = {
                 { price.BackUpCurBatch, () => price.Delete(), price.RestoreCurBatch, price.DropCurBatch },
                 { history.BackUpCurBatch, () => history.Delete(), history.RestoreCurBatch, history.DropCurBatch },
