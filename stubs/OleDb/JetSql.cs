@@ -48,10 +48,11 @@ namespace System.Data.OleDb
         /// <summary>Jet column types: INTEGER/LONG are 32-bit, MEMO is text; text compares without case as in Jet.</summary>
         private static string TranslateTypes(string ddl)
         {
-            ddl = Regex.Replace(ddl, @"\b(INTEGER|LONG|COUNTER)\b", "INT", Ci);
-            ddl = Regex.Replace(ddl, @"\bSINGLE\b", "REAL", Ci);
-            ddl = Regex.Replace(ddl, @"\bMEMO\b", "TEXT", Ci);
-            return Regex.Replace(ddl, @"\b(TEXT|VARCHAR|CHAR)(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", Ci);
+            // Type names only, not [bracketed] column names.
+            ddl = Regex.Replace(ddl, @"(?<!\[)\b(INTEGER|LONG|COUNTER)\b(?!\])", "INT", Ci);
+            ddl = Regex.Replace(ddl, @"(?<!\[)\bSINGLE\b(?!\])", "REAL", Ci);
+            ddl = Regex.Replace(ddl, @"(?<!\[)\bMEMO\b(?!\])", "TEXT", Ci);
+            return Regex.Replace(ddl, @"(?<!\[)\b(TEXT|VARCHAR|CHAR)\b(?!\])(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", Ci);
         }
 
         /// <summary>TOP n (also in sub-selects) becomes LIMIT n at the end of the same select.</summary>
@@ -73,6 +74,52 @@ namespace System.Data.OleDb
                 code = code.Remove(top.Index, top.Length);
             }
             return code;
+        }
+
+        /// <summary>
+        /// Jet lets a select list name an alias given earlier in the same list; SQLite then reports "no such column: X".
+        /// Puts the alias's expression in place of the bare X in the outer select list, or returns null.
+        /// </summary>
+        internal static string InlineAlias(string sql, string error)
+        {
+            Match missing = Regex.Match(error, @"no such column: \[?(\w+)\]?\s*$");
+            if (!missing.Success) return null;
+            string name = missing.Groups[1].Value;
+            List<string> literals = new List<string>();
+            string code = MaskLiterals(sql, literals);
+            Match select = Regex.Match(code, @"^\s*(insert\s.*?)?\bselect\b(\s+distinct\b)?", Ci | RegexOptions.Singleline);
+            if (!select.Success) return null;
+            List<int> commas = new List<int>();
+            int depth = 0, i = select.Index + select.Length;
+            for (; i < code.Length; i++)
+            {
+                if (code[i] == '(') depth++;
+                else if (code[i] == ')') depth--;
+                else if (depth == 0 && code[i] == ',') commas.Add(i);
+                else if (depth == 0 && Regex.IsMatch(code.Substring(i, Math.Min(6, code.Length - i)), @"^from\b", Ci) && !char.IsLetterOrDigit(code[i - 1])) break;
+            }
+            List<string> items = new List<string>();
+            int start = select.Index + select.Length;
+            foreach (int comma in commas) { items.Add(code.Substring(start, comma - start)); start = comma + 1; }
+            items.Add(code.Substring(start, i - start));
+            string expression = null;
+            foreach (string item in items)
+            {
+                Match m = Regex.Match(item, @"^(.*\S)\s+as\s+\[?" + name + @"\]?\s*$", Ci | RegexOptions.Singleline);
+                if (m.Success) expression = m.Groups[1].Value;
+            }
+            bool found = false;
+            for (int k = 0; k < items.Count && expression != null; k++)
+            {
+                if (Regex.IsMatch(items[k], @"^\s*\[?" + name + @"\]?\s*$", Ci))
+                {
+                    items[k] = " " + expression + " as " + name + " ";
+                    found = true;
+                }
+            }
+            if (!found) return null;
+            code = code.Substring(0, select.Index + select.Length) + string.Join(",", items.ToArray()) + code.Substring(i);
+            return Unmask(code, literals);
         }
 
         private static string MaskLiterals(string sql, List<string> literals)

@@ -28,10 +28,7 @@ namespace System.Data.OleDb
 
         public int ExecuteNonQuery()
         {
-            using (SqliteCommand cmd = Build())
-            {
-                return cmd.ExecuteNonQuery();
-            }
+            return Run(delegate(SqliteCommand cmd) { return cmd.ExecuteNonQuery(); }, true);
         }
 
         public object ExecuteScalar()
@@ -44,20 +41,41 @@ namespace System.Data.OleDb
 
         public OleDbDataReader ExecuteReader(CommandBehavior behavior)
         {
-            SqliteCommand cmd = Build();
-            return new OleDbDataReader(cmd, cmd.ExecuteReader(behavior));
+            return Run(delegate(SqliteCommand cmd) { return new OleDbDataReader(cmd, cmd.ExecuteReader(behavior)); }, false);
         }
 
         public void Dispose()
         {
         }
 
-        private SqliteCommand Build()
+        /// <summary>Runs the translated text; where Jet would read a select-list alias, tries again with it put in.</summary>
+        private T Run<T>(Func<SqliteCommand, T> run, bool dispose)
+        {
+            string sql = JetSql.Translate(CommandText ?? "");
+            while (true)
+            {
+                SqliteCommand cmd = Build(sql);
+                try
+                {
+                    T result = run(cmd);
+                    if (dispose) cmd.Dispose();
+                    return result;
+                }
+                catch (SqliteException e)
+                {
+                    cmd.Dispose();
+                    sql = JetSql.InlineAlias(sql, e.Message);
+                    if (sql == null) throw;
+                }
+            }
+        }
+
+        private SqliteCommand Build(string sql)
         {
             if (Connection == null || Connection.State != ConnectionState.Open)
                 throw new InvalidOperationException("The command needs an open connection.");
             SqliteCommand cmd = Connection.Inner.CreateCommand();
-            cmd.CommandText = JetSql.Translate(CommandText ?? "");
+            cmd.CommandText = sql;
             if (CommandTimeout > 0) cmd.CommandTimeout = CommandTimeout;
             if (Transaction != null) cmd.Transaction = Transaction.Inner;
             for (int i = 0; i < Parameters.Count; i++)
