@@ -178,6 +178,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.True(history.IsInStore(id, Day1));
             Assert.Equal("当归片", history.GetInChsStorageByID("RZ260105000").Rows[0]["Name"]);
             Assert.Equal(3f, price.GetMdcChsPrice(id, "000002"));
+            Assert.Equal(2, price.SelectMdcChsPrice(id, "").Rows.Count);
             Assert.Equal(10, Convert.ToInt32(room.GetSell(id).Rows[0]["Count"]));
 
             // Sold out, then taken in again: the new batch replaces the emptied one.

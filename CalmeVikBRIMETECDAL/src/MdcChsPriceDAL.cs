@@ -20,20 +20,8 @@ namespace CalmeVik.BRIMETEC.DAL
         /// </summary>
         public DataTable SelectMdcChsPrice(string id, string code)
         {
-            string sql = "select ChsMdcID,PriceCode,PriceValue from MdcChsPrice where 1=1";
-            if (!string.IsNullOrEmpty(id) && !string.IsNullOrEmpty(code))
-            {
-                return SQLHelper.ExecuteDataTable(sql + " and ChsMdcID=? and PriceCode=? order by ChsMdcID,PriceCode", ChsParameters.Of(id, code));
-            }
-            if (!string.IsNullOrEmpty(id))
-            {
-                return SQLHelper.ExecuteDataTable(sql + " and ChsMdcID=? order by ChsMdcID,PriceCode", ChsParameters.Of(id));
-            }
-            if (!string.IsNullOrEmpty(code))
-            {
-                return SQLHelper.ExecuteDataTable(sql + " and PriceCode=? order by ChsMdcID,PriceCode", ChsParameters.Of(code));
-            }
-            return SQLHelper.ExecuteDataTable(sql + " order by ChsMdcID,PriceCode");
+            return SQLHelper.ExecuteDataTable("select ChsMdcID,PriceCode,PriceValue from MdcChsPrice where (ChsMdcID=? or ?='') and (PriceCode=? or ?='')"
+                + " order by ChsMdcID,PriceCode", ChsParameters.Of(id, id, code, code));
         }
 
         public int Insert(MdcChsPrice mdcPrice)
