@@ -4,6 +4,7 @@ namespace System.Data.OleDb
 {
     using System.Globalization;
     using System.Text;
+    using System.Text.RegularExpressions;
     using Mono.Data.Sqlite;
 
     internal static class JetFunctions
@@ -110,6 +111,79 @@ namespace System.Data.OleDb
             public override object Invoke(object[] args)
             {
                 return IsNull(args[0]) ? DBNull.Value : (object)JetSql.ParseDate(args[0], CultureInfo.CurrentCulture).Day;
+            }
+        }
+
+        /// <summary>Val: the number at the start of the text (0 if none).</summary>
+        [SqliteFunction(Name = "val", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class Val : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (IsNull(args[0])) return DBNull.Value;
+                Match m = Regex.Match(Convert.ToString(args[0], CultureInfo.InvariantCulture).Replace(" ", ""), @"^[+-]?(\d+\.?\d*|\.\d+)");
+                return m.Success ? double.Parse(m.Value, CultureInfo.InvariantCulture) : 0.0;
+            }
+        }
+
+        [SqliteFunction(Name = "cdbl", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class CDbl : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                return IsNull(args[0]) ? DBNull.Value : (object)Convert.ToDouble(args[0], CultureInfo.CurrentCulture);
+            }
+        }
+
+        /// <summary>CLng/CInt: rounded to the even whole number, as Jet does.</summary>
+        [SqliteFunction(Name = "clng", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class CLng : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                return IsNull(args[0]) ? DBNull.Value : (object)(long)Math.Round(Convert.ToDouble(args[0], CultureInfo.CurrentCulture), MidpointRounding.ToEven);
+            }
+        }
+
+        [SqliteFunction(Name = "cint", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class CInt : CLng
+        {
+        }
+
+        /// <summary>Mid(text, start[, length]), 1-based.</summary>
+        [SqliteFunction(Name = "mid", Arguments = -1, FuncType = FunctionType.Scalar)]
+        private class Mid : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (IsNull(args[0])) return DBNull.Value;
+                string s = Convert.ToString(args[0], CultureInfo.CurrentCulture);
+                int start = Math.Min(Convert.ToInt32(args[1]) - 1, s.Length);
+                return args.Length > 2 ? s.Substring(start, Math.Min(Convert.ToInt32(args[2]), s.Length - start)) : s.Substring(start);
+            }
+        }
+
+        /// <summary>Left/Right(text, n) (renamed by the translator: LEFT and RIGHT are join words in SQLite).</summary>
+        [SqliteFunction(Name = "jet_left", Arguments = 2, FuncType = FunctionType.Scalar)]
+        private class Left : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (IsNull(args[0])) return DBNull.Value;
+                string s = Convert.ToString(args[0], CultureInfo.CurrentCulture);
+                return s.Substring(0, Math.Min(Convert.ToInt32(args[1]), s.Length));
+            }
+        }
+
+        [SqliteFunction(Name = "jet_right", Arguments = 2, FuncType = FunctionType.Scalar)]
+        private class Right : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                if (IsNull(args[0])) return DBNull.Value;
+                string s = Convert.ToString(args[0], CultureInfo.CurrentCulture);
+                int n = Math.Min(Convert.ToInt32(args[1]), s.Length);
+                return s.Substring(s.Length - n);
             }
         }
 

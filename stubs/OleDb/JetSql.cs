@@ -33,8 +33,8 @@ namespace System.Data.OleDb
 
             // #date# literals.
             code = Regex.Replace(code, @"#([^#\r\n]+)#", m => Keep(literals, "'" + Iso(ParseDate(m.Groups[1].Value, CultureInfo.InvariantCulture)) + "'"));
-            // ISNULL is an SQLite operator keyword: Jet's one-argument function goes by another name.
-            code = Regex.Replace(code, @"\bisnull\s*\(", "jet_isnull(", Ci);
+            // ISNULL, LEFT and RIGHT are SQLite keywords: these Jet functions go by other names.
+            code = Regex.Replace(code, @"\b(isnull|left|right)\s*\(", "jet_$1(", Ci);
             // Jet divides in floating point; & joins text.
             code = code.Replace("/", "*1.0/").Replace("&", "||");
             code = Regex.Replace(code, @"^\s*delete\s+\*\s+from\b", "delete from", Ci);
