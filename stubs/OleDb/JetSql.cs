@@ -132,7 +132,8 @@ namespace System.Data.OleDb
                 int j = i + 1;
                 while (j < sql.Length && (sql[j] != quote || (j + 1 < sql.Length && sql[j + 1] == quote)))
                     j += sql[j] == quote ? 2 : 1;
-                string lit = sql.Substring(i, Math.Min(j + 1, sql.Length) - i);
+                if (j >= sql.Length) { sb.Append(sql.Substring(i)); break; }
+                string lit = sql.Substring(i, j + 1 - i);
                 // Jet reads "text" as a string too.
                 if (quote == '"') lit = "'" + lit.Substring(1, lit.Length - 2).Replace("\"\"", "\"").Replace("'", "''") + "'";
                 sb.Append(Keep(literals, lit));
