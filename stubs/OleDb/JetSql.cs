@@ -50,7 +50,7 @@ namespace System.Data.OleDb
         {
             ddl = Regex.Replace(ddl, @"\b(INTEGER|LONG|COUNTER)\b", "INT", Ci);
             ddl = Regex.Replace(ddl, @"\bSINGLE\b", "REAL", Ci);
-            ddl = Regex.Replace(ddl, @"\bMEMO\b", "TEXT", Ci);
+            ddl = Regex.Replace(ddl, @"(?<!\[)\bMEMO\b", "TEXT", Ci);
             return Regex.Replace(ddl, @"\b(TEXT|VARCHAR|CHAR)(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", Ci);
         }
 
