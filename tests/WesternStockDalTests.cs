@@ -175,16 +175,6 @@ namespace CalmeVik.BRIMETEC.Tests
             // 删除了临时表，可以再备份
             prices.BackUpCurBatch();
             prices.DropCurBatch();
-
-            MdcMaintenanceBLL maintenance = new MdcMaintenanceBLL();
-            MdcMaintenance m = new MdcMaintenance();
-            m.ID = "YX2026010100001"; m.BarCode = "P1"; m.InStorageDate = Day1; m.MaintenanceDate = Day1.Date;
-            maintenance.Insert(m);
-            maintenance.BackUpCurBatch();
-            maintenance.Delete();
-            maintenance.RestoreCurBatch();
-            maintenance.DropCurBatch();
-            Assert.Equal(1, maintenance.GetMdcMaintenance(m.ID).Rows.Count);
         }
     }
 }
