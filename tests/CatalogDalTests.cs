@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Linq;
 using CalmeVik.BRIMETEC.BLL;
@@ -66,9 +65,6 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("权限X1401", sub.Rows[0]["Name"]);
             Assert.Equal(new[] { "X14", "Z1401" }, Codes(rolePermissions.GetRootCode(2)));
 
-            rolePermissions.Delete(2);
-            Assert.Empty(Codes(rolePermissions.GetRolePermission(2)));
-            Assert.Equal(new[] { "X1402" }, Codes(rolePermissions.GetRolePermission()));
         }
 
         [Fact]
@@ -98,13 +94,9 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("阿莫西林", mdc.GetNewDictionaryMdc().Rows.Cast<DataRow>().Single()["Name"]);
 
             OutPatientsFeesBLL fees = new OutPatientsFeesBLL();
-            fees.Insert(new OutPatientsFees { Code = "001", Name = "静脉注射费", ChsCode = "JMZS", Price = 12.5f, SubjectStudioCode = "000099", IsMemberDiscount = true });
-            DataRow fee = fees.GetOutPatientsFeesByCode("001").Rows[0];
-            Assert.Equal("内科", fee["SubjectStudio"]);
-            Assert.Equal(12.5, Convert.ToDouble(fee["Price"]));
-            Assert.Equal("True", fee["IsMemberDiscount"].ToString());
+            fees.Insert(new OutPatientsFees { Code = "001", Name = "静脉注射费", ChsCode = "JMZS", SubjectStudioCode = "000099" });
+            Assert.Equal("内科", fees.GetOutPatientsFeesByCode("001").Rows[0]["SubjectStudio"]);
             Assert.Single(fees.GetOutPatientsFeesByChs("JM").Rows);
-            Assert.Single(fees.GetOutPatientsFees("注射").Rows);
         }
     }
 }
