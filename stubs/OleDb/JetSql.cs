@@ -33,8 +33,8 @@ namespace System.Data.OleDb
 
             // #date# literals.
             code = Regex.Replace(code, @"#([^#\r\n]+)#", m => Keep(literals, "'" + Iso(ParseDate(m.Groups[1].Value, CultureInfo.InvariantCulture)) + "'"));
-            // ISNULL is an SQLite operator keyword: Jet's one-argument function goes by another name.
-            code = Regex.Replace(code, @"\bisnull\s*\(", "jet_isnull(", Ci);
+            // ISNULL, LEFT and RIGHT are SQLite keywords: these Jet functions go by other names.
+            code = Regex.Replace(code, @"\b(isnull|left|right)\s*\(", "jet_$1(", Ci);
             // Jet divides in floating point; & joins text.
             code = code.Replace("/", "*1.0/").Replace("&", "||");
             code = Regex.Replace(code, @"^\s*delete\s+\*\s+from\b", "delete from", Ci);
@@ -132,7 +132,8 @@ namespace System.Data.OleDb
                 int j = i + 1;
                 while (j < sql.Length && (sql[j] != quote || (j + 1 < sql.Length && sql[j + 1] == quote)))
                     j += sql[j] == quote ? 2 : 1;
-                string lit = sql.Substring(i, Math.Min(j + 1, sql.Length) - i);
+                if (j >= sql.Length) { sb.Append(sql.Substring(i)); break; }
+                string lit = sql.Substring(i, j + 1 - i);
                 // Jet reads "text" as a string too.
                 if (quote == '"') lit = "'" + lit.Substring(1, lit.Length - 2).Replace("\"\"", "\"").Replace("'", "''") + "'";
                 sb.Append(Keep(literals, lit));
