@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using CalmeVik.BRIMETEC.BLL;
-using CalmeVik.BRIMETEC.IBLL;
 using CalmeVik.BRIMETEC.Model;
 
 namespace CalmeVik.BRIMETEC.Facade
