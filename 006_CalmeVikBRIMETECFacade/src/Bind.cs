@@ -1,40 +1,23 @@
 namespace CalmeVik.BRIMETEC.Facade
 {
     /// <summary>
-    /// 下拉框的项：显示名称与代码
+    /// 名称/代码绑定项（下拉框的项）
     /// </summary>
     public class Bind
     {
-        private string name;
-        private string code;
-
         public Bind(string name, string code)
         {
-            this.name = name;
-            this.code = code;
+            Name = name;
+            Code = code;
         }
 
-        /// <summary>
-        /// 显示名称（DisplayMember = "Name"）
-        /// </summary>
-        public string Name
-        {
-            get { return name; }
-            set { name = value; }
-        }
+        public string Name { get; set; }
 
-        /// <summary>
-        /// 代码
-        /// </summary>
-        public string Code
-        {
-            get { return code; }
-            set { code = value; }
-        }
+        public string Code { get; set; }
 
         public override string ToString()
         {
-            return name;
+            return Name;
         }
     }
 }
