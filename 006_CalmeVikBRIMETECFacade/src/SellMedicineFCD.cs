@@ -86,7 +86,7 @@ namespace CalmeVik.BRIMETEC.Facade
         /// </summary>
         public DataTable GetItemFeesPaySum()
         {
-            return itemFeesBLL.GetItemFeesPaySum(string.Format("where PayDate=cdate('{0}') and Worker='{1}'",
+            return itemFeesBLL.GetItemFeesPaySum(string.Format("where ItemFees.PayDate=cdate('{0}') and ItemFees.Worker='{1}'",
                 DateTime.Now.Date, (UserLogin.UserName ?? "").Replace("'", "''")));
         }
         /// <summary>

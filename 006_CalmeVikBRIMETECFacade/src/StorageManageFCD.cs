@@ -12,11 +12,11 @@ namespace CalmeVik.BRIMETEC.Facade
         private MdcChsPriceBLL mdcChsPriceBLL = new MdcChsPriceBLL();
 
         /// <summary>
-        /// 价格类型（基础信息 Z/JG，Name 为价格名称，Code 为价格代码）
+        /// 价格类型（基础信息 C/JG，Name 为价格名称，Code 为价格代码）
         /// </summary>
         public Bind[] GetPriceType()
         {
-            return CommonFCD.ToBinds(baseInfoBLL.GetBaseInfos('Z', "JG"));
+            return CommonFCD.ToBinds(baseInfoBLL.GetBaseInfoJG());
         }
 
         public int DeleteMdcChsPrice(string chsMdcID)
