@@ -95,6 +95,8 @@ CREATE TABLE MdcChsMaintenance (ID TEXT, ChsMdcID TEXT, InStorageDate DATETIME, 
 
 CREATE TABLE Consumption (ID TEXT, Cost DOUBLE, RealPay DOUBLE, PayDate DATETIME, Amount SMALLINT, Worker TEXT, IsPrescribe YESNO);
 
+CREATE TABLE GuideRecord (ConsumptionID TEXT, Guider INTEGER);
+
 CREATE TABLE ConsumptionPay (ConsumptionID TEXT, Pay DOUBLE, PayWay TEXT);
 
 CREATE TABLE Retail (BarCode TEXT, [Count] INTEGER, UnitCode TEXT, InPrice DOUBLE, OutPrice DOUBLE, ConsumptionID TEXT, Discount DOUBLE,
