@@ -1,23 +1,40 @@
 namespace CalmeVik.BRIMETEC.Facade
 {
     /// <summary>
-    /// 名称/代码绑定项（下拉框的项）
+    /// 下拉框的项：显示名称与代码
     /// </summary>
     public class Bind
     {
+        private string name;
+        private string code;
+
         public Bind(string name, string code)
         {
-            Name = name;
-            Code = code;
+            this.name = name;
+            this.code = code;
         }
 
-        public string Name { get; set; }
+        /// <summary>
+        /// 显示名称（DisplayMember = "Name"）
+        /// </summary>
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
 
-        public string Code { get; set; }
+        /// <summary>
+        /// 代码
+        /// </summary>
+        public string Code
+        {
+            get { return code; }
+            set { code = value; }
+        }
 
         public override string ToString()
         {
-            return Name;
+            return name;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace CalmeVik.CSharp.Ctrl
         [DefaultValue("    -  -")]
         public string Value
         {
-            get { return Text; }
+            get { return Text.TrimEnd(); }
             set
             {
                 DateTime date;
