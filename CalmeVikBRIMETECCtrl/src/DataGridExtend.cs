@@ -51,13 +51,16 @@ namespace CalmeVik.CSharp.Ctrl
 
         private void WriteExcel(string path, string sheetName)
         {
+            // 显示的列，按显示顺序
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            DataGridViewColumn column = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (column != null)
+            foreach (DataGridViewColumn column in Columns)
             {
-                columns.Add(column);
-                column = Columns.GetNextColumn(column, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                if (column.Visible)
+                {
+                    columns.Add(column);
+                }
             }
+            columns.Sort(delegate(DataGridViewColumn x, DataGridViewColumn y) { return x.DisplayIndex.CompareTo(y.DisplayIndex); });
 
             HSSFWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet(WorkbookUtil.CreateSafeSheetName(sheetName));
