@@ -46,7 +46,7 @@ namespace CalmeVik.CSharp.Ctrl
                 return "";
             }
             decimal value;
-            if (!decimal.TryParse(text.Trim(), NumberStyles.Number, NumberFormatInfo.CurrentInfo, out value))
+            if (!decimal.TryParse(text.Trim(), NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.CurrentInfo, out value))
             {
                 return null;
             }
@@ -59,7 +59,7 @@ namespace CalmeVik.CSharp.Ctrl
         public static decimal Value(string text)
         {
             decimal value;
-            if (text != null && decimal.TryParse(text.Trim(), NumberStyles.Number, NumberFormatInfo.CurrentInfo, out value))
+            if (text != null && decimal.TryParse(text.Trim(), NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.CurrentInfo, out value))
             {
                 return value;
             }
