@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
 using CalmeVik.BRIMETEC.Ctrl;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Model;
 using CalmeVik.CSharp.Ctrl;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -79,6 +83,39 @@ namespace CalmeVik.BRIMETEC.Tests
             count.Text = "2.6";
             Assert.Equal("3", count.Text);
             Assert.True(Key(count, "OnKeyPress", new KeyPressEventArgs('.')).Handled);
+        }
+
+        [Fact]
+        public void ComboxChsCodeOffersTheBaseInfoRowsWhoseCodeMatches()
+        {
+            TestDb.Create();
+            BaseInfoBLL baseInfoBLL = new BaseInfoBLL();
+            string[,] rows = { { "Z", "GY", "000001", "北京药业", "BJYY" }, { "Z", "GY", "000002", "上海药业", "SHYY" },
+                { "Z", "GY", "000003", "北京同仁", "BJTR" }, { "X", "GY", "000004", "北京西药", "BJXY" }, { "Z", "CD", "000005", "北京", "BJ" } };
+            for (int i = 0; i < rows.GetLength(0); i++)
+            {
+                baseInfoBLL.Insert(new BaseInfo { MdsType = rows[i, 0], NodeType = rows[i, 1], Code = rows[i, 2], Name = rows[i, 3], ChsCode = rows[i, 4] });
+            }
+
+            using (Form form = new Form())
+            {
+                ComboxChsCode supply = new ComboxChsCode();
+                supply.DisplayMember = "Name";
+                supply.DropDownStyle = ComboBoxStyle.Simple;
+                supply.MdcType = 'Z';
+                supply.NodeType = "GY";
+                supply.SelectedIndexChanged += delegate { supply.SelectTagCode(); };
+                form.Controls.Add(supply);
+                form.Show();
+
+                supply.Text = "BJ";
+                Key(supply, "OnKeyUp", new KeyEventArgs(Keys.J));
+                Assert.Equal(new[] { "北京药业", "北京同仁" }, supply.Items.Cast<Bind>().Select(b => b.Name).ToArray());
+                Assert.Equal("BJ", supply.Text);
+
+                supply.SelectedIndex = 1;
+                Assert.Equal("000003", supply.Tag);
+            }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
 using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.CSharp.Ctrl;
 
@@ -56,7 +57,7 @@ namespace CalmeVik.BRIMETEC.Ctrl
         {
             string text = Text;
             int start = SelectionStart;
-            DataTable dt = GetBaseInfos(text.Trim());
+            DataTable dt = new BaseInfoBLL().GetBaseInfos(MdcType, NodeType, text.Trim());
             BeginUpdate();
             Items.Clear();
             foreach (DataRow row in dt.Rows)
@@ -66,14 +67,6 @@ namespace CalmeVik.BRIMETEC.Ctrl
             EndUpdate();
             Text = text;
             SelectionStart = start;
-        }
-
-        private DataTable GetBaseInfos(string chsCode)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("Name");
-            dt.Columns.Add("Code");
-            return dt;
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
