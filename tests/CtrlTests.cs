@@ -21,7 +21,7 @@ namespace CalmeVik.BRIMETEC.Tests
         // Raises a key event the way a key stroke does (OnKeyDown/OnKeyPress/OnKeyUp are protected).
         static T Key<T>(Control c, string method, T e) where T : EventArgs
         {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
                 .Invoke(c, new object[] { e });
             return e;
         }
@@ -58,7 +58,7 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
-        public void EditNumBoxTakesOnlyNumbersRoundedToDecimalLength()
+        public void NumericBoxesTakeOnlyNumbersRoundedToDecimalLength()
         {
             EditNumBox box = new EditNumBox();
             box.DecimalLength = 2;
@@ -83,6 +83,24 @@ namespace CalmeVik.BRIMETEC.Tests
             count.Text = "2.6";
             Assert.Equal("3", count.Text);
             Assert.True(Key(count, "OnKeyPress", new KeyPressEventArgs('.')).Handled);
+
+            // The grid column shows its numbers the same way and its cell editor refuses letters.
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView();
+                grid.AllowUserToAddRows = false;
+                NumEditDataGridViewColumn price = new NumEditDataGridViewColumn();
+                price.DecimalLength = 4;
+                grid.Columns.Add(price);
+                grid.Rows.Add("12.5");
+                form.Controls.Add(grid);
+                form.Show();
+                Assert.Equal("12.5000", grid.Rows[0].Cells[0].FormattedValue);
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(true);
+                Assert.True(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('x')).Handled);
+                Assert.False(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('8')).Handled);
+            }
         }
 
         [Fact]

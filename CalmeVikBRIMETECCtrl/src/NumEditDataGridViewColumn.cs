@@ -8,6 +8,8 @@ namespace CalmeVik.CSharp.Ctrl
     /// </summary>
     public class NumEditDataGridViewColumn : DataGridViewTextBoxColumn
     {
+        private DataGridView grid;
+
         public NumEditDataGridViewColumn()
         {
             CellTemplate = new NumEditDataGridViewCell();
@@ -26,64 +28,61 @@ namespace CalmeVik.CSharp.Ctrl
             column.DecimalLength = DecimalLength;
             return column;
         }
-    }
 
-    /// <summary>
-    /// 数字列的单元格
-    /// </summary>
-    public class NumEditDataGridViewCell : DataGridViewTextBoxCell
-    {
-        private int DecimalLength
+        protected override void OnDataGridViewChanged()
         {
-            get
+            base.OnDataGridViewChanged();
+            if (grid != null)
             {
-                NumEditDataGridViewColumn column = OwningColumn as NumEditDataGridViewColumn;
-                return column == null ? 0 : column.DecimalLength;
+                grid.EditingControlShowing -= GridEditingControlShowing;
+            }
+            grid = DataGridView;
+            if (grid != null)
+            {
+                grid.EditingControlShowing += GridEditingControlShowing;
             }
         }
 
+        /// <summary>
+        /// 编辑框（各列共用）只在编辑本列时过滤按键
+        /// </summary>
+        private void GridEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            e.Control.KeyPress -= EditingKeyPress;
+            if (grid.CurrentCell != null && grid.CurrentCell.OwningColumn == this)
+            {
+                e.Control.KeyPress += EditingKeyPress;
+            }
+        }
+
+        private void EditingKeyPress(object sender, KeyPressEventArgs e)
+        {
+            TextBox box = sender as TextBox;
+            if (box != null && !NumText.Accepts(box.Text, box.SelectionStart, box.SelectionLength, e.KeyChar, DecimalLength))
+            {
+                e.Handled = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 数字列的单元格：数字按所在列的小数位数显示
+    /// </summary>
+    internal class NumEditDataGridViewCell : DataGridViewTextBoxCell
+    {
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
             TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
-            if (value != null && !(value is System.DBNull))
+            NumEditDataGridViewColumn column = OwningColumn as NumEditDataGridViewColumn;
+            if (column != null && value != null && !(value is System.DBNull))
             {
-                string text = NumText.Format(value.ToString(), DecimalLength);
+                string text = NumText.Format(value.ToString(), column.DecimalLength);
                 if (!string.IsNullOrEmpty(text))
                 {
                     return text;
                 }
             }
             return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-        }
-
-        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
-        {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            TextBox box = DataGridView.EditingControl as TextBox;
-            if (box != null)
-            {
-                box.KeyPress -= EditingKeyPress;
-                box.KeyPress += EditingKeyPress;
-            }
-        }
-
-        public override void DetachEditingControl()
-        {
-            TextBox box = DataGridView == null ? null : DataGridView.EditingControl as TextBox;
-            if (box != null)
-            {
-                box.KeyPress -= EditingKeyPress;
-            }
-            base.DetachEditingControl();
-        }
-
-        private void EditingKeyPress(object sender, KeyPressEventArgs e)
-        {
-            TextBox box = (TextBox)sender;
-            if (!NumText.Accepts(box.Text, box.SelectionStart, box.SelectionLength, e.KeyChar, DecimalLength))
-            {
-                e.Handled = true;
-            }
         }
     }
 }

@@ -20,13 +20,13 @@ namespace CalmeVik.CSharp.Ctrl
             string sep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
             string sign = NumberFormatInfo.CurrentInfo.NegativeSign;
             string next = text.Substring(0, selectionStart) + keyChar + text.Substring(selectionStart + selectionLength);
-            if (next == sign || next == sep || next == sign + sep)
-            {
-                return true;
-            }
             if (keyChar.ToString() == sep && decimalLength <= 0)
             {
                 return false;
+            }
+            if (next == sign || next == sep || next == sign + sep)
+            {
+                return true;
             }
             if (!char.IsDigit(keyChar) && keyChar.ToString() != sep && keyChar.ToString() != sign)
             {
