@@ -20,13 +20,13 @@ namespace CalmeVik.CSharp.Ctrl
             string sep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
             string sign = NumberFormatInfo.CurrentInfo.NegativeSign;
             string next = text.Substring(0, selectionStart) + keyChar + text.Substring(selectionStart + selectionLength);
-            if (next == sign || next == sep || next == sign + sep)
-            {
-                return true;
-            }
             if (keyChar.ToString() == sep && decimalLength <= 0)
             {
                 return false;
+            }
+            if (next == sign || next == sep || next == sign + sep)
+            {
+                return true;
             }
             if (!char.IsDigit(keyChar) && keyChar.ToString() != sep && keyChar.ToString() != sign)
             {
@@ -46,7 +46,7 @@ namespace CalmeVik.CSharp.Ctrl
                 return "";
             }
             decimal value;
-            if (!decimal.TryParse(text.Trim(), NumberStyles.Number, NumberFormatInfo.CurrentInfo, out value))
+            if (!decimal.TryParse(text.Trim(), NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.CurrentInfo, out value))
             {
                 return null;
             }
@@ -59,7 +59,7 @@ namespace CalmeVik.CSharp.Ctrl
         public static decimal Value(string text)
         {
             decimal value;
-            if (text != null && decimal.TryParse(text.Trim(), NumberStyles.Number, NumberFormatInfo.CurrentInfo, out value))
+            if (text != null && decimal.TryParse(text.Trim(), NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.CurrentInfo, out value))
             {
                 return value;
             }
