@@ -104,6 +104,19 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
+        public void DateEditValueIsTheDateTextOrTheBlankMask()
+        {
+            // The forms test Value against "    -  -" (the designers' blank) and parse anything else.
+            DateEdit date = new DateEdit();
+            date.Value = "    -  -";
+            Assert.Equal("    -  -", date.Value);
+            date.Value = "2012-09-03";
+            Assert.Equal("2012-09-03", date.Value);
+            date.Value = "";
+            Assert.Equal("    -  -", date.Value);
+        }
+
+        [Fact]
         public void ComboxChsCodeOffersTheBaseInfoRowsWhoseCodeMatches()
         {
             TestDb.Create();
