@@ -3,7 +3,6 @@ namespace CalmeVik.BRIMETEC.Windows.Report
     using CalmeVik.BRIMETEC.Common;
     using CalmeVik.BRIMETEC.DBUtility;
     using CalmeVik.BRIMETEC.Facade;
-    using CalmeVik.BRIMETEC.Initializer.Windows;
     using CalmeVik.BRIMETEC.Windows.Report.Properties;
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
