@@ -1,0 +1,172 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.BRIMETEC.DBUtility;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Windows.Maintenance;
+using CalmeVik.BRIMETEC.Windows.Report;
+using Xunit;
+
+namespace CalmeVik.BRIMETEC.Tests
+{
+    /// <summary>
+    /// 库存养护窗口：未养护/已养护列表（日期、分类、条码、编码），养护记录，拒绝保存，报表，导出Excel，权限
+    /// </summary>
+    public class MaintenanceTests : IDisposable
+    {
+        static readonly DateTime Today = DateTime.Now.Date;
+        MaintenanceFrm frm;
+
+        public MaintenanceTests()
+        {
+            TestDb.Create();
+            UserLogin.UserID = 1; UserLogin.UserName = "admin"; UserLogin.RoleID = 0;
+            SysDispositionFCD.Medicine = SysDispositionFCD.MedicineChinese = true;
+            SysDispositionFCD.ChsCodeLike = false;
+            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','01','抗生素')");
+            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','02','感冒药')");
+            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','DW','000001','盒')");
+            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','FL','01','根茎类')");
+            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','DW','000001','克')");
+            Sql("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('B1','01','阿莫西林','AMXL','000001',0)");
+            Sql("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('B2','02','感冒灵','GML','000001',0)");
+            Sql("insert into MdcBatch(BarCode,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('B1',1,2,cdate('2026-01-05'),10,'000001')");
+            Sql("insert into MdcBatch(BarCode,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('B2',1,2,cdate('2026-01-05'),5,'000001')");
+            Sql("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('00000001','01','当归','DG','000001',0)");
+            Sql("insert into MdcChsBatch(ID,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('00000001',1,2,cdate('2026-01-05'),50,'000001')");
+        }
+
+        public void Dispose()
+        {
+            if (frm != null) { frm.Dispose(); }
+            foreach (Form f in Application.OpenForms) { f.Dispose(); break; }
+        }
+
+        static void Sql(string sql) { SQLHelper.ExecuteNonQuery(sql); }
+
+        static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Runs action; the first modal window of type T that opens meanwhile is handed to answer.</summary>
+        static void OnDialog<T>(Action<T> answer, Action action) where T : Form
+        {
+            bool answered = false;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    T dialog = f as T;
+                    if (dialog != null && dialog.Visible)
+                    {
+                        timer.Stop();
+                        answered = true;
+                        answer(dialog);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            Assert.True(answered, typeof(T).Name + " did not open");
+        }
+
+        static void Enter(Control box, string text, Form owner, string handler)
+        {
+            box.Text = text;
+            Call(owner, handler, box, new KeyEventArgs(Keys.Return));
+        }
+
+        /// <summary>Fills 养护情况 and presses 确定 in a maintenance dialog.</summary>
+        static void Save(Form dialog, string info, string count)
+        {
+            Find(dialog, "nebMaintenanceCount").Text = count;
+            Find(dialog, "txtMaintenanceInfo").Text = info;
+            ((Button)Find(dialog, "btnCheckOutStorage")).PerformClick();
+        }
+
+        static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
+
+        MaintenanceFrm Open()
+        {
+            frm = new MaintenanceFrm();
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        DataGridView Grid(bool chs) { return Get<DataGridView>(frm, chs ? "dgveMdcChsCheckStorage" : "dgveMdcCheckStorage"); }
+        string Msg() { return Get<Label>(frm, "lblMsg").Text; }
+        void Checked(bool on) { Get<RadioButton>(frm, on ? "rdoCheckedStorage" : "rdoUnCheckStorage").Checked = true; }
+        void Tab(bool chs) { Get<TabControl>(frm, "tbcMedicine").SelectedIndex = chs ? 1 : 0; }
+        void Node(bool chs, int index)
+        {
+            TreeView tree = Get<TreeView>(frm, chs ? "tvwChsMedicine" : "tvwMedicine");
+            tree.SelectedNode = index < 0 ? tree.Nodes[0] : tree.Nodes[0].Nodes[index];
+        }
+
+        static string Cell(DataGridView grid, int row, string column) { return grid.Rows[row].Cells[column].Value.ToString(); }
+
+        [Fact]
+        public void WesternStockNotYetMaintainedIsListedByRangeTypeBarCodeAndCode()
+        {
+            // 上上个月养护过的阿莫西林：默认日期（上个月至今）内仍算未养护
+            Sql("insert into MdcMaintenance(ID,BarCode,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Y1','B1',10,cdate('" + Today.AddMonths(-2).ToString("yyyy-MM-dd") + "'),'正常')");
+            Open();
+            Assert.Equal("未养护-抗生素:1条记录", Msg());
+            Assert.Equal("阿莫西林", Cell(Grid(false), 0, "Name"));
+            Assert.Equal("10", Cell(Grid(false), 0, "Count"));
+            Node(false, -1);
+            Assert.Equal(2, Grid(false).RowCount);
+            Node(false, 1);
+            Assert.Equal("感冒灵", Cell(Grid(false), 0, "Name"));
+
+            // 条码、编码搜索：未养护时找到的药品直接打开养护窗口
+            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
+                () => Enter(Get<TextBox>(frm, "txtBarCode"), "B1", frm, "txtBarCode_KeyDown"));
+            Assert.Equal("未养护-找到:1条记录", Msg());
+            Assert.Equal("B1", Cell(Grid(false), 0, "BarCode"));
+            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
+                () => Enter(Get<TextBox>(frm, "txtChsCode"), "GM", frm, "txtChsCode_KeyDown"));
+            Assert.Equal("B2", Cell(Grid(false), 0, "BarCode"));
+
+            // 起始日期提前到那次养护之前：阿莫西林成为已养护
+            Get<DateTimePicker>(frm, "dtpStart").Value = Today.AddMonths(-3);
+            Node(false, -1);
+            Assert.Equal(1, Grid(false).RowCount);
+            Checked(true);
+            Assert.Equal("已养护-全部:1条记录", Msg());
+            Assert.Equal("正常", Cell(Grid(false), 0, "MaintenanceInfo"));
+        }
+
+        [Fact]
+        public void HerbalStockNotYetMaintainedIsListedByTypeIdAndCode()
+        {
+            Open();
+            Tab(true);
+            Assert.Equal("中药ID", Get<Label>(frm, "lblBarCode").Text);
+            Assert.Equal("未养护-根茎类:1条记录", Msg());
+            Assert.Equal("当归", Cell(Grid(true), 0, "Name"));
+            Assert.Equal("50", Cell(Grid(true), 0, "Count"));
+            OnDialog<MdcChsMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
+                () => Enter(Get<TextBox>(frm, "txtBarCode"), "00000001", frm, "txtBarCode_KeyDown"));
+            Assert.Equal("00000001", Cell(Grid(true), 0, "ID"));
+            OnDialog<MdcChsMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
+                () => Enter(Get<TextBox>(frm, "txtChsCode"), "DG", frm, "txtChsCode_KeyDown"));
+            Assert.Equal("未养护-找到:1条记录", Msg());
+            Enter(Get<TextBox>(frm, "txtChsCode"), "XX", frm, "txtChsCode_KeyDown");
+            Assert.Equal(0, Grid(true).RowCount);
+        }
+    }
+}
