@@ -60,6 +60,8 @@ namespace CalmeVik.BRIMETEC.Tests
         static void OnDialog<T>(Action<T> answer, Action action) where T : Form
         {
             bool answered = false;
+            System.Collections.Generic.List<Form> before = new System.Collections.Generic.List<Form>();
+            foreach (Form f in Application.OpenForms) { before.Add(f); }
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate
@@ -67,7 +69,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 foreach (Form f in Application.OpenForms)
                 {
                     T dialog = f as T;
-                    if (dialog != null && dialog.Visible)
+                    if (dialog != null && dialog.Visible && !before.Contains(dialog))
                     {
                         timer.Stop();
                         answered = true;
@@ -167,6 +169,142 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("未养护-找到:1条记录", Msg());
             Enter(Get<TextBox>(frm, "txtChsCode"), "XX", frm, "txtChsCode_KeyDown");
             Assert.Equal(0, Grid(true).RowCount);
+        }
+
+        [Fact]
+        public void RecordingWesternMaintenanceMovesTheRowToMaintainedAndAnEditKeepsItsId()
+        {
+            Open();
+            string id = new MaintenanceFCD().GetNewMaintenanceID();
+            OnDialog<MdcMaintenanceFrm>(d =>
+            {
+                Assert.Equal("阿莫西林", Find(d, "txtName").Text);
+                Assert.Equal("10", Find(d, "nebMaintenanceCount").Text);
+                Save(d, "包装完好", "8");
+            }, () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+            Assert.Equal(0, Grid(false).RowCount);
+            Assert.Equal("未养护-抗生素:0条记录", Msg());
+
+            Checked(true);
+            Assert.Equal("已养护-抗生素:1条记录", Msg());
+            Assert.Equal("包装完好", Cell(Grid(false), 0, "MaintenanceInfo"));
+            Assert.Equal("8", Cell(Grid(false), 0, "MaintenanceCount"));
+            Assert.Equal("admin", Cell(Grid(false), 0, "MaintenancePerson"));
+            Assert.Equal(id, Cell(Grid(false), 0, "MaintenanceID"));
+
+            // 已养护的记录再次打开：显示保存的内容，修改后仍是同一条
+            OnDialog<MdcMaintenanceFrm>(d =>
+            {
+                Assert.Equal("包装完好", Find(d, "txtMaintenanceInfo").Text);
+                Assert.Equal(id, Find(d, "lblConsumptionID").Text);
+                Save(d, "受潮", "8");
+            }, () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null));
+            DataTable saved = SQLHelper.ExecuteDataTable("select * from MdcMaintenance");
+            Assert.Equal(1, saved.Rows.Count);
+            Assert.Equal("受潮", saved.Rows[0]["MaintenanceInfo"].ToString());
+            Assert.Equal(Today, Convert.ToDateTime(saved.Rows[0]["MaintenanceDate"]));
+        }
+
+        [Fact]
+        public void RecordingHerbalMaintenanceMovesTheRowToMaintained()
+        {
+            Open();
+            Tab(true);
+            OnDialog<MdcChsMaintenanceFrm>(d => Save(d, "无虫蛀", "50"),
+                () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+            Assert.Equal(0, Grid(true).RowCount);
+            Checked(true);
+            Assert.Equal("已养护-根茎类:1条记录", Msg());
+            Assert.Equal("无虫蛀", Cell(Grid(true), 0, "MaintenanceInfo"));
+            Assert.Equal("00000001", Cell(Grid(true), 0, "ID"));
+        }
+
+        [Fact]
+        public void AMaintenanceWithoutItsConditionIsRefusedAndTheRowStays()
+        {
+            Open();
+            foreach (bool chs in new bool[] { false, true })
+            {
+                Tab(chs);
+                OnDialog<Form>(d =>
+                {
+                    Save(d, "  ", "1");
+                    Assert.True(d.Visible);
+                    Assert.Equal("未录入养护情况！", Get<ErrorProvider>(d, "error").GetError(Find(d, "txtMaintenanceInfo")));
+                    ((Button)Find(d, "btnExit")).PerformClick();
+                }, () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+                Assert.Equal(1, Grid(chs).RowCount);
+            }
+            Assert.Equal(0, SQLHelper.ExecuteDataTable("select * from MdcMaintenance").Rows.Count);
+            Assert.Equal(0, SQLHelper.ExecuteDataTable("select * from MdcChsMaintenance").Rows.Count);
+        }
+
+        [Fact]
+        public void TheMaintenanceReportsShowTheRecordsOfTheRange()
+        {
+            Sql("insert into MdcMaintenance(ID,BarCode,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Y1','B1',10,cdate('" + Today.ToString("yyyy-MM-dd") + "'),'正常')");
+            Sql("insert into MdcChsMaintenance(ID,ChsMdcID,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Z1','00000001',5,cdate('" + Today.AddYears(-1).ToString("yyyy-MM-dd") + "'),'正常')");
+            Open();
+            ((Button)Find(frm, "btnReport")).PerformClick();
+            Form report = ReportTemplate.CurReportViewer.FindForm();
+            Assert.Equal("药品养护记录表", report.Text);
+            DataGridView rows = (DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport");
+            Assert.Equal(1, rows.RowCount);
+            Assert.Equal("阿莫西林", rows.Rows[0].Cells["Name"].Value);
+            report.Close();
+
+            Tab(true);
+            ((Button)Find(frm, "btnReport")).PerformClick();
+            report = ReportTemplate.CurReportViewer.FindForm();
+            Assert.Equal("中药养护记录表", report.Text);
+            Assert.Equal(0, ((DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport")).RowCount);
+            report.Close();
+        }
+
+        [Fact]
+        public void ExportToExcelSavesTheListedRowsUnderTheOfferedName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "maint" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Open();
+                int last = -1;
+                frm.Completed += delegate(int present) { last = present; };
+                string name = "未养护-(抗生素)" + Today.ToString("yyMMdd") + ".xls";
+                // The save dialog offers the list's name; save it into the temp folder.
+                OnDialog<Form>(d =>
+                {
+                    Control box = FindText(d, name);
+                    box.Text = Path.Combine(dir, name);
+                    d.AcceptButton.PerformClick();
+                }, () => ((Button)Find(frm, "btnExcel")).PerformClick());
+                Assert.Equal(100, last);
+                using (FileStream stream = File.OpenRead(Path.Combine(dir, name)))
+                {
+                    NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
+                    Assert.Equal(1, sheet.LastRowNum);
+                    Assert.Equal("分类", sheet.GetRow(0).GetCell(0).StringCellValue);
+                    int nameCell = 0;
+                    while (sheet.GetRow(0).GetCell(nameCell).StringCellValue != "名称") { nameCell++; }
+                    Assert.Equal("阿莫西林", sheet.GetRow(1).GetCell(nameCell).StringCellValue);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        static Control FindText(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.Text == text) { return c; }
+                Control inner = FindText(c, text);
+                if (inner != null) { return inner; }
+            }
+            return null;
         }
     }
 }
