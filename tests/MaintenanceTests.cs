@@ -40,8 +40,8 @@ namespace CalmeVik.BRIMETEC.Tests
 
         public void Dispose()
         {
-            if (frm != null) { frm.Dispose(); }
-            foreach (Form f in Application.OpenForms) { f.Dispose(); break; }
+            // 关闭本测试留下的窗口（列表窗口、报表窗口）
+            while (Application.OpenForms.Count > 0) { Application.OpenForms[0].Dispose(); }
         }
 
         static void Sql(string sql) { SQLHelper.ExecuteNonQuery(sql); }
@@ -57,7 +57,7 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         /// <summary>Runs action; the first modal window of type T that opens meanwhile is handed to answer.</summary>
-        static void OnDialog<T>(Action<T> answer, Action action) where T : Form
+        static void OnDialog<T>(Action<T> answer, Action action, bool opens = true) where T : Form
         {
             bool answered = false;
             System.Collections.Generic.List<Form> before = new System.Collections.Generic.List<Form>();
@@ -81,7 +81,7 @@ namespace CalmeVik.BRIMETEC.Tests
             timer.Start();
             action();
             timer.Dispose();
-            Assert.True(answered, typeof(T).Name + " did not open");
+            Assert.Equal(opens, answered);
         }
 
         static void Enter(Control box, string text, Form owner, string handler)
@@ -294,6 +294,29 @@ namespace CalmeVik.BRIMETEC.Tests
             {
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void ARoleSeesOnlyWhatItsMaintenancePermissionsAllow()
+        {
+            // 角色2：药品养护 查看(1701)+报表(1702)；无中药养护权限
+            Sql("insert into RolePermission(RoleID,Code) values(2,'X1701')");
+            Sql("insert into RolePermission(RoleID,Code) values(2,'X1702')");
+            UserLogin.RoleID = 2;
+            Open();
+            Assert.Equal(1, Get<TabControl>(frm, "tbcMedicine").TabCount);
+            Assert.True(Find(frm, "btnReport").Enabled);
+            Assert.False(Find(frm, "btnExcel").Enabled);
+            Assert.False(Find(frm, "btnCheckStorage").Enabled);
+            OnDialog<Form>(d => d.Close(), () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null), false);
+
+            // 加上养护(1703)：可以打开养护窗口
+            Sql("insert into RolePermission(RoleID,Code) values(2,'X1703')");
+            frm.Dispose();
+            Open();
+            Assert.True(Find(frm, "btnCheckStorage").Enabled);
+            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
+                () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null));
         }
 
         static Control FindText(Control parent, string text)
