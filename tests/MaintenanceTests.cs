@@ -25,17 +25,19 @@ namespace CalmeVik.BRIMETEC.Tests
             UserLogin.UserID = 1; UserLogin.UserName = "admin"; UserLogin.RoleID = 0;
             SysDispositionFCD.Medicine = SysDispositionFCD.MedicineChinese = true;
             SysDispositionFCD.ChsCodeLike = false;
-            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','01','抗生素')");
-            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','02','感冒药')");
-            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('X','DW','000001','盒')");
-            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','FL','01','根茎类')");
-            Sql("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','DW','000001','克')");
-            Sql("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('B1','01','阿莫西林','AMXL','000001',0)");
-            Sql("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('B2','02','感冒灵','GML','000001',0)");
-            Sql("insert into MdcBatch(BarCode,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('B1',1,2,cdate('2026-01-05'),10,'000001')");
-            Sql("insert into MdcBatch(BarCode,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('B2',1,2,cdate('2026-01-05'),5,'000001')");
-            Sql("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,UnitCode,IsUnSell) values('00000001','01','当归','DG','000001',0)");
-            Sql("insert into MdcChsBatch(ID,InPrice,OutPrice,InStorageDate,[Count],PriceCode) values('00000001',1,2,cdate('2026-01-05'),50,'000001')");
+            foreach (string row in new string[] {
+                "BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','01','抗生素')",
+                "BaseInfo(MdsType,NodeType,Code,Name) values('X','FL','02','感冒药')",
+                "BaseInfo(MdsType,NodeType,Code,Name) values('Z','FL','01','根茎类')",
+                "MdcRoom(BarCode,TypeCode,Name,ChsCode,IsUnSell) values('B1','01','阿莫西林','AMXL',0)",
+                "MdcRoom(BarCode,TypeCode,Name,ChsCode,IsUnSell) values('B2','02','感冒灵','GML',0)",
+                "MdcBatch(BarCode,InStorageDate,[Count]) values('B1',cdate('2026-01-05'),10)",
+                "MdcBatch(BarCode,InStorageDate,[Count]) values('B2',cdate('2026-01-05'),5)",
+                "MdcChsRoom(ID,TypeCode,Name,ChsCode,IsUnSell) values('00000001','01','当归','DG',0)",
+                "MdcChsBatch(ID,InStorageDate,[Count]) values('00000001',cdate('2026-01-05'),50)" })
+            {
+                Sql("insert into " + row);
+            }
         }
 
         public void Dispose()
@@ -45,6 +47,11 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         static void Sql(string sql) { SQLHelper.ExecuteNonQuery(sql); }
+
+        static void Maintained(string table, string item, string id, DateTime day)
+        {
+            Sql("insert into " + table + " values('" + id + "','" + item + "',cdate('2026-01-05'),1,'admin',cdate('" + day.ToString("yyyy-MM-dd") + "'),'正常','')");
+        }
 
         static T Get<T>(object o, string name)
         {
@@ -100,12 +107,11 @@ namespace CalmeVik.BRIMETEC.Tests
 
         static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
 
-        MaintenanceFrm Open()
+        void Open()
         {
             frm = new MaintenanceFrm();
             frm.Show();
             Application.DoEvents();
-            return frm;
         }
 
         DataGridView Grid(bool chs) { return Get<DataGridView>(frm, chs ? "dgveMdcChsCheckStorage" : "dgveMdcCheckStorage"); }
@@ -124,7 +130,7 @@ namespace CalmeVik.BRIMETEC.Tests
         public void WesternStockNotYetMaintainedIsListedByRangeTypeBarCodeAndCode()
         {
             // 上上个月养护过的阿莫西林：默认日期（上个月至今）内仍算未养护
-            Sql("insert into MdcMaintenance(ID,BarCode,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Y1','B1',10,cdate('" + Today.AddMonths(-2).ToString("yyyy-MM-dd") + "'),'正常')");
+            Maintained("MdcMaintenance", "B1", "Y1", Today.AddMonths(-2));
             Open();
             Assert.Equal("未养护-抗生素:1条记录", Msg());
             Assert.Equal("阿莫西林", Cell(Grid(false), 0, "Name"));
@@ -242,8 +248,11 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void TheMaintenanceReportsShowTheRecordsOfTheRange()
         {
-            Sql("insert into MdcMaintenance(ID,BarCode,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Y1','B1',10,cdate('" + Today.ToString("yyyy-MM-dd") + "'),'正常')");
-            Sql("insert into MdcChsMaintenance(ID,ChsMdcID,MaintenanceCount,MaintenanceDate,MaintenanceInfo) values('Z1','00000001',5,cdate('" + Today.AddYears(-1).ToString("yyyy-MM-dd") + "'),'正常')");
+            // 报表只列日期范围内的养护记录
+            Maintained("MdcMaintenance", "B1", "Y1", Today);
+            Maintained("MdcMaintenance", "B2", "Y2", Today.AddYears(-1));
+            Maintained("MdcChsMaintenance", "00000001", "Z1", Today.AddYears(-1));
+            Maintained("MdcChsMaintenance", "00000001", "Z2", Today);
             Open();
             ((Button)Find(frm, "btnReport")).PerformClick();
             Form report = ReportTemplate.CurReportViewer.FindForm();
@@ -257,7 +266,9 @@ namespace CalmeVik.BRIMETEC.Tests
             ((Button)Find(frm, "btnReport")).PerformClick();
             report = ReportTemplate.CurReportViewer.FindForm();
             Assert.Equal("中药养护记录表", report.Text);
-            Assert.Equal(0, ((DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport")).RowCount);
+            rows = (DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport");
+            Assert.Equal(1, rows.RowCount);
+            Assert.Equal("当归", rows.Rows[0].Cells["Name"].Value);
             report.Close();
         }
 
