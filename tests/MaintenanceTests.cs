@@ -91,19 +91,24 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(opens, answered);
         }
 
-        static void Enter(Control box, string text, Form owner, string handler)
+        /// <summary>Types text into a search box of the list window and presses Enter.</summary>
+        void Enter(string box, string text)
         {
-            box.Text = text;
-            Call(owner, handler, box, new KeyEventArgs(Keys.Return));
+            Get<TextBox>(frm, box).Text = text;
+            Call(frm, box + "_KeyDown", null, new KeyEventArgs(Keys.Return));
         }
+
+        static void Click(Control parent, string button) { ((Button)Find(parent, button)).PerformClick(); }
 
         /// <summary>Fills 养护情况 and presses 确定 in a maintenance dialog.</summary>
         static void Save(Form dialog, string info, string count)
         {
             Find(dialog, "nebMaintenanceCount").Text = count;
             Find(dialog, "txtMaintenanceInfo").Text = info;
-            ((Button)Find(dialog, "btnCheckOutStorage")).PerformClick();
+            Click(dialog, "btnCheckOutStorage");
         }
+
+        static void Exit(Form dialog) { Click(dialog, "btnExit"); }
 
         static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
 
@@ -141,12 +146,10 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("感冒灵", Cell(Grid(false), 0, "Name"));
 
             // 条码、编码搜索：未养护时找到的药品直接打开养护窗口
-            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
-                () => Enter(Get<TextBox>(frm, "txtBarCode"), "B1", frm, "txtBarCode_KeyDown"));
+            OnDialog<MdcMaintenanceFrm>(Exit, () => Enter("txtBarCode", "B1"));
             Assert.Equal("未养护-找到:1条记录", Msg());
             Assert.Equal("B1", Cell(Grid(false), 0, "BarCode"));
-            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
-                () => Enter(Get<TextBox>(frm, "txtChsCode"), "GM", frm, "txtChsCode_KeyDown"));
+            OnDialog<MdcMaintenanceFrm>(Exit, () => Enter("txtChsCode", "GM"));
             Assert.Equal("B2", Cell(Grid(false), 0, "BarCode"));
 
             // 起始日期提前到那次养护之前：阿莫西林成为已养护
@@ -167,13 +170,11 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("未养护-根茎类:1条记录", Msg());
             Assert.Equal("当归", Cell(Grid(true), 0, "Name"));
             Assert.Equal("50", Cell(Grid(true), 0, "Count"));
-            OnDialog<MdcChsMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
-                () => Enter(Get<TextBox>(frm, "txtBarCode"), "00000001", frm, "txtBarCode_KeyDown"));
+            OnDialog<MdcChsMaintenanceFrm>(Exit, () => Enter("txtBarCode", "00000001"));
             Assert.Equal("00000001", Cell(Grid(true), 0, "ID"));
-            OnDialog<MdcChsMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
-                () => Enter(Get<TextBox>(frm, "txtChsCode"), "DG", frm, "txtChsCode_KeyDown"));
+            OnDialog<MdcChsMaintenanceFrm>(Exit, () => Enter("txtChsCode", "DG"));
             Assert.Equal("未养护-找到:1条记录", Msg());
-            Enter(Get<TextBox>(frm, "txtChsCode"), "XX", frm, "txtChsCode_KeyDown");
+            Enter("txtChsCode", "XX");
             Assert.Equal(0, Grid(true).RowCount);
         }
 
@@ -187,7 +188,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal("阿莫西林", Find(d, "txtName").Text);
                 Assert.Equal("10", Find(d, "nebMaintenanceCount").Text);
                 Save(d, "包装完好", "8");
-            }, () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+            }, () => Click(frm, "btnCheckStorage"));
             Assert.Equal(0, Grid(false).RowCount);
             Assert.Equal("未养护-抗生素:0条记录", Msg());
 
@@ -217,7 +218,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Open();
             Tab(true);
             OnDialog<MdcChsMaintenanceFrm>(d => Save(d, "无虫蛀", "50"),
-                () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+                () => Click(frm, "btnCheckStorage"));
             Assert.Equal(0, Grid(true).RowCount);
             Checked(true);
             Assert.Equal("已养护-根茎类:1条记录", Msg());
@@ -237,8 +238,8 @@ namespace CalmeVik.BRIMETEC.Tests
                     Save(d, "  ", "1");
                     Assert.True(d.Visible);
                     Assert.Equal("未录入养护情况！", Get<ErrorProvider>(d, "error").GetError(Find(d, "txtMaintenanceInfo")));
-                    ((Button)Find(d, "btnExit")).PerformClick();
-                }, () => ((Button)Find(frm, "btnCheckStorage")).PerformClick());
+                    Click(d, "btnExit");
+                }, () => Click(frm, "btnCheckStorage"));
                 Assert.Equal(1, Grid(chs).RowCount);
             }
             Assert.Equal(0, SQLHelper.ExecuteDataTable("select * from MdcMaintenance").Rows.Count);
@@ -254,7 +255,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Maintained("MdcChsMaintenance", "00000001", "Z1", Today.AddYears(-1));
             Maintained("MdcChsMaintenance", "00000001", "Z2", Today);
             Open();
-            ((Button)Find(frm, "btnReport")).PerformClick();
+            Click(frm, "btnReport");
             Form report = ReportTemplate.CurReportViewer.FindForm();
             Assert.Equal("药品养护记录表", report.Text);
             DataGridView rows = (DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport");
@@ -263,7 +264,7 @@ namespace CalmeVik.BRIMETEC.Tests
             report.Close();
 
             Tab(true);
-            ((Button)Find(frm, "btnReport")).PerformClick();
+            Click(frm, "btnReport");
             report = ReportTemplate.CurReportViewer.FindForm();
             Assert.Equal("中药养护记录表", report.Text);
             rows = (DataGridView)Find(ReportTemplate.CurReportViewer, "grdReport");
@@ -289,7 +290,7 @@ namespace CalmeVik.BRIMETEC.Tests
                     Control box = FindText(d, name);
                     box.Text = Path.Combine(dir, name);
                     d.AcceptButton.PerformClick();
-                }, () => ((Button)Find(frm, "btnExcel")).PerformClick());
+                }, () => Click(frm, "btnExcel"));
                 Assert.Equal(100, last);
                 using (FileStream stream = File.OpenRead(Path.Combine(dir, name)))
                 {
@@ -326,8 +327,7 @@ namespace CalmeVik.BRIMETEC.Tests
             frm.Dispose();
             Open();
             Assert.True(Find(frm, "btnCheckStorage").Enabled);
-            OnDialog<MdcMaintenanceFrm>(d => ((Button)Find(d, "btnExit")).PerformClick(),
-                () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null));
+            OnDialog<MdcMaintenanceFrm>(Exit, () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null));
         }
 
         static Control FindText(Control parent, string text)
