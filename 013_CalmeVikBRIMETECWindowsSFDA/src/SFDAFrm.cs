@@ -142,7 +142,7 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
         }
 
         /// <summary>
-        /// 只显示勾选的列，按勾选框顺序，列名取文本框的文字
+        /// 只显示勾选的列，列名取文本框的文字
         /// </summary>
         private void ShowColumns(int i)
         {
@@ -150,7 +150,6 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
             {
                 column.Visible = false;
             }
-            int displayIndex = 0;
             foreach (CheckBox chk in Checks(i))
             {
                 DataGridViewColumn column = grids[i].Columns[Field(i, chk)];
@@ -158,22 +157,23 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
                 {
                     column.Visible = chk.Checked;
                     column.HeaderText = Partner(chk).Text;
-                    column.DisplayIndex = displayIndex++;
                 }
             }
         }
 
         /// <summary>
-        /// 把查到的记录放入表格i；没有数据的字段(如监管码)为空列
+        /// 把查到的记录放入表格i，字段按勾选框顺序排在前面；没有数据的字段(如监管码)为空列
         /// </summary>
         private void Fill(int i, DataTable table)
         {
+            int ordinal = 0;
             foreach (CheckBox chk in Checks(i))
             {
                 if (!table.Columns.Contains(Field(i, chk)))
                 {
                     table.Columns.Add(Field(i, chk));
                 }
+                table.Columns[Field(i, chk)].SetOrdinal(ordinal++);
             }
             grids[i].DataSource = table;
             ShowColumns(i);
@@ -298,7 +298,7 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
         }
 
         /// <summary>
-        /// 把当前表格显示的列(按显示顺序、用显示的列名)和行写入Excel文件
+        /// 把当前表格显示的列(用显示的列名)和行写入Excel文件
         /// </summary>
         private void ToExcel(string fileName)
         {
@@ -311,7 +311,6 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
                     columns.Add(column);
                 }
             }
-            columns.Sort(delegate(DataGridViewColumn x, DataGridViewColumn y) { return x.DisplayIndex.CompareTo(y.DisplayIndex); });
 
             HSSFWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet(grid.Parent.Text);
