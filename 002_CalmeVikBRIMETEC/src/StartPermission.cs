@@ -3,11 +3,6 @@ using System.Resources;
 using System.Data.Sql;
 using System.Data.SqlClient;
 
-using CalmeVik.BRIMETEC.IPer;
-using CalmeVik.BRIMETEC.GBPurchase;
-using CalmeVik.BRIMETEC.EnterStorage;
-using CalmeVik.BRIMETEC.OutStorage;
-using CalmeVik.GBMMSDBUtility;        
 using CalmeVik.BRIMETEC.Common;
 
 namespace CalmeVik.BRIMETEC
