@@ -70,12 +70,7 @@ namespace CalmeVik.BRIMETEC
             {
                 userBLL.DBCompleted += completed;
             }
-            bool isNew = !userBLL.IsExistTable("BaseInfo");
             userBLL.Adjust();
-            if (isNew)
-            {
-                new BaseInfoBLL().Init();
-            }
             SysDispositionFCD.Load();
             return true;
         }
