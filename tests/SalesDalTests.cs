@@ -128,6 +128,41 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
+        public void StocktakingRowsArePRowsCheckedOnceTheirConsumptionExists()
+        {
+            DateTime batch = Today.AddDays(-30);
+            SQLHelper.ExecuteNonQuery("insert into MdcRoom(BarCode,Name,TypeCode) values('A1','a药','01')");
+            SQLHelper.ExecuteNonQuery("insert into MdcRoom(BarCode,Name,TypeCode) values('B1','b药','02')");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name,TypeCode) values('00000001','当归','01')");
+            RetailBLL retail = new RetailBLL();
+            retail.Insert(new Retail { BarCode = "A1", Count = -3, InPrice = 2, ConsumptionID = "P2026121400001", RetailDate = Today, InStorageDate = batch });
+            retail.Insert(new Retail { BarCode = "B1", Count = 2, InPrice = 5, ConsumptionID = "P2026121400002", RetailDate = Today, InStorageDate = batch });
+            retail.Insert(new Retail { BarCode = "A1", Count = 1, ConsumptionID = "X2026121400001", RetailDate = Today, InStorageDate = batch });
+            new RetailChsBLL().Insert(new RetailChs { ChsMdcID = "00000001", Count = 1, ConsumptionID = "P2026121400003", RetailDate = Today, InStorageDate = batch });
+            ConsumptionBLL consumption = new ConsumptionBLL();
+            consumption.Insert(new Consumption { ID = "P2026121400001", PayDate = Today, Worker = "王五" });
+            consumption.Insert(new Consumption { ID = "X2026121400001", PayDate = Today, Worker = "王五" });
+
+            CheckStorageBLL check = new CheckStorageBLL();
+            DataRow done = check.GetCheckedStorage(Today, Today).Rows.Cast<DataRow>().Single();
+            Assert.Equal("A1", done["BarCode"]);
+            Assert.Equal(3, Convert.ToInt32(done["CheckCount"]));
+            Assert.Equal(6, Convert.ToDouble(done["CheckInPrice"]));
+            Assert.Equal("王五", done["Worker"]);
+            DataRow open = check.GetUnCheckStorage(Today, Today).Rows.Cast<DataRow>().Single();
+            Assert.Equal("B1", open["BarCode"]);
+            Assert.Equal(-2, Convert.ToInt32(open["CheckCount"]));
+            Assert.Equal(0, check.GetUnCheckStorage("01", Today, Today).Rows.Count);
+            Assert.Equal(0, check.GetCheckedStorage(Today.AddDays(1), Today.AddDays(2)).Rows.Count);
+            Assert.Equal(1, check.GetUnCheckStorageItem("B1").Rows.Count);
+            Assert.Equal(1, check.GetCheckBatchStorageItem("A1", batch).Rows.Count);
+            Assert.Equal(1, check.GetCheckStorageByCode("P2026121400001", Today, Today).Rows.Count);
+            Assert.Equal("b药", check.FindCheckStorage("where Name='b药'").Rows.Cast<DataRow>().Single()["Name"]);
+            Assert.Equal("当归", check.GetChsUnCheckStorage("P2026121400003").Rows.Cast<DataRow>().Single()["Name"]);
+            Assert.Equal(0, check.GetCheckChsStorage(Today, Today).Rows.Count);
+        }
+
+        [Fact]
         public void PlanLinesGoByTypeAndSupplier()
         {
             BaseInfo("X", "FL", "01", "西药");
