@@ -57,5 +57,24 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(0, UserLogin.RoleID);
             }
         }
+    
+        [Fact]
+        public void MainWindowOpensAModuleWindowFromItsMenu()
+        {
+            TestDb.Create();
+            using (MainFrm main = new MainFrm(new StartPermission(true)))
+            {
+                main.Show();
+                MenuStrip menu = Find<MenuStrip>(main, "mnuMain");
+                ToolStripMenuItem modules = (ToolStripMenuItem)menu.Items["mnuModule"];
+                modules.DropDownItems["mnuSFDA"].PerformClick();
+
+                Assert.Contains(main.OwnedForms, f => f is CalmeVik.BRIMETEC.Windows.SFDA.SFDAFrm);
+                foreach (Form owned in main.OwnedForms)
+                {
+                    owned.Close();
+                }
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.Windows.SFDA;
 
 namespace CalmeVik.BRIMETEC
 {
@@ -10,6 +11,7 @@ namespace CalmeVik.BRIMETEC
     {
         private void InitModules()
         {
+            AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
         }
     }
 }
