@@ -1,0 +1,13 @@
+namespace CalmeVik.BRIMETEC.StatisticalReport.Common
+{
+    /// <summary>
+    /// 报表纸张：决定报表格式文件所在的目录
+    /// </summary>
+    public enum Report_PaperSize
+    {
+        /// <summary>
+        /// A4 纸
+        /// </summary>
+        A4
+    }
+}
