@@ -43,7 +43,7 @@ namespace CalmeVik.BRIMETEC.Tests
         public void Dispose()
         {
             // 关闭本测试留下的窗口（列表窗口、报表窗口）
-            while (Application.OpenForms.Count > 0) { Application.OpenForms[0].Dispose(); }
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms)) { f.Dispose(); }
         }
 
         static void Sql(string sql) { SQLHelper.ExecuteNonQuery(sql); }
@@ -63,32 +63,46 @@ namespace CalmeVik.BRIMETEC.Tests
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        /// <summary>Runs action; the first modal window of type T that opens meanwhile is handed to answer.</summary>
+        /// <summary>
+        /// Runs action; the first modal window of type T that opens meanwhile is handed to answer.
+        /// Any other window that opens (a message box) is closed and fails the test.
+        /// </summary>
         static void OnDialog<T>(Action<T> answer, Action action, bool opens = true) where T : Form
         {
-            bool answered = false;
-            System.Collections.Generic.List<Form> before = new System.Collections.Generic.List<Form>();
-            foreach (Form f in Application.OpenForms) { before.Add(f); }
+            T answered = null;
+            string other = "";
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            System.Collections.ArrayList before = new System.Collections.ArrayList(Application.OpenForms);
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                 {
-                    T dialog = f as T;
-                    if (dialog != null && dialog.Visible && !before.Contains(dialog))
+                    if (f == answered && DateTime.Now > deadline)
                     {
-                        timer.Stop();
-                        answered = true;
-                        answer(dialog);
-                        return;
+                        other += "still open: " + f.Text + ";";
+                        f.Close();
                     }
+                    if (!f.Visible || before.Contains(f) || f == answered) { continue; }
+                    if (answered == null && f is T)
+                    {
+                        answered = (T)f;
+                        answer(answered);
+                    }
+                    else
+                    {
+                        other += f.Text + ":" + (f.Controls.Count > 0 ? f.Controls[0].Text : "") + ";";
+                        f.Close();
+                    }
+                    return;
                 }
             };
             timer.Start();
             action();
             timer.Dispose();
-            Assert.Equal(opens, answered);
+            Assert.Equal("", other);
+            Assert.Equal(opens, answered != null);
         }
 
         /// <summary>Types text into a search box of the list window and presses Enter.</summary>
@@ -284,13 +298,16 @@ namespace CalmeVik.BRIMETEC.Tests
                 int last = -1;
                 frm.Completed += delegate(int present) { last = present; };
                 string name = "未养护-(抗生素)" + Today.ToString("yyMMdd") + ".xls";
-                // The save dialog offers the list's name; save it into the temp folder.
-                OnDialog<Form>(d =>
+                // The save dialog offers the list's name; save it into the temp folder. Mono's save
+                // dialog saves only into its current folder and remembers the last one, which an
+                // earlier test may have deleted: the folder is changed in its file view first.
+                OnDialog<Form>(d => d.BeginInvoke((MethodInvoker)delegate
                 {
-                    Control box = FindText(d, name);
-                    box.Text = Path.Combine(dir, name);
+                    Control view = Find(d, "", "MWFFileView");
+                    view.GetType().GetMethod("ChangeDirectory", new Type[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, dir });
+                    Assert.NotNull(Find(d, name, "ComboBox"));
                     d.AcceptButton.PerformClick();
-                }, () => Click(frm, "btnExcel"));
+                }), () => Click(frm, "btnExcel"));
                 Assert.Equal(100, last);
                 using (FileStream stream = File.OpenRead(Path.Combine(dir, name)))
                 {
@@ -330,12 +347,13 @@ namespace CalmeVik.BRIMETEC.Tests
             OnDialog<MdcMaintenanceFrm>(Exit, () => Call(frm, "dgveMdcCheckStorage_CellDoubleClick", null, null));
         }
 
-        static Control FindText(Control parent, string text)
+        /// <summary>The control with this text (any text if empty) and type name, or null.</summary>
+        static Control Find(Control parent, string text, string type)
         {
             foreach (Control c in parent.Controls)
             {
-                if (c.Text == text) { return c; }
-                Control inner = FindText(c, text);
+                if ((text == "" || c.Text == text) && c.GetType().Name == type) { return c; }
+                Control inner = Find(c, text, type);
                 if (inner != null) { return inner; }
             }
             return null;
