@@ -171,5 +171,65 @@ namespace CalmeVik.BRIMETEC.Facade
             return supplyFactoryMdcChsBLL.Delete(strSqlWhere);
         }
         #endregion
+
+        #region 计划编辑、供应登记编辑、系统采购
+        private MdcRoomBLL mdcRoomBLL = new MdcRoomBLL();
+        private MdcChsRoomBLL mdcChsRoomBLL = new MdcChsRoomBLL();
+
+        public bool IsExistInterPlan(string barCode, string name)
+        {
+            return interPlanBLL.IsExistName(barCode, name);
+        }
+        public int InsertInterPlan(InterPlan interPlan)
+        {
+            return interPlanBLL.Insert(interPlan);
+        }
+        public int UpdateInterPlan(InterPlan interPlan, string barCode, string name)
+        {
+            return interPlanBLL.Update(interPlan, barCode, name);
+        }
+        public bool IsExistInterChsPlan(string chsMdcID, string name)
+        {
+            return interChsPlanBLL.IsExistName(chsMdcID, name);
+        }
+        public int InsertInterChsPlan(InterChsPlan interChsPlan)
+        {
+            return interChsPlanBLL.Insert(interChsPlan);
+        }
+        public int UpdateInterChsPlan(InterChsPlan interChsPlan, string chsMdcID, string name)
+        {
+            return interChsPlanBLL.Update(interChsPlan, chsMdcID, name);
+        }
+        public int InsertSupplyMdc(SupplyMdc supplyMdc)
+        {
+            return supplyMdcBLL.InsertSupplyMdc(supplyMdc);
+        }
+        public int UpdateSupplyMdc(SupplyMdc supplyMdc)
+        {
+            return supplyMdcBLL.UpdateSupplyMdc(supplyMdc);
+        }
+        public int InsertSupplyMdcChs(SupplyMdcChs supplyMdcChs)
+        {
+            return supplyMdcChsBLL.InsertSupplyMdcChs(supplyMdcChs);
+        }
+        public int UpdateSupplyMdcChs(SupplyMdcChs supplyMdcChs)
+        {
+            return supplyMdcChsBLL.UpdateSupplyMdcChs(supplyMdcChs);
+        }
+        /// <summary>
+        /// 库存少于最小库存的药品（系统采购）
+        /// </summary>
+        public DataTable GetLittleMdc()
+        {
+            return mdcRoomBLL.GetXLittleMdc();
+        }
+        /// <summary>
+        /// 库存少于最小库存的中药（系统采购）
+        /// </summary>
+        public DataTable GetLittleMdcChs()
+        {
+            return mdcChsRoomBLL.GetZLittleMdc();
+        }
+        #endregion
     }
 }
