@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
+using CalmeVik.BRIMETEC.DBUtility;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Model;
+using CalmeVik.BRIMETEC.Windows.BaseCommon;
+using CalmeVik.BRIMETEC.Windows.InPlan;
+using CalmeVik.BRIMETEC.Windows.Report;
+using Xunit;
+
+namespace CalmeVik.BRIMETEC.Tests
+{
+    /// <summary>
+    /// Purchase plans (InterPlanFrm) and supply registration (MdcSupplyFrm), driven through the
+    /// windows the way a user does; dialogs and message boxes are answered from a timer.
+    /// </summary>
+    public class InPlanTests
+    {
+        private InterPlanFCD fcd = new InterPlanFCD();
+
+        public InPlanTests()
+        {
+            TestDb.Create();
+            UserLogin.UserID = 1;
+            UserLogin.UserName = "admin";
+            UserLogin.RoleID = 0;
+            BaseInfoBLL baseInfo = new BaseInfoBLL();
+            Info(baseInfo, 'X', "FL", "000001", "抗生素");
+            Info(baseInfo, 'X', "FL", "000002", "感冒药");
+            Info(baseInfo, 'Z', "FL", "000001", "根茎类");
+            Info(baseInfo, 'X', "GY", "000001", "甲医药");
+            Info(baseInfo, 'X', "GY", "000002", "乙医药");
+        }
+
+        private static void Info(BaseInfoBLL bll, char mdsType, string nodeType, string code, string name)
+        {
+            BaseInfo info = new BaseInfo();
+            info.MdsType = mdsType.ToString();
+            info.NodeType = nodeType;
+            info.Code = code;
+            info.Name = name;
+            info.ChsCode = "";
+            bll.Insert(info);
+        }
+
+        private void Plan(string barCode, string name, string typeCode, string supplyFactoryCode, int count)
+        {
+            InterPlan plan = new InterPlan();
+            plan.BarCode = barCode;
+            plan.Name = name;
+            plan.TypeCode = typeCode;
+            plan.SupplyFactoryCode = supplyFactoryCode;
+            plan.Count = count;
+            plan.InDate = DateTime.Today;
+            fcd.InsertInterPlan(plan);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Runs act on the next shown form that matches, from a timer (while a modal dialog runs).</summary>
+        private static void When(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        private static void When<T>(Action<T> act) where T : Form
+        {
+            When(f => f is T, f => act((T)f));
+        }
+
+        private static void AnswerMessageBox(DialogResult answer)
+        {
+            When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = answer);
+        }
+
+        private static InterPlanFrm OpenPlans()
+        {
+            InterPlanFrm frm = new InterPlanFrm();
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
+
+        private static string[] Names(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value.ToString()).OrderBy(n => n).ToArray();
+        }
+
+        private static void Pick(ComboBox box, string name, string code)
+        {
+            box.Items.Add(new Bind(name, code));
+            box.SelectedIndex = box.Items.Count - 1;
+        }
+
+        [Fact]
+        public void ListsThePlanByTypeAndBySupplier()
+        {
+            Plan("6901", "阿莫西林", "000001", "000001", 5);
+            Plan("6902", "头孢", "000001", "000002", 5);
+            Plan("6903", "感冒灵", "000002", "", 5);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                DataGridView grid = Get<DataGridView>(frm, "dgveInterPlan");
+                TreeView tree = Get<TreeView>(frm, "tvwMedicine");
+                // Shown selects the first category.
+                Assert.Equal(new[] { "头孢", "阿莫西林" }, Names(grid));
+                tree.SelectedNode = tree.Nodes[0];
+                Assert.Equal(3, grid.Rows.Count);
+                ComboBox supply = Get<ComboBox>(frm, "cboSupplyFactory");
+                supply.SelectedIndex = supply.Items.Cast<Bind>().ToList().FindIndex(b => b.Name == "乙医药");
+                Assert.Equal(new[] { "头孢" }, Names(grid));
+                // The blank entry lists the plans without a supplier.
+                supply.SelectedIndex = supply.Items.Count - 1;
+                Assert.Equal(new[] { "感冒灵" }, Names(grid));
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void AutoPlanFillsStockBelowItsMinimum()
+        {
+            SQLHelper.ExecuteNonQuery("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,MinStorage,MaxStorage,IsUnSell) values('6901','000001','阿莫西林','AMXL','',10,50,0)");
+            SQLHelper.ExecuteNonQuery("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,MinStorage,MaxStorage,IsUnSell) values('6902','000002','维C','WC','',10,0,0)");
+            SQLHelper.ExecuteNonQuery("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,UnitCode,MinStorage,MaxStorage,IsUnSell) values('6903','000002','板蓝根','BLG','',5,9,0)");
+            SQLHelper.ExecuteNonQuery("insert into MdcBatch(BarCode,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,[Count]) values('6901',2.5,4,'000001',cdate('2026-01-05'),4)");
+            SQLHelper.ExecuteNonQuery("insert into MdcBatch(BarCode,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,[Count]) values('6902',1,2,'000002',cdate('2026-01-05'),3)");
+            SQLHelper.ExecuteNonQuery("insert into MdcBatch(BarCode,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,[Count]) values('6903',1,2,'000002',cdate('2026-01-05'),5)");
+            Plan("6901", "阿莫西林", "000001", "", 1);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                TreeView tree = Get<TreeView>(frm, "tvwMedicine");
+                tree.SelectedNode = tree.Nodes[0];
+                List<string> offered = new List<string>();
+                When<AutoInterPlan>(dlg =>
+                {
+                    foreach (DataGridViewRow row in Get<DataGridView>(dlg, "dgvPlan").Rows)
+                    {
+                        offered.Add(row.Cells["Name"].Value + ":" + row.Cells["PlanCount"].Value);
+                    }
+                    Get<Button>(dlg, "btnCreate").PerformClick();
+                });
+                Call(frm, "btnAutoPlan_Click", null, EventArgs.Empty);
+                // Up to the maximum, or to the minimum when no maximum is set; stock at its minimum is left out.
+                Assert.Equal(new[] { "维C:7", "阿莫西林:46" }, offered.OrderBy(s => s).ToArray());
+                DataTable plans = fcd.GetInterPlan();
+                Assert.Equal(2, plans.Rows.Count);
+                DataRow amoxil = plans.Select("BarCode='6901'")[0];
+                Assert.Equal(46, Convert.ToInt32(amoxil["Count"]));
+                Assert.Equal(2.5, Convert.ToDouble(amoxil["Price"]));
+                Assert.Equal("甲医药", amoxil["SupplyFactory"]);
+                Assert.Equal(2, Get<DataGridView>(frm, "dgveInterPlan").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void EditsAndDeletesPlanLines()
+        {
+            Plan("6901", "阿莫西林", "000001", "", 5);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                DataGridView grid = Get<DataGridView>(frm, "dgveInterPlan");
+                When<InterPlanEdit>(dlg =>
+                {
+                    Get<TextBox>(dlg, "txtName").Text = "阿莫西林胶囊";
+                    Get<TextBox>(dlg, "nebCount").Text = "30";
+                    Get<TextBox>(dlg, "nebPrice").Text = "3.5";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                });
+                Call(frm, "munItemEdit_Click", null, EventArgs.Empty);
+                Assert.Equal("阿莫西林胶囊", grid.Rows[0].Cells["Name"].Value);
+                DataRow row = fcd.GetInterPlan().Rows[0];
+                Assert.Equal("阿莫西林胶囊", row["Name"]);
+                Assert.Equal(30, Convert.ToInt32(row["Count"]));
+                Assert.Equal(3.5, Convert.ToDouble(row["Price"]), 4);
+
+                AnswerMessageBox(DialogResult.Yes);
+                Call(frm, "munItemDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Equal(0, fcd.GetInterPlan().Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void AnEditWithoutANameIsRefused()
+        {
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                bool stayedOpen = false;
+                string message = null;
+                When<InterPlanEdit>(dlg =>
+                {
+                    Get<TextBox>(dlg, "nebCount").Text = "5";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                    stayedOpen = dlg.Visible;
+                    message = Get<ErrorProvider>(dlg, "error").GetError(Get<TextBox>(dlg, "txtName"));
+                    Get<Button>(dlg, "btnCancel").PerformClick();
+                });
+                Call(frm, "munItemAdd_Click", null, EventArgs.Empty);
+                Assert.True(stayedOpen);
+                Assert.Equal("名称不能为空值！", message);
+                Assert.Equal(0, fcd.GetInterPlan().Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void InPriceAnalysisSetsTheCheapestSupplier()
+        {
+            Plan("6901", "阿莫西林", "000001", "", 5);
+            foreach (string[] supply in new[] { new[] { "000001", "3.2" }, new[] { "000002", "2.8" } })
+            {
+                SupplyMdc mdc = new SupplyMdc();
+                mdc.Name = "阿莫西林";
+                mdc.SupplyFactoryCode = supply[0];
+                mdc.Price = float.Parse(supply[1]);
+                mdc.LoginDate = DateTime.Today;
+                fcd.InsertSupplyMdc(mdc);
+            }
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                string first = null;
+                When<InPriceFrm>(dlg =>
+                {
+                    first = Get<DataGridView>(dlg, "dgvSupply").Rows[0].Cells["SupplyFactory"].Value.ToString();
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                });
+                Call(frm, "mnuInPrice_Click", null, EventArgs.Empty);
+                Assert.Equal("乙医药", first);
+                Assert.Equal("乙医药", Get<DataGridView>(frm, "dgveInterPlan").Rows[0].Cells["SupplyFactory"].Value);
+                Assert.Equal("000002", fcd.GetInterPlan().Rows[0]["SupplyFactoryCode"]);
+            }
+        }
+
+        [Fact]
+        public void ExportsThePlanToExcel()
+        {
+            Plan("6901", "阿莫西林", "000001", "", 5);
+            string dir = Path.Combine(Path.GetTempPath(), "inplan" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string current = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                using (InterPlanFrm frm = OpenPlans())
+                {
+                    List<int> progress = new List<int>();
+                    frm.Completed += delegate(int p) { progress.Add(p); };
+                    When(f => f != frm && f.AcceptButton != null, f => f.AcceptButton.PerformClick());
+                    Call(frm, "btnExcel_Click", null, EventArgs.Empty);
+                    Assert.Equal(100, progress.Last());
+                }
+                Assert.True(File.Exists(Path.Combine(dir, "药品采购计划" + DateTime.Now.ToString("yyMMdd") + ".xls")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ShowsThePlanReport()
+        {
+            Plan("6901", "阿莫西林", "000001", "", 5);
+            Plan("6902", "头孢", "000001", "", 2);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                List<int> progress = new List<int>();
+                frm.Completed += delegate(int p) { progress.Add(p); };
+                Call(frm, "btnReport_Click", null, EventArgs.Empty);
+                Form report = ReportTemplate.CurReportViewer.FindForm();
+                Assert.Equal("药品进货计划清单", report.Text);
+                Assert.Equal(2, ((DataGridView)ReportTemplate.CurReportViewer.Controls.Find("grdReport", true)[0]).Rows.Count);
+                Assert.Equal(100, progress.Last());
+                report.Close();
+            }
+        }
+
+        [Fact]
+        public void RegistersASuppliersMedicineAndDeletesTheRegistration()
+        {
+            using (MdcSupplyFrm frm = new MdcSupplyFrm(true))
+            {
+                frm.Completed += delegate { };
+                frm.Show();
+                DataGridView grid = Get<DataGridView>(frm, "dgvSupplyMdc");
+                When<SupplyMdcEdit>(dlg =>
+                {
+                    Pick(Get<ComboBox>(dlg, "cboSupplyFactory"), "甲医药", "000001");
+                    Get<TextBox>(dlg, "txtName").Text = "阿莫西林";
+                    Get<TextBox>(dlg, "nebPrice").Text = "3.2";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                });
+                Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Add"].Index, -1));
+                Assert.Equal(new[] { "阿莫西林" }, Names(grid));
+                Assert.Equal("甲医药", grid.Rows[0].Cells["SupplyFactory"].Value);
+                Assert.Equal("AMXL", fcd.GetSupplyMdc("").Rows[0]["ChsCode"]);
+
+                grid.Rows[0].Selected = true;
+                AnswerMessageBox(DialogResult.OK);
+                Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Delete"].Index, 0));
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Equal(0, fcd.GetSupplyMdc("").Rows.Count);
+            }
+        }
+    }
+}
