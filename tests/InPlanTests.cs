@@ -36,6 +36,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Info(baseInfo, 'Z', "FL", "000001", "根茎类");
             Info(baseInfo, 'X', "GY", "000001", "甲医药");
             Info(baseInfo, 'X', "GY", "000002", "乙医药");
+            Info(baseInfo, 'Z', "GY", "000001", "丙药行");
         }
 
         private static void Info(BaseInfoBLL bll, char mdsType, string nodeType, string code, string name)
@@ -326,6 +327,41 @@ namespace CalmeVik.BRIMETEC.Tests
                 Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Delete"].Index, 0));
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(0, fcd.GetSupplyMdc("").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ChinesePlansAndSuppliesUseTheChineseDialogs()
+        {
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                Get<TabControl>(frm, "tbcMedicine").SelectedTab = Get<TabPage>(frm, "tabChsMdcPage");
+                When<InterChsPlanEdit>(dlg =>
+                {
+                    Get<TextBox>(dlg, "txtName").Text = "甘草";
+                    Get<TextBox>(dlg, "nebCount").Text = "2.5";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                });
+                Call(frm, "munItemAdd_Click", null, EventArgs.Empty);
+                Assert.Equal("根茎类", Get<DataGridView>(frm, "dgveInterChsPlan").Rows[0].Cells["Type"].Value);
+                Assert.Equal(2.5, Convert.ToDouble(fcd.GetInterChsPlan("000001").Rows[0]["Count"]));
+            }
+            // Under Mono, TabPages.Clear() in MdcSupplyFrm.Init raises tbcSupplyMdcChs.SelectedIndexChanged
+            // with no tab selected (.NET does not before the handle exists); its handler shows the error in a box.
+            AnswerMessageBox(DialogResult.OK);
+            using (MdcSupplyFrm frm = new MdcSupplyFrm(false))
+            {
+                frm.Completed += delegate { };
+                frm.Show();
+                DataGridView grid = Get<DataGridView>(frm, "dgvSupplyMdcChs");
+                When<SupplyMdcChsEdit>(dlg =>
+                {
+                    Pick(Get<ComboBox>(dlg, "cboSupplyFactory"), "丙药行", "000001");
+                    Get<TextBox>(dlg, "txtName").Text = "甘草";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                });
+                Call(frm, "dgvSupplyMdcChs_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Add"].Index, -1));
+                Assert.Equal("丙药行", grid.Rows[0].Cells["SupplyFactory"].Value);
             }
         }
     }
