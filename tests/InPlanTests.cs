@@ -55,6 +55,7 @@ namespace CalmeVik.BRIMETEC.Tests
             InterPlan plan = new InterPlan();
             plan.BarCode = barCode;
             plan.Name = name;
+            plan.ChsCode = CalmeVik.BRIMETEC.Common.Tool.ToChsCode(name);
             plan.TypeCode = typeCode;
             plan.SupplyFactoryCode = supplyFactoryCode;
             plan.Count = count;
@@ -140,6 +141,29 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(new[] { "感冒灵" }, Names(grid));
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 Assert.Equal(0, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void FindsPlansByPinyinCodeAndSupplier()
+        {
+            Plan("6901", "阿莫西林", "000001", "000001", 5);
+            Plan("6902", "头孢", "000001", "000002", 5);
+            Plan("6903", "头痛粉", "000002", "000001", 5);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                string[] found = null;
+                When<CalmeVik.BRIMETEC.Windows.Find.FindInPlanFrm>(dlg =>
+                {
+                    Get<TextBox>(dlg, "txtChsCode").Text = "T";
+                    ComboBox supply = Get<ComboBox>(dlg, "cboSupplyFactory");
+                    supply.SelectedIndex = supply.Items.Cast<Bind>().ToList().FindIndex(b => b.Name == "甲医药");
+                    Get<Button>(dlg, "btnFind").PerformClick();
+                    found = Names(Get<DataGridView>(dlg, "dgvPlan"));
+                    dlg.Close();
+                });
+                Call(frm, "btnFind_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "头痛粉" }, found);
             }
         }
 
@@ -327,6 +351,14 @@ namespace CalmeVik.BRIMETEC.Tests
                 Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Delete"].Index, 0));
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(0, fcd.GetSupplyMdc("").Rows.Count);
+
+                // The supplier page keeps the contact of the selected supplier.
+                DataGridView suppliers = Get<DataGridView>(frm, "dgveSupplyFactoryMdc");
+                suppliers.CurrentCell = suppliers.Rows[1].Cells[0];
+                Get<TextBox>(frm, "txtContactPerson").Text = "王明";
+                Call(frm, "btnSave_Click", null, EventArgs.Empty);
+                Assert.True(fcd.IsExistSupplyFactory("000002"));
+                Assert.Equal("王明", fcd.GetSupplyFactoryMdc().Rows[1]["ContactPerson"]);
             }
         }
 
