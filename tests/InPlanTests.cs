@@ -145,6 +145,26 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
+        public void RoleRightsLimitTheWindow()
+        {
+            // X12xx codes are the Western plan rights (1201 add, 1207 find); no Z12 code hides the Chinese tab.
+            SQLHelper.ExecuteNonQuery("insert into RolePermission(RoleID,Code) values(5,'X1201')");
+            SQLHelper.ExecuteNonQuery("insert into RolePermission(RoleID,Code) values(5,'X1207')");
+            UserLogin.RoleID = 5;
+            Plan("6901", "阿莫西林", "000001", "", 5);
+            using (InterPlanFrm frm = OpenPlans())
+            {
+                Assert.Equal("tabMdcPage", Get<TabControl>(frm, "tbcMedicine").TabPages.Cast<TabPage>().Single().Name);
+                DataGridView grid = Get<DataGridView>(frm, "dgveInterPlan");
+                Assert.True(grid.Columns["Add"].Visible);
+                Assert.False(grid.Columns["Delete"].Visible);
+                Assert.True(Get<Button>(frm, "btnFind").Enabled);
+                Assert.False(Get<Button>(frm, "btnClear").Enabled);
+                Assert.False(Get<Button>(frm, "btnExcel").Enabled);
+            }
+        }
+
+        [Fact]
         public void FindsPlansByPinyinCodeAndSupplier()
         {
             Plan("6901", "阿莫西林", "000001", "000001", 5);
