@@ -397,6 +397,14 @@ namespace CalmeVik.BRIMETEC.Tests
                 Call(frm, "munItemAdd_Click", null, EventArgs.Empty);
                 Assert.Equal("根茎类", Get<DataGridView>(frm, "dgveInterChsPlan").Rows[0].Cells["Type"].Value);
                 Assert.Equal(2.5, Convert.ToDouble(fcd.GetInterChsPlan("000001").Rows[0]["Count"]));
+
+                SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,MinStorage,MaxStorage,IsUnSell) values('00000001','000001','黄芪','HQ',10,30,0)");
+                SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,InPrice,OutPrice,SupplyFactoryCode,InStorageDate,[Count]) values('00000001',0.5,1,'000001',cdate('2026-01-05'),6)");
+                When<AutoInterPlan>(dlg => Get<Button>(dlg, "btnCreate").PerformClick());
+                Call(frm, "btnAutoPlan_Click", null, EventArgs.Empty);
+                DataRow planned = fcd.GetInterChsPlan().Select("ChsMdcID='00000001'")[0];
+                Assert.Equal(24, Convert.ToDouble(planned["Count"]));
+                Assert.Equal("丙药行", planned["SupplyFactory"]);
             }
             // Under Mono, TabPages.Clear() in MdcSupplyFrm.Init raises tbcSupplyMdcChs.SelectedIndexChanged
             // with no tab selected (.NET does not before the handle exists); its handler shows the error in a box.
