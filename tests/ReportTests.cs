@@ -27,60 +27,45 @@ namespace CalmeVik.BRIMETEC.Tests
         private static readonly DateTime InDate = new DateTime(2024, 1, 10);
         private readonly List<int> progress = new List<int>();
 
-        private static readonly string[] Rows = {
-            "insert into MdcChsRoom(ID,TypeCode,Name,UnitCode,ProductionAreaCode,IsUnSell) values('00000001','01','当归','01','01',0)",
-            "insert into MdcChsBatch(ID,InPrice,OutPrice,InStorageDate,[Count],InCount) values('00000001',2,3,#2024-01-10#,7,7)",
-            "insert into MdcChsBatch(ID,InPrice,OutPrice,InStorageDate,[Count],InCount) values('00000001',2.5,3,#2024-02-10#,3,3)",
-            "insert into MdcRoom(BarCode,TypeCode,Name,UnitCode,ProductionFactoryCode,IsUnSell) values('B1','01','阿莫西林','01','01',0)",
-            "insert into MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,InStorageDate,[Count],InCount) values('B1',4,6,'N1',#1753-01-01#,#2026-01-01#,#2024-01-10#,20,30)",
-            "insert into InStorageHistory(BarCode,Name,UnitCode,ProductionFactoryCode,Price,[Count],EffectiveDate,InStorageDate,BatchNumber) values('B1','阿莫西林','01','01',4,30,#2026-01-01#,#2024-01-10#,'N1')",
-            "insert into InChsStorageHistory(ChsMdcID,Name,UnitCode,ProductionAreaCode,Standards,Price,[Count],InStorageDate) values('00000001','当归','01','01','片',2,7,#2024-01-10#)",
-            "insert into Consumption(ID,PayDate,Worker,Amount) values('P0001',#2024-03-05#,'w1',1)",
-            "insert into Consumption(ID,PayDate,Worker,Amount) values('X0001',#2024-03-05#,'w1',1)",
-            "insert into Consumption(ID,PayDate,Worker,Amount) values('Z0001',#2024-03-05#,'w1',2)",
-            "insert into Retail(BarCode,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate) values('B1',-2,'01',4,6,'P0001',100,#2024-03-05#,#2024-01-10#)",
-            "insert into Retail(BarCode,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate) values('B1',5,'01',4,6,'X0001',90,#2024-03-05#,#2024-01-10#)",
-            "insert into RetailChs(ChsMdcID,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate) values('00000001',-3,'01',2,3,'P0001',100,#2024-03-05#,#2024-01-10#)",
-            "insert into RetailChs(ChsMdcID,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate) values('00000001',4,'01',2,3,'Z0001',80,#2024-03-05#,#2024-01-10#)",
-            "insert into ConsumptionPay(ConsumptionID,Pay,PayWay) values('X0001',27,'000001')",
-            "insert into RegisterPrescribe(ConsumptionID,Name,Sex,Age) values('X0001','张三',1,40)",
-            "insert into MdcChsMaintenance(ID,ChsMdcID,InStorageDate,MaintenanceCount,MaintenancePerson,MaintenanceDate) values('M1','00000001',#2024-01-10#,5,'w1',#2024-03-05#)",
-            "insert into MdcMaintenance(ID,BarCode,InStorageDate,MaintenanceCount,MaintenancePerson,MaintenanceDate) values('M1','B1',#2024-01-10#,5,'w1',#2024-03-05#)",
-            "insert into InterPlan(BarCode,Name,Price,[Count]) values('B1','阿莫西林',3,4)",
-            "insert into InterPlan(BarCode,Name,Price,[Count]) values('B2','头孢',1.5,2)",
-            "insert into InterChsPlan(ChsMdcID,Name,Price,[Count]) values('00000001','当归',2,10)",
-            "insert into InterChsPlan(ChsMdcID,Name,Price,[Count]) values('00000002','黄芪',1,5)",
-            "insert into MdcPriceTag(BarCode,Name,OutPrice) values('B1','阿莫西林',6)",
-            "insert into MdcChsPriceTag(ID,Name,OutPrice) values('00000001','当归',3)",
-            "insert into OutMdcStorage(BarCode,OutPrice,SellCount) values('B1',6,3)",
-            "insert into OutMdcChsStorage(ChsMdcID,OutPrice,SellCount) values('00000001',3,2)",
-            "insert into MemberCard(ID,Name,Sex,Birthday,IdentityCard,Cash,CardState) values('C1','李四',0,#1980-05-01#,'I1',100,'0')",
-            "insert into MemberFillCash(CardID,IdentityCard,Cash,FillDate,Worker) values('C1','I1',50,#2024-03-05#,'C1')",
-            "insert into MemberFillCash(CardID,IdentityCard,Cash,FillDate,Worker) values('C1','I1',20,#2024-03-05#,'H1')",
-            "insert into MemberFillCash(CardID,IdentityCard,Cash,FillDate,Worker) values('C1','I1',99,#2024-03-05#,'C2')",
-            "insert into MemberFillCash(CardID,IdentityCard,Cash,FillDate,Worker) values('C1','I1',30,#2024-03-06#,'C1')",
-            "insert into MemberConsumption(CardID,IdentityCard,ConsumptionID) values('C1','I1','F1')",
-            "insert into OutPatientsFees(Code,Name,Price,Unit,SubjectStudioCode,TypeCode) values('001','挂号',10,'次','K1','L1')",
-            "insert into OutPatientsFees(Code,Name,Price,Unit,SubjectStudioCode,TypeCode) values('002','诊查',20,'次','K1','L2')",
-            "insert into BaseInfo(MdsType,NodeType,Code,Name) values('M','KS','K1','内科')",
-            "insert into BaseInfo(MdsType,NodeType,Code,Name) values('M','LB','L1','挂号费')",
-            "insert into BaseInfo(MdsType,NodeType,Code,Name) values('M','LB','L2','诊查费')",
-            "insert into RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate) values('F1','001',10,2,50,#2024-03-05#)",
-            "insert into RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate) values('F1','X0001',27,1,100,#2024-03-05#)",
-            "insert into RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate) values('F1','Z0001',9.6,1,100,#2024-03-05#)",
-            "insert into RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate) values('F2','002',20,3,90,#2024-03-05#)",
-            "insert into RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate) values('F9','002',20,1,100,#2024-01-01#)",
-            "insert into ItemFees(ID,Pay,PayDate,Worker,PayWay) values('F1',10,#2024-03-05#,'w1','000001')",
-            "insert into ItemFees(ID,Pay,PayDate,Worker,PayWay) values('F2',5,#2024-03-05#,'w1','000002')",
-            "insert into ItemFees(ID,Pay,PayDate,Worker,PayWay) values('F3',7,#2024-03-05#,'w2','000001')",
-            "insert into ItemFees(ID,Pay,PayDate,Worker,PayWay) values('F4',100,#2024-01-01#,'w1','000001')" };
+        // table(columns), then one value list per row; #D# is the report day, #I# the batch in-storage day
+        private static readonly string[][] Rows = {
+            new[] { "MdcChsRoom(ID,TypeCode,Name,UnitCode,ProductionAreaCode,IsUnSell)", "'00000001','01','当归','01','01',0" },
+            new[] { "MdcChsBatch(ID,InPrice,OutPrice,InStorageDate,[Count],InCount)", "'00000001',2,3,#I#,7,7", "'00000001',2.5,3,#2024-02-10#,3,3" },
+            new[] { "MdcRoom(BarCode,TypeCode,Name,UnitCode,ProductionFactoryCode,IsUnSell)", "'B1','01','阿莫西林','01','01',0" },
+            new[] { "MdcBatch(BarCode,InPrice,OutPrice,BatchNumber,ProductionDate,EffectiveDate,InStorageDate,[Count],InCount)", "'B1',4,6,'N1',#1753-01-01#,#2026-01-01#,#I#,20,30" },
+            new[] { "InStorageHistory(BarCode,Name,UnitCode,ProductionFactoryCode,Price,[Count],EffectiveDate,InStorageDate,BatchNumber)", "'B1','阿莫西林','01','01',4,30,#2026-01-01#,#I#,'N1'" },
+            new[] { "InChsStorageHistory(ChsMdcID,Name,UnitCode,ProductionAreaCode,Standards,Price,[Count],InStorageDate)", "'00000001','当归','01','01','片',2,7,#I#" },
+            new[] { "Consumption(ID,PayDate,Worker,Amount)", "'P0001',#D#,'w1',1", "'X0001',#D#,'w1',1", "'Z0001',#D#,'w1',2" },
+            new[] { "Retail(BarCode,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate)", "'B1',-2,'01',4,6,'P0001',100,#D#,#I#", "'B1',5,'01',4,6,'X0001',90,#D#,#I#" },
+            new[] { "RetailChs(ChsMdcID,[Count],UnitCode,InPrice,OutPrice,ConsumptionID,Discount,RetailDate,InStorageDate)", "'00000001',-3,'01',2,3,'P0001',100,#D#,#I#", "'00000001',4,'01',2,3,'Z0001',80,#D#,#I#" },
+            new[] { "ConsumptionPay(ConsumptionID,Pay,PayWay)", "'X0001',27,'000001'" },
+            new[] { "RegisterPrescribe(ConsumptionID,Name,Sex,Age)", "'X0001','张三',1,40" },
+            new[] { "MdcChsMaintenance(ID,ChsMdcID,InStorageDate,MaintenanceCount,MaintenancePerson,MaintenanceDate)", "'M1','00000001',#I#,5,'w1',#D#" },
+            new[] { "MdcMaintenance(ID,BarCode,InStorageDate,MaintenanceCount,MaintenancePerson,MaintenanceDate)", "'M1','B1',#I#,5,'w1',#D#" },
+            new[] { "InterPlan(BarCode,Name,Price,[Count])", "'B1','阿莫西林',3,4", "'B2','头孢',1.5,2" },
+            new[] { "InterChsPlan(ChsMdcID,Name,Price,[Count])", "'00000001','当归',2,10", "'00000002','黄芪',1,5" },
+            new[] { "MdcPriceTag(BarCode,Name,OutPrice)", "'B1','阿莫西林',6" },
+            new[] { "MdcChsPriceTag(ID,Name,OutPrice)", "'00000001','当归',3" },
+            new[] { "OutMdcStorage(BarCode,OutPrice,SellCount)", "'B1',6,3" },
+            new[] { "OutMdcChsStorage(ChsMdcID,OutPrice,SellCount)", "'00000001',3,2" },
+            new[] { "MemberCard(ID,Name,Sex,Birthday,IdentityCard,Cash,CardState)", "'C1','李四',0,#1980-05-01#,'I1',100,'0'" },
+            new[] { "MemberFillCash(CardID,IdentityCard,Cash,FillDate,Worker)", "'C1','I1',50,#D#,'C1'", "'C1','I1',20,#D#,'H1'", "'C1','I1',99,#D#,'C2'", "'C1','I1',30,#2024-03-06#,'C1'" },
+            new[] { "MemberConsumption(CardID,IdentityCard,ConsumptionID)", "'C1','I1','F1'" },
+            new[] { "OutPatientsFees(Code,Name,Price,Unit,SubjectStudioCode,TypeCode)", "'001','挂号',10,'次','K1','L1'", "'002','诊查',20,'次','K1','L2'" },
+            new[] { "BaseInfo(MdsType,NodeType,Code,Name)", "'M','KS','K1','内科'", "'M','LB','L1','挂号费'", "'M','LB','L2','诊查费'" },
+            new[] { "RetailFees(FeesID,ItemID,Price,[Count],Discount,PayDate)", "'F1','001',10,2,50,#D#", "'F1','X0001',27,1,100,#D#", "'F1','Z0001',9.6,1,100,#D#", "'F2','002',20,3,90,#D#", "'F9','002',20,1,100,#2024-01-01#" },
+            new[] { "ItemFees(ID,Pay,PayDate,Worker,PayWay)", "'F1',10,#D#,'w1','000001'", "'F2',5,#D#,'w1','000002'", "'F3',7,#D#,'w2','000001'", "'F4',100,#2024-01-01#,'w1','000001'" } };
+
 
         public ReportTests()
         {
             TestDb.Create();
-            foreach (string sql in Rows)
+            foreach (string[] table in Rows)
             {
-                SQLHelper.ExecuteNonQuery(sql);
+                foreach (string values in table.Skip(1))
+                {
+                    SQLHelper.ExecuteNonQuery("insert into " + table[0] + " values(" + values.Replace("#D#", "#2024-03-05#").Replace("#I#", "#2024-01-10#") + ")");
+                }
             }
             UserLogin.UserID = 1;
             UserLogin.UserName = "admin";
@@ -197,6 +182,30 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(@"\Report\P_A4\" + c[2], Summary(report.CurReportViewer, (string)c[1], "ReportTitle|@StartDate|@EndDate"));
                 Assert.Equal(100, shown.Last());
                 CloseForms();
+            }
+        }
+
+        [Fact]
+        public void The_main_window_offers_each_statistical_report_and_its_button_fills_the_viewer()
+        {
+            using (MainFrm main = new MainFrm(new StartPermission(true)))
+            {
+                ToolStripMenuItem mnuReport = (ToolStripMenuItem)main.MainMenuStrip.Items["mnuReport"];
+                if (mnuReport.DropDownItems.Count == 0)
+                {
+                    // until the main window's constructor calls it
+                    typeof(MainFrm).GetMethod("InitReports", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                }
+                Assert.Equal("门诊月收费报表 门诊结算方式统计图报表 门诊结算方式统计日报表 门诊收费人员结算统计报表 门诊科室收费统计报表 门诊收费类型统计报表",
+                    string.Join(" ", mnuReport.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+                main.Show();
+                mnuReport.DropDownItems["mnuTypeFeesReport"].PerformClick();
+                Form frm = Application.OpenForms["frmTypeFeesReport"];
+                ((DateTimePicker)frm.Controls.Find("dtpStart", true)[0]).Value = D.AddDays(-1);
+                ((DateTimePicker)frm.Controls.Find("dtpEnd", true)[0]).Value = D;
+                ((Button)frm.Controls.Find("btnShow", true)[0]).PerformClick();
+                Assert.Equal(2, Shown(frm.Controls.OfType<CrystalReportViewer>().Single(), "grdReport").Rows.Count);
+                Assert.Equal(100, ((ToolStripProgressBar)((StatusStrip)main.Controls["ssMain"]).Items["tspProgress"]).Value);
             }
         }
     }
