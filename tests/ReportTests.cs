@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.Common;
 using CalmeVik.BRIMETEC.DBUtility;
 using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.StatisticalReport;
@@ -69,6 +70,7 @@ namespace CalmeVik.BRIMETEC.Tests
             }
             UserLogin.UserID = 1;
             UserLogin.UserName = "admin";
+            RegisterInfo.Drugstore = "康宁药店";
             ReportTemplate.Completed += this.progress.Add;
         }
 
@@ -76,6 +78,8 @@ namespace CalmeVik.BRIMETEC.Tests
         {
             ReportTemplate.Completed -= this.progress.Add;
             CloseForms();
+            RegisterInfo.Drugstore = "";
+            SysDispositionFCD.ReportPrinter = "默认打印机";
         }
 
         private static void CloseForms()
@@ -113,7 +117,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 new object[] { (Action)(() => ReportTemplate.CheckMdcChsStorageReport(A4, start, D)), "CheckInPrice", "ReportTitle|@StartDate|@EndDate", "CheckMdcChsStorageReport.rpt ReportTitle=中药盘点明细报表 " + range + " rows=1 sum=6", 0 },
                 new object[] { (Action)(() => ReportTemplate.CheckMdcStorageReport(A4, start, D)), "CheckInPrice", "ReportTitle|@StartDate|@EndDate", "CheckMdcStorageReport.rpt ReportTitle=药品盘点明细报表 " + range + " rows=1 sum=8", 0 },
                 new object[] { (Action)(() => ReportTemplate.InOutStorageReport(A4, "B1")), "SellCount", "ReportTitle", "InOutStorageReport.rpt ReportTitle=零售经营企业购销存登记卡 rows=1 sum=5", 0 },
-                new object[] { (Action)(() => ReportTemplate.InterChsPlanReport(A4)), "Paying", "ReportTitle|Company", "InterChsPlanReport.rpt ReportTitle=中药进货计划清单 Company= rows=2 sum=25", 0 },
+                new object[] { (Action)(() => ReportTemplate.InterChsPlanReport(A4)), "Paying", "ReportTitle|Company", "InterChsPlanReport.rpt ReportTitle=中药进货计划清单 Company=康宁药店 rows=2 sum=25", 0 },
                 new object[] { (Action)(() => ReportTemplate.InterPlanReport(A4)), "Paying", "ReportTitle", "InterPlanReport.rpt ReportTitle=药品进货计划清单 rows=2 sum=15", 0 },
                 new object[] { (Action)(() => ReportTemplate.MdcChsMaintenanceReport(A4, start, D)), "Count", "ReportTitle|@StartDate|@EndDate", "MdcChsMaintenanceReport.rpt ReportTitle=中药养护记录表 " + range + " rows=1 sum=10", 0 },
                 new object[] { (Action)(() => ReportTemplate.MdcMaintenanceReport(A4, start, D)), "Count", "ReportTitle|@StartDate|@EndDate", "MdcMaintenanceReport.rpt ReportTitle=药品养护记录表 " + range + " rows=1 sum=20", 0 },
@@ -160,10 +164,31 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
+        public void A_chosen_printer_and_the_database_log_on_reach_the_report_and_closing_its_window_closes_it()
+        {
+            SysDispositionFCD.ReportPrinter = "P1";
+            SysDispositionFCD.A4_RawKind = 9;
+            DataBaseInfo.Database = "BRIMETEC.mdb";
+            ReportTemplate.InterPlanReport(A4);
+            ReportDocument document = (ReportDocument)ReportTemplate.CurReportViewer.ReportSource;
+            Assert.Equal("P1 9", document.PrintOptions.PrinterName + " " + (int)document.PrintOptions.PaperSize);
+            ReportTemplate.ConnectReports(document);
+            Assert.Equal("BRIMETEC.mdb", document.Database.Tables.Cast<Table>().Single().LogOnInfo.ConnectionInfo.DatabaseName);
+            CloseForms();
+            Assert.Null(document.FileName);
+
+            MonthFeesReport report = new MonthFeesReport();
+            report.Completed += delegate { };
+            report.Show();
+            Assert.Equal("P1 BRIMETEC.mdb", report.CurReportDocument.PrintOptions.PrinterName + " " + report.CurReportDocument.Database.Tables.Cast<Table>().Single().LogOnInfo.ConnectionInfo.DatabaseName);
+            DataBaseInfo.Database = "";
+        }
+
+        [Fact]
         public void Each_statistical_report_fills_its_viewer_with_the_given_range()
         {
             // report, column summed, expected layout/title/rows/sum
-            const string range = " @StartDate=2024年03月04日 @EndDate=2024年03月05日";
+            const string range = " @StartDate=2024年03月04日 @EndDate=2024年03月05日 Company=康宁药店";
             object[][] cases = {
                 new object[] { new MonthFeesReport(), "SumPay", "MonthItemFeesReport.rpt ReportTitle=门诊月收费报表" + range + " rows=1 sum=22" },
                 new object[] { new PayWayFeesReport(), "Payed", "PayWayReport.rpt ReportTitle=门诊结算方式统计图报表" + range + " rows=2 sum=22" },
@@ -179,7 +204,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 ((DateTimePicker)report.ParametControl.Controls["dtpStart"]).Value = D.AddDays(-1);
                 ((DateTimePicker)report.ParametControl.Controls["dtpEnd"]).Value = D.AddHours(15);
                 report.Show();
-                Assert.Equal(@"\Report\P_A4\" + c[2], Summary(report.CurReportViewer, (string)c[1], "ReportTitle|@StartDate|@EndDate"));
+                Assert.Equal(@"\Report\P_A4\" + c[2], Summary(report.CurReportViewer, (string)c[1], "ReportTitle|@StartDate|@EndDate|Company"));
                 Assert.Equal(100, shown.Last());
                 CloseForms();
             }
