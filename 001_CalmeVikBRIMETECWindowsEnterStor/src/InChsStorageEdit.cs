@@ -675,9 +675,8 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
                     if (inStorageFCD.IntertMdcChsBatch(inMdcChsBatch) > 0)
                     {
                         inStorageFCD.InsertInChsStorageHistory(inChsStorageHistory);
-                        // The pending entry is matched here with an empty ID plus name and number.
-                        // The existing-item branch passes the ID instead.
-                        inStorageFCD.DeleteInChsStorage("", inMdcChsRoom.Name, lblNo.Text);
+                        // The pending entry is matched by its ID as entered, plus name and number.
+                        inStorageFCD.DeleteInChsStorage(txtChsMdcID.Text, inMdcChsRoom.Name, lblNo.Text);
                     }
                 }
             }

@@ -1,0 +1,318 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
+using CalmeVik.BRIMETEC.DBUtility;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Model;
+using CalmeVik.BRIMETEC.Windows.BaseCommon;
+using CalmeVik.BRIMETEC.Windows.EnterStorage;
+using Xunit;
+
+namespace CalmeVik.BRIMETEC.Tests
+{
+    /// <summary>
+    /// 中药入库窗口：等待入库、审核并入库（新品种、已有品种）、系统分配ID、拒绝的入库；基础信息维护
+    /// </summary>
+    public class InChsStorageTests : IDisposable
+    {
+        static readonly string No = "RZ" + DateTime.Now.ToString("yyMMdd") + "000";
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        Form frm;
+
+        public InChsStorageTests()
+        {
+            TestDb.Create();
+            UserLogin.UserID = 1; UserLogin.UserName = "admin"; UserLogin.RoleID = 0; UserLogin.RoleName = "admin";
+            SQLHelper.ExecuteNonQuery("insert into BaseInfo(MdsType,NodeType,Code,Name,ChsCode) values('Z','GY','000001','甲药材公司','JYCGS')");
+            SQLHelper.ExecuteNonQuery("insert into BaseInfo(MdsType,NodeType,Code,Name,ChsCode) values('C','JG','000002','会员价','HYJ')");
+            SQLHelper.ExecuteNonQuery("insert into BaseInfo(MdsType,NodeType,Code,Name,ChsCode) values('C','JG','000003','批发价','PFJ')");
+        }
+
+        public void Dispose()
+        {
+            if (frm != null) frm.Dispose();
+        }
+
+        InChsStorageEdit Open(InChsStorageView view, bool isCreate)
+        {
+            InChsStorageEdit edit = new InChsStorageEdit(view, new InStoragePermission(true), isCreate);
+            frm = edit;
+            edit.Show();
+            return edit;
+        }
+
+        T F<T>(string name)
+        {
+            return (T)frm.GetType().GetField(name, Private).GetValue(frm);
+        }
+
+        void Set(string control, string text)
+        {
+            F<Control>(control).Text = text;
+        }
+
+        void Call(string handler, params object[] args)
+        {
+            frm.GetType().GetMethod(handler, Private).Invoke(frm, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        /// <summary>Runs act while a timer answers every message box with answer; returns the texts shown.</summary>
+        static string Answer(DialogResult answer, Action act)
+        {
+            string shown = "";
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && f.GetType().Name.Contains("MessageBox"))
+                    {
+                        shown += f.Text + ";"; FieldInfo t = f.GetType().GetField("msgbox_text", Private); if (t != null && f.Text == "异常") shown += t.GetValue(f);
+                        f.DialogResult = answer;
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            try { act(); } finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        static int Count(string sql)
+        {
+            return Convert.ToInt32(SQLHelper.ExecuteDataTable(sql).Rows[0][0]);
+        }
+
+        static InChsStorageView Pending(string id, string name)
+        {
+            InChsStorageView v = new InChsStorageView();
+            v.ChsMdcID = id; v.Name = name; v.InStorageID = No; v.Worker = "";
+            v.Price = 2.5f; v.Count = 10; v.SupplyFactory = "甲药材公司"; v.SupplyFactoryCode = "000001";
+            return v;
+        }
+
+        /// <summary>Fills what approval needs: supplier chosen, tier prices (the middle one left at 0), first tier ticked, limits.</summary>
+        void FillApproval(string min, string max)
+        {
+            ComboBox supply = F<ComboBox>("cboSupplyFactory");
+            supply.Items.Add(new Bind("甲药材公司", "000001"));
+            supply.SelectedIndex = 0;
+            DataGridView prices = F<DataGridView>("dgvPrice");
+            prices.Rows[0].Cells["Price"].Value = 12.5;
+            prices.Rows[2].Cells["Price"].Value = 10;
+            Call("dgvPrice_CellContentClick", prices, new DataGridViewCellEventArgs(prices.Columns["CurPrice"].Index, 0));
+            Set("txtBatchNumber", "B-01");
+            Set("txtFractionBase", "1");
+            Set("nebMinStorage", min);
+            Set("nebMaxStorage", max);
+        }
+
+        [Fact]
+        public void SaveAsPendingInsertsOnceThenUpdatesTheLoadedRow()
+        {
+            InChsStorageEdit edit = Open(Pending("", ""), false);
+            Set("txtChsMdcID", "00000001"); Set("mcbName", "当归"); Set("txtChsCode", "DG");
+            Call("btnSave_Click");
+            Assert.Equal(DialogResult.OK, edit.DialogResult);
+            Assert.Equal("admin", edit.CurInChsStorageView.Worker);
+            frm.Dispose();
+
+            DataTable rows = new InChsStorageBLL().GetInChsStorage(No);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("甲药材公司", rows.Rows[0]["SupplyFactory"]);
+
+            edit = Open(Pending("00000001", "当归"), false);
+            Set("mcbName", "全当归"); Set("nebCount", "25");
+            Call("btnSave_Click");
+            rows = new InChsStorageBLL().GetInChsStorage(No);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("全当归", rows.Rows[0]["Name"]);
+            Assert.Equal(25, Convert.ToInt32(rows.Rows[0]["Count"]));
+        }
+
+        [Fact]
+        public void SaveAsPendingRefusesAnEmptyIdOrZeroPrice()
+        {
+            InChsStorageEdit edit = Open(Pending("", "当归"), false);
+            Call("btnSave_Click");
+            Assert.NotEqual("", F<ErrorProvider>("error").GetError(F<Control>("txtChsMdcID")));
+            Set("txtChsMdcID", "00000001"); Set("nebPrice", "0");
+            Call("btnSave_Click");
+            Assert.Equal(DialogResult.None, edit.DialogResult);
+            Assert.Equal(0, Count("select count(*) from InChsStorage"));
+            Set("nebPrice", "2.5");
+            Call("btnSave_Click");
+            Assert.Equal(DialogResult.OK, edit.DialogResult);
+        }
+
+        [Fact]
+        public void ApproveNewHerbWritesStockPricesBatchHistoryAndRemovesThePendingEntry()
+        {
+            new InChsStorageBLL().Insert(Pending("00000001", "当归"));
+            InChsStorageEdit edit = Open(Pending("00000001", "当归"), true);
+            FillApproval("5", "50");
+            string shown = Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+
+            Assert.Equal("选择;", shown);
+            Assert.Equal(DialogResult.Cancel, edit.DialogResult);
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000001' and Name='当归' and MinStorage=5 and MaxStorage=50"));
+            DataTable prices = SQLHelper.ExecuteDataTable("select PriceCode,PriceValue from MdcChsPrice where ChsMdcID='00000001' order by PriceCode");
+            Assert.Equal(2, prices.Rows.Count);
+            Assert.Equal("000001", prices.Rows[0]["PriceCode"]);
+            Assert.Equal(12.5, Convert.ToDouble(prices.Rows[0]["PriceValue"]));
+            Assert.Equal("000003", prices.Rows[1]["PriceCode"]);
+            Assert.Equal(1, Count("select count(*) from MdcChsBatch where ID='00000001' and BatchNumber='B-01' and [Count]=10 and OutPrice=12.5 and SupplyFactoryCode='000001'"));
+            Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000001' and InStorageID='" + No + "'"));
+            Assert.Equal(0, Count("select count(*) from InChsStorage"));
+        }
+
+        [Fact]
+        public void ApproveNewHerbAnsweredNoWritesNothing()
+        {
+            Open(Pending("00000001", "当归"), true);
+            FillApproval("5", "50");
+            Answer(DialogResult.No, delegate { Call("btnOK_Click"); });
+            Assert.Equal(0, Count("select count(*) from MdcChsRoom") + Count("select count(*) from MdcChsBatch"));
+        }
+
+        [Fact]
+        public void ApproveMoreStockOfAnExistingHerb()
+        {
+            MdcChsRoom room = new MdcChsRoom();
+            room.ID = "00000007"; room.Name = "当归"; room.TypeCode = "000000"; room.MaxStorage = 10; room.Discount = 100;
+            new MdcChsRoomBLL().Insert(room);
+            MdcChsBatch old = new MdcChsBatch();
+            old.ID = "00000007"; old.Count = 0; old.InCount = 5; old.InStorageDate = new DateTime(2026, 1, 5);
+            old.ProductionDate = old.EffectiveDate = new DateTime(1753, 1, 1);
+            new MdcChsBatchBLL().Intert(old);
+            new InChsStorageBLL().Insert(Pending("00000007", "当归"));
+
+            InChsStorageEdit edit = Open(Pending("00000007", "当归"), true);
+            FillApproval("2", "80");
+            string shown = Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+
+            Assert.Equal("", shown);
+            Assert.Equal(DialogResult.Cancel, edit.DialogResult);
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000007' and MaxStorage=80"));
+            // the used-up batch goes, the new one stays
+            Assert.Equal(1, Count("select count(*) from MdcChsBatch where ID='00000007' and [Count]=10 and BatchNumber='B-01'"));
+            Assert.Equal(1, Count("select count(*) from MdcChsBatch"));
+            Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000007'"));
+            Assert.Equal(0, Count("select count(*) from InChsStorage"));
+        }
+
+        [Fact]
+        public void SecondIntakeOfTheSameHerbOnOneDayIsRefused()
+        {
+            InChsStorageHistory h = new InChsStorageHistory();
+            h.ChsMdcID = "00000007"; h.Name = "当归"; h.InDate = h.InStorageDate = DateTime.Now.Date;
+            h.ProductionDate = h.EffectiveDate = new DateTime(1753, 1, 1);
+            new InChsStorageHistoryBLL().Insert(h);
+            Open(Pending("00000007", "当归"), true);
+            FillApproval("2", "80");
+            string shown = Answer(DialogResult.OK, delegate { Call("btnOK_Click"); });
+            Assert.Equal("提示;", shown);
+            Assert.Equal(0, Count("select count(*) from MdcChsRoom") + Count("select count(*) from MdcChsBatch"));
+        }
+
+        [Fact]
+        public void SystemIdIsTheNextStockId()
+        {
+            MdcChsRoom room = new MdcChsRoom();
+            room.ID = "00000007"; room.Name = "当归"; room.Discount = 100;
+            new MdcChsRoomBLL().Insert(room);
+            Open(Pending("", ""), true);
+            Call("btnID_Click");
+            Assert.Equal("00000008", F<Control>("txtChsMdcID").Text);
+
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            Set("txtChsMdcID", "00000007");
+            Call("txtChsMdcID_Validating", null, e);
+            Assert.True(e.Cancel);
+            e = new System.ComponentModel.CancelEventArgs();
+            Set("txtChsMdcID", "AB000008");
+            Call("txtChsMdcID_Validating", null, e);
+            Assert.True(e.Cancel);
+        }
+
+        [Theory]
+        [InlineData("supplier")]
+        [InlineData("price")]
+        [InlineData("limits")]
+        public void RefusedApprovalWritesNothing(string fault)
+        {
+            InChsStorageEdit edit = Open(Pending("00000001", "当归"), true);
+            FillApproval(fault == "limits" ? "60" : "5", "50");
+            string field = "nebMaxStorage";
+            if (fault == "supplier") { F<ComboBox>("cboSupplyFactory").Tag = null; field = "cboSupplyFactory"; }
+            if (fault == "price") { Set("nebOutPrice", "0"); field = "nebOutPrice"; }
+            string shown = Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+
+            Assert.Equal("", shown);
+            Assert.Equal(DialogResult.None, edit.DialogResult);
+            Assert.NotEqual("", F<ErrorProvider>("error").GetError(F<Control>(field)));
+            Assert.Equal(0, Count("select count(*) from MdcChsRoom") + Count("select count(*) from MdcChsBatch")
+                + Count("select count(*) from MdcChsPrice") + Count("select count(*) from InChsStorageHistory"));
+        }
+
+        [Fact]
+        public void UnitButtonOpensBaseInfoAndReloadsTheUnits()
+        {
+            Open(Pending("", ""), true);
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    BaseInfoFrm info = f as BaseInfoFrm;
+                    if (info != null && info.Modal)
+                    {
+                        timer.Stop();
+                        ((TextBox)typeof(BaseInfoFrm).GetField("txtName", Private).GetValue(info)).Text = "克";
+                        typeof(BaseInfoFrm).GetMethod("btnAdd_Click", Private).Invoke(info, new object[] { null, EventArgs.Empty });
+                        info.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            Call("btnUnit_Click");
+            timer.Dispose();
+            ComboBox unit = F<ComboBox>("cboUnit");
+            Assert.Equal(1, unit.Items.Count);
+            Assert.Equal("000001", ((Bind)unit.Items[0]).Code);
+        }
+
+        [Fact]
+        public void BaseInfoAddsRenamesAndDeletesEntriesOfOneKind()
+        {
+            BaseInfoFrm info = new BaseInfoFrm(true, "生产厂商");
+            frm = info;
+            info.Show();
+            Set("txtName", "北京药厂");
+            Call("btnAdd_Click");
+            Set("txtName", "上海药厂");
+            Call("btnAdd_Click");
+            Set("txtName", "北京药厂");
+            Call("btnAdd_Click");
+            Assert.NotEqual("", F<ErrorProvider>("error").GetError(F<Control>("txtName")));
+            DataTable rows = new BaseInfoBLL().GetBaseInfos('X', "SC");
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal("000002", rows.Rows[1]["Code"]);
+            Assert.Equal("SHYC", rows.Rows[1]["ChsCode"]);
+
+            Set("txtName", "上海第一药厂");
+            Call("btnEdit_Click");
+            Assert.Equal("上海第一药厂", new BaseInfoBLL().GetBaseInfos('X', "SC").Rows[1]["Name"]);
+            Call("DeleteBaseInfo", "000001");
+            rows = new BaseInfoBLL().GetBaseInfos('X', "SC");
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(1, F<DataGridView>("dgvBaseInfo").Rows.Count);
+            Assert.Equal(0, new BaseInfoBLL().GetBaseInfos('Z', "SC").Rows.Count);
+        }
+    }
+}
