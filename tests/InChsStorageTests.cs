@@ -70,7 +70,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 {
                     if (f.Modal && f.GetType().Name.Contains("MessageBox"))
                     {
-                        shown += f.Text + ";"; FieldInfo t = f.GetType().GetField("msgbox_text", Private); if (t != null && f.Text == "异常") shown += t.GetValue(f);
+                        shown += f.Text + ";";
                         f.DialogResult = answer;
                         break;
                     }
@@ -181,13 +181,8 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void ApproveMoreStockOfAnExistingHerb()
         {
-            MdcChsRoom room = new MdcChsRoom();
-            room.ID = "00000007"; room.Name = "当归"; room.TypeCode = "000000"; room.MaxStorage = 10; room.Discount = 100;
-            new MdcChsRoomBLL().Insert(room);
-            MdcChsBatch old = new MdcChsBatch();
-            old.ID = "00000007"; old.Count = 0; old.InCount = 5; old.InStorageDate = new DateTime(2026, 1, 5);
-            old.ProductionDate = old.EffectiveDate = new DateTime(1753, 1, 1);
-            new MdcChsBatchBLL().Intert(old);
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name,MaxStorage,Discount) values('00000007','当归',10,100)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,[Count],InCount,InStorageDate) values('00000007',0,5,cdate('2026-01-05'))");
             new InChsStorageBLL().Insert(Pending("00000007", "当归"));
 
             InChsStorageEdit edit = Open(Pending("00000007", "当归"), true);
@@ -197,7 +192,6 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("", shown);
             Assert.Equal(DialogResult.Cancel, edit.DialogResult);
             Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000007' and MaxStorage=80"));
-            // the used-up batch goes, the new one stays
             Assert.Equal(1, Count("select count(*) from MdcChsBatch where ID='00000007' and [Count]=10 and BatchNumber='B-01'"));
             Assert.Equal(1, Count("select count(*) from MdcChsBatch"));
             Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000007'"));
@@ -207,10 +201,8 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void SecondIntakeOfTheSameHerbOnOneDayIsRefused()
         {
-            InChsStorageHistory h = new InChsStorageHistory();
-            h.ChsMdcID = "00000007"; h.Name = "当归"; h.InDate = h.InStorageDate = DateTime.Now.Date;
-            h.ProductionDate = h.EffectiveDate = new DateTime(1753, 1, 1);
-            new InChsStorageHistoryBLL().Insert(h);
+            SQLHelper.ExecuteNonQuery("insert into InChsStorageHistory(ChsMdcID,Name,InStorageDate) values('00000007','当归',cdate('"
+                + DateTime.Now.ToString("yyyy-MM-dd") + "'))");
             Open(Pending("00000007", "当归"), true);
             FillApproval("2", "80");
             string shown = Answer(DialogResult.OK, delegate { Call("btnOK_Click"); });
@@ -221,9 +213,7 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void SystemIdIsTheNextStockId()
         {
-            MdcChsRoom room = new MdcChsRoom();
-            room.ID = "00000007"; room.Name = "当归"; room.Discount = 100;
-            new MdcChsRoomBLL().Insert(room);
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name) values('00000007','当归')");
             Open(Pending("", ""), true);
             Call("btnID_Click");
             Assert.Equal("00000008", F<Control>("txtChsMdcID").Text);
