@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.Model;
+using CalmeVik.BRIMETEC.Windows.EnterStorage;
 using CalmeVik.BRIMETEC.Windows.SFDA;
 
 namespace CalmeVik.BRIMETEC
@@ -11,7 +13,23 @@ namespace CalmeVik.BRIMETEC
     {
         private void InitModules()
         {
+            AddModule(mnuModule, "mnuInChsStorage", "中药入库(&I)", startPermission.InStorage, delegate { InChsStorage(true); });
+            AddModule(mnuModule, "mnuInChsStorageWait", "中药入库登记(&W)", startPermission.InStorage, delegate { InChsStorage(false); });
             AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
+        }
+
+        /// <summary>
+        /// 新的中药入库单：审核并入库，或登记为等待入库
+        /// </summary>
+        private void InChsStorage(bool isCreate)
+        {
+            InChsStorageView view = new InChsStorageView();
+            view.Worker = "";
+            view.InStorageID = "RZ" + DateTime.Now.ToString("yyMMdd") + "000";
+            using (InChsStorageEdit frm = new InChsStorageEdit(view, new InStoragePermission(true), isCreate))
+            {
+                frm.ShowDialog(this);
+            }
         }
     }
 }
