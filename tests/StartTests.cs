@@ -55,6 +55,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(1, UserLogin.UserID);
                 Assert.Equal("admin", UserLogin.UserName);
                 Assert.Equal(0, UserLogin.RoleID);
+                Assert.Equal("系统管理员", UserLogin.RoleName);
             }
         }
     

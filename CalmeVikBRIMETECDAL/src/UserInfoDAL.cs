@@ -84,7 +84,7 @@ namespace CalmeVik.BRIMETEC.DAL
                     Insert(admin);
                     break;
                 case "Role":
-                    SQLHelper.ExecuteNonQuery(CommandType.Text, "insert into Role(ID,Name) values(?,?)", new OleDbParameter("@ID", 0), new OleDbParameter("@Name", "系统管理员"));
+                    SQLHelper.ExecuteNonQuery(CommandType.Text, "insert into Role(ID,Name) values(?,?)", new OleDbParameter("@ID", (object)0), new OleDbParameter("@Name", "系统管理员"));
                     break;
                 case "SysDisposition":
                     string[,] rows = {
