@@ -55,6 +55,26 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(1, UserLogin.UserID);
                 Assert.Equal("admin", UserLogin.UserName);
                 Assert.Equal(0, UserLogin.RoleID);
+                Assert.Equal("系统管理员", UserLogin.RoleName);
+            }
+        }
+    
+        [Fact]
+        public void MainWindowOpensAModuleWindowFromItsMenu()
+        {
+            TestDb.Create();
+            using (MainFrm main = new MainFrm(new StartPermission(true)))
+            {
+                main.Show();
+                MenuStrip menu = Find<MenuStrip>(main, "mnuMain");
+                ToolStripMenuItem modules = (ToolStripMenuItem)menu.Items["mnuModule"];
+                modules.DropDownItems["mnuSFDA"].PerformClick();
+
+                Assert.Contains(main.OwnedForms, f => f is CalmeVik.BRIMETEC.Windows.SFDA.SFDAFrm);
+                foreach (Form owned in main.OwnedForms)
+                {
+                    owned.Close();
+                }
             }
         }
     }
