@@ -25,6 +25,7 @@ namespace CalmeVik.BRIMETEC
             InitializeComponent();
             this.tslUser.Text = "操作员：" + UserLogin.UserName + "（" + UserLogin.RoleName + "）";
             InitModules();
+            InitReports();
         }
 
         private void InitializeComponent()
