@@ -315,7 +315,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 {
                     List<int> progress = new List<int>();
                     frm.Completed += delegate(int p) { progress.Add(p); };
-                    When(f => f != frm && f.AcceptButton != null, f => f.AcceptButton.PerformClick());
+                    When(f => f.GetType().Name == "DialogForm", f => f.AcceptButton.PerformClick());
                     Call(frm, "btnExcel_Click", null, EventArgs.Empty);
                     Assert.Equal(100, progress.Last());
                 }
