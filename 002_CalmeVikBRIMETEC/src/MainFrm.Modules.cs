@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Windows.EnterStorage;
+using CalmeVik.BRIMETEC.Windows.InPlan;
 using CalmeVik.BRIMETEC.Windows.SFDA;
 
 namespace CalmeVik.BRIMETEC
@@ -13,6 +14,12 @@ namespace CalmeVik.BRIMETEC
     {
         private void InitModules()
         {
+            AddModule(mnuModule, "mnuInterPlan", "采购计划(&P)", startPermission.InPlan, delegate
+            {
+                InterPlanFrm frm = new InterPlanFrm();
+                frm.Completed += new InterPlanFrm.CompleteHandler(this.Completing);
+                ShowModule(frm);
+            });
             AddModule(mnuModule, "mnuInChsStorage", "中药入库(&I)", startPermission.InStorage, delegate { InChsStorage(true); });
             AddModule(mnuModule, "mnuInChsStorageWait", "中药入库登记(&W)", startPermission.InStorage, delegate { InChsStorage(false); });
             AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
