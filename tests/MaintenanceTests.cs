@@ -292,19 +292,18 @@ namespace CalmeVik.BRIMETEC.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "maint" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            string name = "未养护-(抗生素)" + Today.ToString("yyMMdd") + ".xls";
             try
             {
+                // Mono's save dialog opens in the folder it remembers (else the current one) and
+                // saves only there: it is pointed at the temp folder, and forgets it afterwards.
+                DialogFolder(dir);
                 Open();
                 int last = -1;
                 frm.Completed += delegate(int present) { last = present; };
-                string name = "未养护-(抗生素)" + Today.ToString("yyMMdd") + ".xls";
-                // The save dialog offers the list's name; save it into the temp folder. Mono's save
-                // dialog saves only into its current folder and remembers the last one, which an
-                // earlier test may have deleted: the folder is changed in its file view first.
+                // The save dialog offers the list's name; save.
                 OnDialog<Form>(d => d.BeginInvoke((MethodInvoker)delegate
                 {
-                    Control view = Find(d, "", "MWFFileView");
-                    view.GetType().GetMethod("ChangeDirectory", new Type[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, dir });
                     Assert.NotNull(Find(d, name, "ComboBox"));
                     d.AcceptButton.PerformClick();
                 }), () => Click(frm, "btnExcel"));
@@ -321,8 +320,16 @@ namespace CalmeVik.BRIMETEC.Tests
             }
             finally
             {
+                DialogFolder(null);
                 Directory.Delete(dir, true);
             }
+        }
+
+        /// <summary>Sets the folder Mono's file dialogs remember (null: none, they open in the current one).</summary>
+        static void DialogFolder(string folder)
+        {
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
         }
 
         [Fact]
