@@ -100,6 +100,11 @@ namespace CalmeVik.BRIMETEC.Tests
             When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = answer);
         }
 
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
         private static InterPlanFrm OpenPlans()
         {
             InterPlanFrm frm = new InterPlanFrm();
@@ -315,7 +320,13 @@ namespace CalmeVik.BRIMETEC.Tests
                 {
                     List<int> progress = new List<int>();
                     frm.Completed += delegate(int p) { progress.Add(p); };
-                    When(f => f.GetType().Name == "DialogForm", f => f.AcceptButton.PerformClick());
+                    // The save dialog opens in its last folder: type the whole path into its name box.
+                    When(f => f.GetType().Name == "DialogForm", f =>
+                    {
+                        Control name = Descendants(f).First(c => c is ComboBox && c.Text.EndsWith(".xls"));
+                        name.Text = Path.Combine(dir, name.Text);
+                        f.AcceptButton.PerformClick();
+                    });
                     Call(frm, "btnExcel_Click", null, EventArgs.Empty);
                     Assert.Equal(100, progress.Last());
                 }
