@@ -1,10 +1,23 @@
+using System;
+using System.Configuration;
 using CalmeVik.BRIMETEC.Windows.POS;
 using Xunit;
 
 namespace CalmeVik.BRIMETEC.Tests
 {
-    public class POSConfigTests
+    public class POSConfigTests : IDisposable
     {
+        /// <summary>
+        /// Takes the saved keys out of the test host's configuration file again, so that windows
+        /// made by later tests load the settings those tests choose.
+        /// </summary>
+        public void Dispose()
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Clear();
+            config.Save();
+        }
+
         [Fact]
         public void SavedSettingsAreReadBackByLoad()
         {
