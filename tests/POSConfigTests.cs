@@ -14,8 +14,11 @@ namespace CalmeVik.BRIMETEC.Tests
         public void Dispose()
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Clear();
-            config.Save();
+            foreach (string key in config.AppSettings.Settings.AllKeys)
+            {
+                config.AppSettings.Settings.Remove(key);
+            }
+            config.Save(ConfigurationSaveMode.Full);
         }
 
         [Fact]
