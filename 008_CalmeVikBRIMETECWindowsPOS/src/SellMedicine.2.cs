@@ -4,21 +4,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using System.Threading;
-using CalmeVik.CSharp.Comm;
 using CalmeVik.CSharp.Ctrl;
 using CalmeVik.BRIMETEC.Common;
-using CalmeVik.BRIMETEC.Ctrl;
 using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Model;
-using CalmeVik.BRIMETEC.Windows.Login;
-using CalmeVik.BRIMETEC.Windows.POS.IDCard;
 using CalmeVik.BRIMETEC.Windows.POS.Print;
-using CalmeVik.BRIMETEC.Windows.Search;
-using CalmeVik.BRIMETEC.Windows.Member;
-using System.IO.Ports;
-using CalmeVik.BRIMETEC.Windows.Report;
-using FastReport;
 
 namespace CalmeVik.BRIMETEC.Windows.POS
 {
@@ -50,7 +40,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
 
         #region 事件
 
-        public delegate void ChangeUserHandler(object sender, MemberEventArgs e);
+        public event ChangeUserHandler Logout;
 
         public event ChangeUserHandler UserChange;
 

@@ -14,7 +14,6 @@ namespace CalmeVik.BRIMETEC.Windows.POS
     /// </summary>
     public partial class SellMedicine : Form
     {
-        private delegate void GetUserPaySum();
 
         #region 会员结帐
 

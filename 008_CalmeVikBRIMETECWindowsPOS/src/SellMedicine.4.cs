@@ -243,7 +243,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     // The unit price goes to the serial output only when PoleDisplayer is false.
                     if (!POSConfig.PoleDisplayer)
                     {
-                        Print.SerialPortOutput.UnitPrice(price.ToString("0.00"));
+                        CalmeVik.BRIMETEC.Windows.POS.Print.SerialPortOutput.UnitPrice(price.ToString("0.00"));
                     }
                     oneTime = false;
                 }
@@ -461,7 +461,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // and SaveConsumption later reads it back from there.
             feesMedicine.TotalSum = Math.Round((decimal)(float)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2);
             feesMedicine.LargeTotalSum =
-                                   Common.Tool.GetLargeMoney(System.Convert.ToDouble(feesMedicine.TotalSum));
+                                   CalmeVik.BRIMETEC.Common.Tool.GetLargeMoney(System.Convert.ToDouble(feesMedicine.TotalSum));
             nebAllSum.Text = Math.Round((decimal)(float)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2).ToString("0.00");
             nebCost.Text = CalmeVik.BRIMETEC.Facade.CommonFCD.GetCost(this.dgvSellList).ToString();
             if (IsMember)

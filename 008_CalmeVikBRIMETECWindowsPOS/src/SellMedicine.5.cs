@@ -2,14 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CalmeVik.CSharp.Ctrl;
-using CalmeVik.BRIMETEC.Ctrl;
-using CalmeVik.BRIMETEC.Windows.Login;
 using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Model;
-using CalmeVik.BRIMETEC.Windows.Find;
-using CalmeVik.BRIMETEC.Windows.Common;
 using CalmeVik.BRIMETEC.Windows.POS.Print;
-using CalmeVik.BRIMETEC.Windows.Report;
 
 namespace CalmeVik.BRIMETEC.Windows.POS
 {

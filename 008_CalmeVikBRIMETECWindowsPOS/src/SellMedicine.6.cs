@@ -1,25 +1,12 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.ComponentModel;
 using CalmeVik.BRIMETEC.Windows.POS.Properties;
-using System.Data.SqlClient;
-using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
-using CalmeVik.BRIMETEC.Common;
-using CalmeVik.BRIMETEC.Common.Print;
-using CalmeVik.BRIMETEC.Ctrl;
 using CalmeVik.BRIMETEC.Facade;
-using CalmeVik.BRIMETEC.Model;
-using CalmeVik.BRIMETEC.Model.Member;
-using CalmeVik.BRIMETEC.Windows.BaseCommon;
 using CalmeVik.BRIMETEC.Windows.Login;
-using CalmeVik.BRIMETEC.Windows.POS.POSPrint;
 using CalmeVik.BRIMETEC.Windows.Member;
 using CalmeVik.BRIMETEC.Windows.Find;
-using CalmeVik.BRIMETEC.Windows.POS;
-using CalmeVik.BRIMETEC.Windows.Report;
 
 
 namespace CalmeVik.BRIMETEC.Windows.POS

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -9,8 +8,6 @@ using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Windows.POS.Print;
 using CalmeVik.BRIMETEC.Windows.Find;
 using CalmeVik.BRIMETEC.Facade;
-using CalmeVik.CSharp.Ctrl;
-using CalmeVik.BRIMETEC.Windows.Member;
 using CalmeVik.BRIMETEC.Windows.Login;
 
 namespace CalmeVik.BRIMETEC.Windows.POS

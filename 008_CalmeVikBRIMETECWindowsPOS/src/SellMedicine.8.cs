@@ -4,13 +4,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using System.Linq;
 
 using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Common;
 using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Windows.BaseCommon;
-using CalmeVik.BRIMETEC.Windows.BASE;
 #endregion
 
 namespace CalmeVik.BRIMETEC.Windows.POS

@@ -1,21 +1,4 @@
-using System.ComponentModel;
 using System.Windows.Forms;
-using CCommonCtrl;
-using CalmeVik.BRIMETEC.Common;
-using CalmeVik.BRIMETEC.Ctrl;
-using CalmeVik.BRIMETEC.Facade;
-using CalmeVik.BRIMETEC.Model;
-using CalmeVik.CSharp.Ctrl;
-using CalmeVik.BRIMETEC.Windows.Report;
-using System.Drawing.Printing;
-using CalmeVik.BRIMETEC.Base;
-using CalmeVik.CSharp.Common;
-using CalmeVik.BRIMETEC.Model.POS;
-using CalmeVik.BRIMETEC.Windows.POSPrint;
-using System.Web;
-using FastReport.Export.RichText;
-using CalmeVik.BRIMETEC.Ctrl.BillPrint;
-using System.Data.SqlClient;
 
 namespace CalmeVik.BRIMETEC.Windows.POS {
     public partial class SellMedicine : Form {
@@ -322,11 +305,6 @@ namespace CalmeVik.BRIMETEC.Windows.POS {
         #endregion
 
         #region 委托声明,用于换用户时处理
-        /// <summary>
-        /// Takes no arguments and returns nothing, so a handler for a change of user has to read
-        /// whatever it needs from the form's own fields.
-        /// </summary>
-        private delegate void ChangeUserHandler();
 
         /// <summary>
         /// Null until a handler is assigned. Invoking it while null throws NullReferenceException,
