@@ -353,6 +353,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.nebSellCount.Name = "nebSellCount";
             this.nebSellCount.Size = new System.Drawing.Size(60, 21);
             this.nebSellCount.TabIndex = 8;
+            this.nebSellCount.Text = "0";
             this.nebSellCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.nebSellCount_KeyDown);
             this.nebSellCount.Validating += new System.ComponentModel.CancelEventHandler(this.nebSellCount_Validating);
             // 
@@ -368,8 +369,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             this.nebCount.Location = new System.Drawing.Point(158, 34);
             this.nebCount.Name = "nebCount";
+            this.nebCount.ReadOnly = true;
             this.nebCount.Size = new System.Drawing.Size(60, 21);
             this.nebCount.TabIndex = 10;
+            this.nebCount.Text = "0";
             // 
             // plnMdc
             // 
@@ -443,17 +446,23 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebAllSum
             // 
+            this.nebAllSum.DecimalLength = 2;
             this.nebAllSum.Location = new System.Drawing.Point(46, 4);
             this.nebAllSum.Name = "nebAllSum";
+            this.nebAllSum.ReadOnly = true;
             this.nebAllSum.Size = new System.Drawing.Size(100, 21);
             this.nebAllSum.TabIndex = 1;
+            this.nebAllSum.Text = "0.00";
             // 
             // nebCost
             // 
+            this.nebCost.DecimalLength = 2;
             this.nebCost.Location = new System.Drawing.Point(46, 4);
             this.nebCost.Name = "nebCost";
+            this.nebCost.ReadOnly = true;
             this.nebCost.Size = new System.Drawing.Size(100, 21);
             this.nebCost.TabIndex = 1;
+            this.nebCost.Text = "0.00";
             // 
             // lblCost
             // 
@@ -539,8 +548,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             this.txtCount.Location = new System.Drawing.Point(284, 34);
             this.txtCount.Name = "txtCount";
+            this.txtCount.ReadOnly = true;
             this.txtCount.Size = new System.Drawing.Size(60, 21);
             this.txtCount.TabIndex = 12;
+            this.txtCount.Text = "0";
             // 
             // lblChsCode
             // 
@@ -572,6 +583,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.txtSellCount.Name = "txtSellCount";
             this.txtSellCount.Size = new System.Drawing.Size(60, 21);
             this.txtSellCount.TabIndex = 8;
+            this.txtSellCount.Text = "0";
             this.txtSellCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSellCount_KeyDown);
             this.txtSellCount.Validating += new System.ComponentModel.CancelEventHandler(this.txtSellCount_Validating);
             // 
@@ -623,33 +635,44 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebAllFraction
             // 
+            this.nebAllFraction.DecimalLength = 2;
             this.nebAllFraction.Location = new System.Drawing.Point(84, 82);
             this.nebAllFraction.Name = "nebAllFraction";
+            this.nebAllFraction.ReadOnly = true;
             this.nebAllFraction.Size = new System.Drawing.Size(100, 21);
             this.nebAllFraction.TabIndex = 7;
+            this.nebAllFraction.Text = "0.00";
             // 
             // nebCurFraction
             // 
+            this.nebCurFraction.DecimalLength = 2;
             this.nebCurFraction.Enabled = false;
             this.nebCurFraction.Location = new System.Drawing.Point(84, 60);
             this.nebCurFraction.Name = "nebCurFraction";
             this.nebCurFraction.Size = new System.Drawing.Size(100, 21);
             this.nebCurFraction.TabIndex = 5;
+            this.nebCurFraction.Text = "0.00";
             this.nebCurFraction.TextChanged += new System.EventHandler(this.nebCurFraction_TextChanged);
             // 
             // nebAllCash
             // 
+            this.nebAllCash.DecimalLength = 2;
             this.nebAllCash.Location = new System.Drawing.Point(84, 38);
             this.nebAllCash.Name = "nebAllCash";
+            this.nebAllCash.ReadOnly = true;
             this.nebAllCash.Size = new System.Drawing.Size(100, 21);
             this.nebAllCash.TabIndex = 3;
+            this.nebAllCash.Text = "0.00";
             // 
             // nebCurPay
             // 
+            this.nebCurPay.DecimalLength = 2;
             this.nebCurPay.Location = new System.Drawing.Point(84, 16);
             this.nebCurPay.Name = "nebCurPay";
+            this.nebCurPay.ReadOnly = true;
             this.nebCurPay.Size = new System.Drawing.Size(100, 21);
             this.nebCurPay.TabIndex = 1;
+            this.nebCurPay.Text = "0.00";
             // 
             // lblAllFraction
             // 
@@ -731,8 +754,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             this.nebDiscount.Location = new System.Drawing.Point(84, 148);
             this.nebDiscount.Name = "nebDiscount";
+            this.nebDiscount.ReadOnly = true;
             this.nebDiscount.Size = new System.Drawing.Size(100, 21);
             this.nebDiscount.TabIndex = 14;
+            this.nebDiscount.Text = "0";
             // 
             // lblDiscount
             // 
@@ -760,17 +785,23 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebCash
             // 
+            this.nebCash.DecimalLength = 2;
             this.nebCash.Location = new System.Drawing.Point(84, 170);
             this.nebCash.Name = "nebCash";
+            this.nebCash.ReadOnly = true;
             this.nebCash.Size = new System.Drawing.Size(100, 21);
             this.nebCash.TabIndex = 16;
+            this.nebCash.Text = "0.00";
             // 
             // nebFraction
             // 
+            this.nebFraction.DecimalLength = 2;
             this.nebFraction.Location = new System.Drawing.Point(84, 192);
             this.nebFraction.Name = "nebFraction";
+            this.nebFraction.ReadOnly = true;
             this.nebFraction.Size = new System.Drawing.Size(100, 21);
             this.nebFraction.TabIndex = 18;
+            this.nebFraction.Text = "0.00";
             // 
             // txtIdentity
             // 
@@ -787,6 +818,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.dtpBirthday.Name = "dtpBirthday";
             this.dtpBirthday.Size = new System.Drawing.Size(150, 21);
             this.dtpBirthday.TabIndex = 6;
+            this.dtpBirthday.Value = "    -  -";
             // 
             // rdbMan
             // 
@@ -965,17 +997,23 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebChsCost
             // 
+            this.nebChsCost.DecimalLength = 2;
             this.nebChsCost.Location = new System.Drawing.Point(46, 4);
             this.nebChsCost.Name = "nebChsCost";
+            this.nebChsCost.ReadOnly = true;
             this.nebChsCost.Size = new System.Drawing.Size(100, 21);
             this.nebChsCost.TabIndex = 1;
+            this.nebChsCost.Text = "0.00";
             // 
             // nebChsAllSum
             // 
+            this.nebChsAllSum.DecimalLength = 2;
             this.nebChsAllSum.Location = new System.Drawing.Point(70, 4);
             this.nebChsAllSum.Name = "nebChsAllSum";
+            this.nebChsAllSum.ReadOnly = true;
             this.nebChsAllSum.Size = new System.Drawing.Size(100, 21);
             this.nebChsAllSum.TabIndex = 1;
+            this.nebChsAllSum.Text = "0.00";
             // 
             // label11
             // 
@@ -1433,11 +1471,13 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebPrice
             // 
+            this.nebPrice.DecimalLength = 2;
             this.nebPrice.Enabled = false;
             this.nebPrice.Location = new System.Drawing.Point(270, 34);
             this.nebPrice.Name = "nebPrice";
             this.nebPrice.Size = new System.Drawing.Size(70, 21);
             this.nebPrice.TabIndex = 12;
+            this.nebPrice.Text = "0.00";
             this.nebPrice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.nebPrice_KeyDown);
             this.nebPrice.Validating += new System.ComponentModel.CancelEventHandler(this.nebPrice_Validating);
             // 
@@ -1451,11 +1491,13 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // nebChsOutPrice
             // 
+            this.nebChsOutPrice.DecimalLength = 4;
             this.nebChsOutPrice.Enabled = false;
             this.nebChsOutPrice.Location = new System.Drawing.Point(396, 34);
             this.nebChsOutPrice.Name = "nebChsOutPrice";
             this.nebChsOutPrice.Size = new System.Drawing.Size(70, 21);
             this.nebChsOutPrice.TabIndex = 14;
+            this.nebChsOutPrice.Text = "0.0000";
             this.nebChsOutPrice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.nebChsOutPrice_KeyDown);
             this.nebChsOutPrice.Validating += new System.ComponentModel.CancelEventHandler(this.nebChsOutPrice_Validating);
             // 
@@ -1731,15 +1773,19 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.numCount.Name = "numCount";
             this.numCount.Size = new System.Drawing.Size(50, 21);
             this.numCount.TabIndex = 6;
+            this.numCount.Text = "0";
             this.numCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numCount_KeyDown);
             this.numCount.Validating += new System.ComponentModel.CancelEventHandler(this.numCount_Validating);
             // 
             // nebSum
             // 
+            this.nebSum.DecimalLength = 2;
             this.nebSum.Location = new System.Drawing.Point(560, 34);
             this.nebSum.Name = "nebSum";
+            this.nebSum.ReadOnly = true;
             this.nebSum.Size = new System.Drawing.Size(100, 21);
             this.nebSum.TabIndex = 18;
+            this.nebSum.Text = "0.00";
             // 
             // label3
             // 
@@ -1777,10 +1823,12 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // numFeesPrice
             // 
+            this.numFeesPrice.DecimalLength = 2;
             this.numFeesPrice.Location = new System.Drawing.Point(640, 6);
             this.numFeesPrice.Name = "numFeesPrice";
             this.numFeesPrice.Size = new System.Drawing.Size(70, 21);
             this.numFeesPrice.TabIndex = 8;
+            this.numFeesPrice.Text = "0.00";
             // 
             // mnu_PMDelete
             // 
