@@ -14,7 +14,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.lblBarCode = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.txtBarCode = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
-            this.dgvSellList = new System.Windows.Forms.DataGridView();
+            this.dgvSellList = new CalmeVik.BRIMETEC.Windows.POS.SellGridView();
             this.tabSellMdc = new System.Windows.Forms.TabControl();
             this.tabMdcPage = new System.Windows.Forms.TabPage();
             this.tabMdcChsPage = new System.Windows.Forms.TabPage();
@@ -33,7 +33,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.nebCost = new CalmeVik.BRIMETEC.Ctrl.EditNumBox();
             this.lblCost = new System.Windows.Forms.Label();
             this.panel9 = new System.Windows.Forms.Panel();
-            this.dgvSellChsList = new System.Windows.Forms.DataGridView();
+            this.dgvSellChsList = new CalmeVik.BRIMETEC.Windows.POS.SellGridView();
             this.plnMdcChs = new System.Windows.Forms.Panel();
             this.lblAmount = new System.Windows.Forms.Label();
             this.txtChsID = new CalmeVik.BRIMETEC.Ctrl.TextBoxComm();
@@ -159,7 +159,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.rdoPhone = new System.Windows.Forms.RadioButton();
             this.txtPatientName = new System.Windows.Forms.TextBox();
             this.label19 = new System.Windows.Forms.Label();
-            this.dgvInfos = new System.Windows.Forms.DataGridView();
+            this.dgvInfos = new CalmeVik.BRIMETEC.Windows.POS.SellGridView();
             this.label21 = new System.Windows.Forms.Label();
             this.txtMPName = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
