@@ -2,9 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
 using CalmeVik.BRIMETEC.Ctrl;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Model;
 using CalmeVik.CSharp.Ctrl;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -17,7 +21,7 @@ namespace CalmeVik.BRIMETEC.Tests
         // Raises a key event the way a key stroke does (OnKeyDown/OnKeyPress/OnKeyUp are protected).
         static T Key<T>(Control c, string method, T e) where T : EventArgs
         {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(T) }, null)
                 .Invoke(c, new object[] { e });
             return e;
         }
@@ -54,7 +58,7 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
-        public void EditNumBoxTakesOnlyNumbersRoundedToDecimalLength()
+        public void NumericBoxesTakeOnlyNumbersRoundedToDecimalLength()
         {
             EditNumBox box = new EditNumBox();
             box.DecimalLength = 2;
@@ -79,6 +83,70 @@ namespace CalmeVik.BRIMETEC.Tests
             count.Text = "2.6";
             Assert.Equal("3", count.Text);
             Assert.True(Key(count, "OnKeyPress", new KeyPressEventArgs('.')).Handled);
+
+            // The grid column shows its numbers the same way and its cell editor refuses letters.
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView();
+                grid.AllowUserToAddRows = false;
+                NumEditDataGridViewColumn price = new NumEditDataGridViewColumn();
+                price.DecimalLength = 4;
+                grid.Columns.Add(price);
+                grid.Rows.Add("12.5");
+                form.Controls.Add(grid);
+                form.Show();
+                Assert.Equal("12.5000", grid.Rows[0].Cells[0].FormattedValue);
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(true);
+                Assert.True(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('x')).Handled);
+                Assert.False(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('8')).Handled);
+            }
+        }
+
+        [Fact]
+        public void DateEditValueIsTheDateTextOrTheBlankMask()
+        {
+            // The forms test Value against "    -  -" (the designers' blank) and parse anything else.
+            DateEdit date = new DateEdit();
+            date.Value = "    -  -";
+            Assert.Equal("    -  -", date.Value);
+            date.Value = "2012-09-03";
+            Assert.Equal("2012-09-03", date.Value);
+            date.Value = "";
+            Assert.Equal("    -  -", date.Value);
+        }
+
+        [Fact]
+        public void ComboxChsCodeOffersTheBaseInfoRowsWhoseCodeMatches()
+        {
+            TestDb.Create();
+            BaseInfoBLL baseInfoBLL = new BaseInfoBLL();
+            string[,] rows = { { "Z", "GY", "000001", "北京药业", "BJYY" }, { "Z", "GY", "000002", "上海药业", "SHYY" },
+                { "Z", "GY", "000003", "北京同仁", "BJTR" }, { "X", "GY", "000004", "北京西药", "BJXY" }, { "Z", "CD", "000005", "北京", "BJ" } };
+            for (int i = 0; i < rows.GetLength(0); i++)
+            {
+                baseInfoBLL.Insert(new BaseInfo { MdsType = rows[i, 0], NodeType = rows[i, 1], Code = rows[i, 2], Name = rows[i, 3], ChsCode = rows[i, 4] });
+            }
+
+            using (Form form = new Form())
+            {
+                ComboxChsCode supply = new ComboxChsCode();
+                supply.DisplayMember = "Name";
+                supply.DropDownStyle = ComboBoxStyle.Simple;
+                supply.MdcType = 'Z';
+                supply.NodeType = "GY";
+                supply.SelectedIndexChanged += delegate { supply.SelectTagCode(); };
+                form.Controls.Add(supply);
+                form.Show();
+
+                supply.Text = "BJ";
+                Key(supply, "OnKeyUp", new KeyEventArgs(Keys.J));
+                Assert.Equal(new[] { "北京药业", "北京同仁" }, supply.Items.Cast<Bind>().Select(b => b.Name).ToArray());
+                Assert.Equal("BJ", supply.Text);
+
+                supply.SelectedIndex = 1;
+                Assert.Equal("000003", supply.Tag);
+            }
         }
 
         [Fact]
