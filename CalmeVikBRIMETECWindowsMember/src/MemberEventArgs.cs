@@ -3,15 +3,9 @@ using System;
 namespace CalmeVik.BRIMETEC.Windows.Member
 {
     /// <summary>
-    /// 诊疗卡事件参数
+    /// 诊疗卡事件参数（销售界面的 UserChange 事件）
     /// </summary>
     public class MemberEventArgs : EventArgs
     {
-        public string IdentityCard;
-
-        public MemberEventArgs(string identityCard)
-        {
-            IdentityCard = identityCard;
-        }
     }
 }
