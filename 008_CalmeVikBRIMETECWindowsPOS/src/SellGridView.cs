@@ -5,8 +5,9 @@ namespace CalmeVik.BRIMETEC.Windows.POS
     /// <summary>
     /// The sale window's grids. Under Mono a DataGridView differs from .NET in two ways the window's code
     /// depends on, and this class gives the .NET behaviour:
-    /// - Mono raises RowsRemoved with a row count of 0 when the columns are cleared or the grid is disposed,
-    ///   after the columns are gone; .NET never raises it without rows. Such events are not passed on.
+    /// - Mono raises RowsRemoved when the columns are cleared or the grid is disposed, after the columns are
+    ///   gone, and even with a row count of 0; .NET never raises it without rows, nor from Dispose. Such events
+    ///   are not passed on.
     /// - Selecting a cell (Cells[0].Selected = true) selects its row under .NET when the grid selects full
     ///   rows, and only that row without MultiSelect; Mono selects the cell alone, so SelectedRows misses it.
     /// </summary>
@@ -14,7 +15,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
     {
         protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
         {
-            if (e.RowCount > 0)
+            if (e.RowCount > 0 && ColumnCount > 0)
             {
                 base.OnRowsRemoved(e);
             }

@@ -1,0 +1,409 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CalmeVik.BRIMETEC.BLL;
+using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Model;
+using CalmeVik.BRIMETEC.Windows.POS;
+using Xunit;
+
+namespace CalmeVik.BRIMETEC.Tests
+{
+    /// <summary>
+    /// The POS window driven as the main window opens it (new SellMedicine(), Show), through its keys,
+    /// handlers and menus; what it wrote is read back through the BLL. Dialogs it opens are answered by a
+    /// timer (Answer), in the order they appear.
+    /// </summary>
+    public class SellMedicineTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly SellMedicine frm;
+        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly List<string> shown = new List<string>();
+        private readonly Timer timer = new Timer();
+        private bool closing;
+
+        public SellMedicineTests()
+        {
+            TestDb.Create();
+            UserLogin.UserID = 0;
+            UserLogin.UserName = "admin";
+            UserLogin.RoleID = 0;
+            UserLogin.RoleName = "系统管理员";
+            SysDispositionFCD.Load();
+            AddMedicine("6900001", "阿莫西林", "AMXL", 12.5F, 20);
+            AddHerb("Z0000001", "甘草", "GC", 0.5F, 100);
+            OutPatientsFees fees = new OutPatientsFees();
+            fees.Code = "001"; fees.Name = "挂号费"; fees.ChsCode = "GHF"; fees.Price = 5; fees.Unit = "次";
+            fees.SubjectStudioCode = ""; fees.TypeCode = ""; fees.IsMemberDiscount = false;
+            new OutPatientsFeesBLL().Insert(fees);
+            DelayedPayFrm.DelayPayList.Clear();
+            timer.Interval = 50;
+            timer.Tick += delegate { AnswerDialogs(); };
+            timer.Start();
+            frm = new SellMedicine();
+            POSConfig.HasPatientsName = false;
+            POSConfig.PoleDisplayer = true;
+            POSConfig.CashBoxEnable = true;
+            POSConfig.PayedPrint = false;
+            frm.Show();
+            WaitPaySum(frm);
+        }
+
+        public void Dispose()
+        {
+            answers.Clear();
+            closing = true;
+            frm.Close();
+            frm.Dispose();
+            timer.Stop();
+        }
+
+        [Fact]
+        public void SellsWesternByBarcodeAndPinyinAndPaysCash()
+        {
+            string consumptionID = Text("lblConsumptionID");
+            Scan("6900001");
+            Set("txtMdcChsCode", "AMXL");
+            Key("txtMdcChsCode", Keys.Enter);
+            Get<ComboBox>("cboChsCode").SelectedIndex = 0;
+            Key("cboChsCode", Keys.Enter);
+            Assert.Equal("2", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
+            Assert.Equal("25.00", Text("nebSum"));
+
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+
+            Assert.Equal(18, Stock("6900001"));
+            DataTable retail = new RetailBLL().GetRetailList(consumptionID);
+            Assert.Equal(2, Convert.ToInt32(retail.Rows[0]["Count"]));
+            DataTable pay = new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin");
+            Assert.Equal("现金", pay.Rows[0]["PayWayName"].ToString());
+            Assert.Equal(25.0, Convert.ToDouble(pay.Rows[0]["PaySum"]), 2);
+            Assert.NotEqual(consumptionID, Text("lblConsumptionID"));
+            Assert.Equal(0, Grid("dgvSellList").RowCount);
+            Assert.DoesNotContain(shown, s => s.Contains("异常"));
+        }
+
+        [Fact]
+        public void SellsHerbsWithDosesAndOutpatientFees()
+        {
+            Get<TabControl>("tabSellMdc").SelectedTab = Get<TabPage>("tabMdcChsPage");
+            string consumptionID = Text("lblChsConsumptionID");
+            Set("txtChsID", "Z0000001");
+            Key("txtChsID", Keys.Enter);
+            Get<NumericUpDown>("nudAmount").Value = 3;
+            Key("nudAmount", Keys.Enter);
+            Assert.Equal("15.00", Text("nebChsAllSum"));
+
+            Set("txtMPChsCode", "GHF");
+            Key("txtMPChsCode", Keys.Enter);
+            Get<ComboBox>("cboMPChsCode").SelectedIndex = 0;
+            Key("cboMPChsCode", Keys.Enter);
+            Assert.Equal("20.00", Text("nebSum"));
+
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+
+            Assert.Equal(70, HerbStock("Z0000001"));
+            Assert.Equal(30, Convert.ToInt32(new RetailChsBLL().GetRetailChsList(consumptionID).Rows[0]["Count"]));
+            DataTable paySum = new ItemFeesBLL().GetItemFeesPaySum("");
+            Assert.Equal(20.0, Convert.ToDouble(paySum.Rows[0]["PaySum"]), 2);
+        }
+
+        [Fact]
+        public void PaysByMemberCardWithItsDiscountAndPoints()
+        {
+            MemberCard card = new MemberCard();
+            card.Id = "M001"; card.Name = "张三"; card.IdentityCard = "110101199001011234"; card.Cash = 100; card.Fraction = 5;
+            card.Discount = 90; card.IsEffective = true; card.CardState = "0"; card.Telephone = ""; card.Mobilephone = "";
+            card.Address = ""; card.Remarks = ""; card.Worker = "admin"; card.Birthday = new DateTime(1990, 1, 1);
+            card.LoginDate = DateTime.Now.Date; card.StateChangeDate = DateTime.Now.Date;
+            new MemberCardBLL().Insert(card);
+            Set("txtIdentityCard", card.IdentityCard);
+            Key("txtIdentityCard", Keys.Enter);
+            Scan("6900001");
+            Assert.Equal("11.25", Text("nebSum"));
+
+            Menu("mnuMemberPay");
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+
+            DataRow after = new MemberCardBLL().GetMemberCardByIdentity(card.IdentityCard).Rows[0];
+            Assert.Equal(88.75, Convert.ToDouble(after["Cash"]), 2);
+            Assert.Equal(6.0, Convert.ToDouble(after["Fraction"]), 2);
+            Assert.Equal("诊疗卡", new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows[0]["PayWayName"].ToString());
+        }
+
+        [Fact]
+        public void HoldsAndRetrievesASale()
+        {
+            Scan("6900001");
+            Set("txtPatientName", "李四");
+            Menu("mnuDekayPay");
+            Assert.Equal(0, Grid("dgvSellList").RowCount);
+            Assert.Single(DelayedPayFrm.DelayPayList);
+
+            Menu("mnuDekayPay");
+            Assert.Empty(DelayedPayFrm.DelayPayList);
+            Assert.Equal("李四", Text("txtPatientName"));
+            Assert.Equal("1", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
+            Assert.Equal("12.50", Text("nebSum"));
+        }
+
+        [Fact]
+        public void EditsThePriceAndDiscountsOnlyWherePermitted()
+        {
+            Scan("6900001");
+            CmdKey(Keys.Home);
+            Assert.True(Get<Control>("nebPrice").Enabled);
+            Set("nebPrice", "10");
+            Key("nebPrice", Keys.Enter);
+            Assert.Equal("10.00", Text("nebSum"));
+            answers.Enqueue(delegate(Form pay)
+            {
+                pay.Controls["txtDiscount"].Text = "80";
+                ((Button)pay.Controls["btnOK"]).PerformClick();
+            });
+            Menu("mnuPay");
+            Assert.Equal(8.0, Convert.ToDouble(new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows[0]["PaySum"]), 2);
+
+            UserLogin.RoleID = 1;
+            SQLHelperRow("insert into RolePermission(RoleID,Code) values(1,'X1401')");
+            using (SellMedicine clerk = new SellMedicine())
+            {
+                clerk.Show();
+                WaitPaySum(clerk);
+                typeof(SellMedicine).GetMethod("ProcessCmdKey", Any).Invoke(clerk, new object[] { new Message(), Keys.Home });
+                Assert.False(((Control)typeof(SellMedicine).GetField("nebPrice", Any).GetValue(clerk)).Enabled);
+            }
+        }
+
+        [Fact]
+        public void PrintsTheReceiptAndOpensTheCashBox()
+        {
+            // The template ships beside the program; the window looks for it under its start folder.
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TemplateReport", "Ticket.frx");
+            Uri folder = new Uri(Path.Combine(Application.StartupPath, "TemplateReport") + "/");
+            POSConfig.TicketStyle = Uri.UnescapeDataString(folder.MakeRelativeUri(new Uri(template)).ToString());
+            string ticket = template + ".txt";
+            File.Delete(ticket);
+            Scan("6900001");
+            Set("txtPatientName", "王五");
+            CmdKey(Keys.Snapshot);
+            string text = File.ReadAllText(ticket);
+            Assert.Contains("[FeesTicket]", text);
+            Assert.Contains("PatientName = 王五", text);
+            Assert.Contains("Name = 阿莫西林", text);
+            Assert.Contains("TotalSum = 12.50", text);
+
+            string port = Path.GetTempFileName();
+            POSConfig.CashBoxPort = port;
+            POSConfig.CashBoxType = 0;
+            Menu("mnuOpenCashBoxToolStripMenuItem");
+            Assert.Equal(new byte[] { 0x1B, 0x70, 0, 0x19, 0xFA }, File.ReadAllBytes(port));
+            File.Delete(port);
+        }
+
+        [Fact]
+        public void ShowsTheDayTotalsOfThePayWays()
+        {
+            Scan("6900001");
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+            Assert.Contains("[现金]:12.50元", Text("lblPayChsSum"));
+            using (SellMedicine next = new SellMedicine())
+            {
+                next.Show();
+                Label sum = WaitPaySum(next);
+                Assert.Contains("[现金]:12.5元", sum.Text);
+                Assert.Contains("[诊疗卡]:0元", sum.Text);
+            }
+        }
+
+        [Fact]
+        public void RefusesAnUnknownBarcodeAndOnlyWarnsAboveStock()
+        {
+            answers.Enqueue(Click(DialogResult.OK));
+            Scan("0000000");
+            Assert.Contains(shown, s => s.Contains("未找到该条形码的药品"));
+            Assert.Equal(0, Grid("dgvSellList").RowCount);
+
+            Scan("6900001");
+            Set("nebSellCount", "25");
+            answers.Enqueue(Click(DialogResult.OK));
+            Validate("nebSellCount");
+            Assert.Contains(shown, s => s.Contains("库存数量不足"));
+            Assert.Equal("25", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
+            Assert.Equal(20, Stock("6900001"));
+            Assert.Equal(0, new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows.Count);
+        }
+
+        // ---------- the window
+        private T Get<T>(string name)
+        {
+            FieldInfo field = typeof(SellMedicine).GetField(name, Any);
+            return (T)field.GetValue(frm);
+        }
+
+        private string Text(string name)
+        {
+            return Get<Control>(name).Text;
+        }
+
+        private void Set(string name, string text)
+        {
+            Get<Control>(name).Text = text;
+        }
+
+        private DataGridView Grid(string name)
+        {
+            return Get<DataGridView>(name);
+        }
+
+        /// <summary>
+        /// A key pressed in a control: its KeyDown handlers run as the designer wired them.
+        /// </summary>
+        private void Key(string name, Keys key)
+        {
+            Control control = Get<Control>(name);
+            typeof(Control).GetMethod("OnKeyDown", Any).Invoke(control, new object[] { new KeyEventArgs(key) });
+            Application.DoEvents();
+        }
+
+        private void Validate(string name)
+        {
+            typeof(Control).GetMethod("OnValidating", Any).Invoke(Get<Control>(name), new object[] { new CancelEventArgs() });
+            Application.DoEvents();
+        }
+
+        private void CmdKey(Keys key)
+        {
+            Message msg = new Message();
+            typeof(SellMedicine).GetMethod("ProcessCmdKey", Any).Invoke(frm, new object[] { msg, key });
+            Application.DoEvents();
+        }
+
+        private static void SQLHelperRow(string sql)
+        {
+            CalmeVik.BRIMETEC.DBUtility.SQLHelper.ExecuteNonQuery(sql);
+        }
+
+        private void Scan(string barCode)
+        {
+            Set("txtBarCode", barCode);
+            Key("txtBarCode", Keys.Enter);
+        }
+
+        private void Menu(string name)
+        {
+            Get<ToolStripMenuItem>(name).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Shown starts the day totals on a background thread that reports back to the window: wait for it.
+        /// </summary>
+        private static Label WaitPaySum(SellMedicine window)
+        {
+            Label sum = (Label)typeof(SellMedicine).GetField("lblPayChsSum", Any).GetValue(window);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!sum.Text.Contains("现金") && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return sum;
+        }
+
+        // ---------- dialogs
+        private static Action<Form> Click(DialogResult result)
+        {
+            return delegate(Form form) { form.DialogResult = result; };
+        }
+
+        private void AnswerDialogs()
+        {
+            foreach (Form form in new List<Form>(OpenForms()))
+            {
+                if (form == frm || !form.Visible || form.Modal == false)
+                {
+                    continue;
+                }
+                FieldInfo text = form.GetType().GetField("msgbox_text", Any);
+                shown.Add(form.GetType().Name + ":" + form.Text + ":" + (text == null ? "" : text.GetValue(form)));
+                if (answers.Count > 0)
+                {
+                    answers.Dequeue()(form);
+                }
+                else
+                {
+                    form.DialogResult = closing ? DialogResult.OK : DialogResult.Cancel;
+                }
+            }
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                yield return form;
+            }
+        }
+
+        // ---------- data
+        private static void AddMedicine(string barCode, string name, string chsCode, float price, int count)
+        {
+            MdcRoom room = new MdcRoom();
+            room.BarCode = barCode; room.Name = name; room.ChsCode = chsCode; room.TypeCode = ""; room.UnitCode = "";
+            room.LicenseTitle = ""; room.Standards = "0.25g"; room.ProductionFactoryCode = ""; room.DrugFormCode = "";
+            room.IsDiscount = true; room.IsFraction = true; room.FractionBase = 10; room.Discount = 100;
+            new MdcRoomBLL().Insert(room);
+            MdcBatch batch = new MdcBatch();
+            batch.BarCode = barCode; batch.InPrice = price / 2; batch.OutPrice = price; batch.BatchNumber = "B1";
+            batch.ProductionDate = DateTime.Now.Date.AddYears(-1); batch.EffectiveDate = DateTime.Now.Date.AddYears(2);
+            batch.InStorageDate = DateTime.Now.Date.AddDays(-10); batch.Count = count; batch.InCount = count;
+            batch.PriceCode = "000001"; batch.Location = "A1"; batch.SupplyFactoryCode = "";
+            new MdcBatchBLL().Intert(batch);
+        }
+
+        private static void AddHerb(string id, string name, string chsCode, float price, int count)
+        {
+            MdcChsRoom room = new MdcChsRoom();
+            room.ID = id; room.Name = name; room.ChsCode = chsCode; room.TypeCode = ""; room.UnitCode = ""; room.Standards = "";
+            room.ProductionAreaCode = ""; room.ProductionFactoryCode = ""; room.IsDiscount = true; room.IsFraction = false;
+            room.Discount = 100;
+            new MdcChsRoomBLL().Insert(room);
+            MdcChsBatch batch = new MdcChsBatch();
+            batch.ID = id; batch.InPrice = price / 2; batch.OutPrice = price; batch.BatchNumber = "H1";
+            batch.ProductionDate = DateTime.Now.Date.AddYears(-1); batch.EffectiveDate = DateTime.Now.Date.AddYears(2);
+            batch.InStorageDate = DateTime.Now.Date.AddDays(-10); batch.Count = count; batch.InCount = count;
+            batch.PriceCode = "000001"; batch.Location = "C1"; batch.SupplyFactoryCode = "";
+            new MdcChsBatchBLL().Intert(batch);
+        }
+
+        private static int Stock(string barCode)
+        {
+            int count = 0;
+            foreach (DataRow row in new MdcBatchBLL().GetMdcBatch(barCode).Rows)
+            {
+                count += Convert.ToInt32(row["Count"]);
+            }
+            return count;
+        }
+
+        private static int HerbStock(string id)
+        {
+            int count = 0;
+            foreach (DataRow row in new MdcChsBatchBLL().GetMdcChsBatch(id).Rows)
+            {
+                count += Convert.ToInt32(row["Count"]);
+            }
+            return count;
+        }
+    }
+}
