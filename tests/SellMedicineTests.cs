@@ -21,6 +21,7 @@ namespace CalmeVik.BRIMETEC.Tests
     public class SellMedicineTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly MainFrm main;
         private readonly SellMedicine frm;
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private readonly List<string> shown = new List<string>();
@@ -30,7 +31,7 @@ namespace CalmeVik.BRIMETEC.Tests
         public SellMedicineTests()
         {
             TestDb.Create();
-            UserLogin.UserID = 0;
+            UserLogin.UserID = 1;
             UserLogin.UserName = "admin";
             UserLogin.RoleID = 0;
             UserLogin.RoleName = "系统管理员";
@@ -45,12 +46,15 @@ namespace CalmeVik.BRIMETEC.Tests
             timer.Interval = 50;
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
-            frm = new SellMedicine();
             POSConfig.HasPatientsName = false;
             POSConfig.PoleDisplayer = true;
             POSConfig.CashBoxEnable = true;
             POSConfig.PayedPrint = false;
-            frm.Show();
+            main = new MainFrm(new StartPermission(true));
+            main.Show();
+            ToolStripMenuItem modules = (ToolStripMenuItem)main.MainMenuStrip.Items["mnuModule"];
+            modules.DropDownItems["mnuSellMedicine"].PerformClick();
+            frm = (SellMedicine)Array.Find(main.OwnedForms, f => f is SellMedicine);
             WaitPaySum(frm);
         }
 
@@ -60,7 +64,9 @@ namespace CalmeVik.BRIMETEC.Tests
             closing = true;
             frm.Close();
             frm.Dispose();
+            main.Dispose();
             timer.Stop();
+            SysDispositionFCD.IsPayDiscount = true;
         }
 
         [Fact]
@@ -164,13 +170,27 @@ namespace CalmeVik.BRIMETEC.Tests
             Set("nebPrice", "10");
             Key("nebPrice", Keys.Enter);
             Assert.Equal("10.00", Text("nebSum"));
+
+            // Discounts are given at payment (IsPayDiscount): no line discount then.
+            Menu("mnuDiscount");
+            Assert.Empty(shown);
+            SysDispositionFCD.IsPayDiscount = false;
+            answers.Enqueue(delegate(Form discount)
+            {
+                ((NumericUpDown)discount.Controls.Find("nudDiscount", true)[0]).Value = 80;
+                ((Button)discount.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            Menu("mnuDiscount");
+            Assert.Equal("8.00", Text("nebSum"));
+
+            SysDispositionFCD.IsPayDiscount = true;
             answers.Enqueue(delegate(Form pay)
             {
-                pay.Controls["txtDiscount"].Text = "80";
+                pay.Controls["txtDiscount"].Text = "50";
                 ((Button)pay.Controls["btnOK"]).PerformClick();
             });
             Menu("mnuPay");
-            Assert.Equal(8.0, Convert.ToDouble(new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows[0]["PaySum"]), 2);
+            Assert.Equal(4.0, Convert.ToDouble(new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows[0]["PaySum"]), 2);
 
             UserLogin.RoleID = 1;
             SQLHelperRow("insert into RolePermission(RoleID,Code) values(1,'X1401')");
@@ -181,6 +201,51 @@ namespace CalmeVik.BRIMETEC.Tests
                 typeof(SellMedicine).GetMethod("ProcessCmdKey", Any).Invoke(clerk, new object[] { new Message(), Keys.Home });
                 Assert.False(((Control)typeof(SellMedicine).GetField("nebPrice", Any).GetValue(clerk)).Enabled);
             }
+        }
+
+        [Fact]
+        public void HandsTheShiftOverToTheNextOperator()
+        {
+            UserInfo next = new UserInfo();
+            next.ID = 2; next.Name = "李四"; next.Password = "1"; next.RoleID = 0; next.IsEffective = true;
+            new UserBLL().Insert(next);
+            Scan("6900001");
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+
+            // The operator opens the window again later and hands over: the totals come from the database.
+            ((ToolStripMenuItem)main.MainMenuStrip.Items["mnuModule"]).DropDownItems["mnuSellMedicine"].PerformClick();
+            SellMedicine later = (SellMedicine)Array.FindLast(main.OwnedForms, f => f is SellMedicine);
+            Label sum = WaitPaySum(later);
+            string handover = null;
+            answers.Enqueue(Click(DialogResult.OK));
+            answers.Enqueue(delegate(Form work)
+            {
+                DataGridView pay = (DataGridView)work.Controls.Find("dgvPay", true)[0];
+                handover = pay.Rows[0].Cells[0].Value + "=" + pay.Rows[0].Cells[1].Value;
+                ((Button)work.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            answers.Enqueue(delegate(Form login)
+            {
+                ComboBox user = (ComboBox)login.Controls.Find("cboUser", true)[0];
+                user.SelectedIndex = user.FindStringExact("李四");
+                login.Controls.Find("txtPassword", true)[0].Text = "1";
+                ((Button)login.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            ((ToolStripMenuItem)typeof(SellMedicine).GetField("tmnuUserLogout", Any).GetValue(later)).PerformClick();
+
+            Assert.Equal("现金=12.50", handover);
+            Assert.Equal("李四", UserLogin.UserName);
+            Assert.Contains("李四", ((StatusStrip)main.Controls["ssMain"]).Items["tslUser"].Text);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!sum.Text.Contains("[现金]:0元") && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+            Assert.Contains("[现金]:0元", sum.Text);
+            Assert.DoesNotContain(shown, s => s.Contains("异常"));
+            closing = true;
+            later.Close();
         }
 
         [Fact]

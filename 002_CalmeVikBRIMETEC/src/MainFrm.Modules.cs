@@ -1,7 +1,9 @@
 using System;
 using System.Windows.Forms;
+using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Windows.EnterStorage;
+using CalmeVik.BRIMETEC.Windows.POS;
 using CalmeVik.BRIMETEC.Windows.SFDA;
 
 namespace CalmeVik.BRIMETEC
@@ -16,6 +18,17 @@ namespace CalmeVik.BRIMETEC
             AddModule(mnuModule, "mnuInChsStorage", "中药入库(&I)", startPermission.InStorage, delegate { InChsStorage(true); });
             AddModule(mnuModule, "mnuInChsStorageWait", "中药入库登记(&W)", startPermission.InStorage, delegate { InChsStorage(false); });
             AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
+            AddModule(mnuModule, "mnuSellMedicine", "门诊销售(&S)", startPermission.Sell, delegate { ShowSellMedicine(); });
+        }
+
+        /// <summary>
+        /// 门诊销售；交接班后状态栏显示接班的操作员
+        /// </summary>
+        private void ShowSellMedicine()
+        {
+            SellMedicine frm = new SellMedicine();
+            frm.Logout += delegate { this.tslUser.Text = "操作员：" + UserLogin.UserName + "（" + UserLogin.RoleName + "）"; };
+            ShowModule(frm);
         }
 
         /// <summary>
