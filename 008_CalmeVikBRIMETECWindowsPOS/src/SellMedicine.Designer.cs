@@ -609,6 +609,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             this.pnlMemberInfo.Controls.Add(this.groupBox2);
             this.pnlMemberInfo.Controls.Add(this.groupBox1);
             this.pnlMemberInfo.Controls.Add(this.gpbMember);
+            this.pnlMemberInfo.AutoScroll = true;
             this.pnlMemberInfo.Dock = System.Windows.Forms.DockStyle.Right;
             this.pnlMemberInfo.Location = new System.Drawing.Point(750, 0);
             this.pnlMemberInfo.Name = "pnlMemberInfo";
@@ -822,17 +823,17 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // rdbMan
             // 
-            this.rdbMan.AutoSize = true;
             this.rdbMan.Location = new System.Drawing.Point(84, 62);
             this.rdbMan.Name = "rdbMan";
+            this.rdbMan.Size = new System.Drawing.Size(48, 16);
             this.rdbMan.TabIndex = 11;
             this.rdbMan.Text = "男";
             // 
             // rdbWoman
             // 
-            this.rdbWoman.AutoSize = true;
             this.rdbWoman.Location = new System.Drawing.Point(140, 62);
             this.rdbWoman.Name = "rdbWoman";
+            this.rdbWoman.Size = new System.Drawing.Size(48, 16);
             this.rdbWoman.TabIndex = 12;
             this.rdbWoman.Text = "女";
             // 
@@ -929,19 +930,19 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // rdbID
             // 
-            this.rdbID.AutoSize = true;
             this.rdbID.Location = new System.Drawing.Point(8, 46);
             this.rdbID.Name = "rdbID";
+            this.rdbID.Size = new System.Drawing.Size(70, 16);
             this.rdbID.TabIndex = 2;
             this.rdbID.Text = "卡号";
             this.rdbID.CheckedChanged += new System.EventHandler(this.rdbID_CheckedChanged);
             // 
             // rdbIdentityCard
             // 
-            this.rdbIdentityCard.AutoSize = true;
             this.rdbIdentityCard.Checked = true;
             this.rdbIdentityCard.Location = new System.Drawing.Point(8, 20);
             this.rdbIdentityCard.Name = "rdbIdentityCard";
+            this.rdbIdentityCard.Size = new System.Drawing.Size(70, 16);
             this.rdbIdentityCard.TabIndex = 0;
             this.rdbIdentityCard.TabStop = true;
             this.rdbIdentityCard.Text = "身份证";
@@ -1573,9 +1574,9 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // rdoPhone
             // 
-            this.rdoPhone.AutoSize = true;
             this.rdoPhone.Location = new System.Drawing.Point(8, 72);
             this.rdoPhone.Name = "rdoPhone";
+            this.rdoPhone.Size = new System.Drawing.Size(70, 16);
             this.rdoPhone.TabIndex = 4;
             this.rdoPhone.Text = "电话";
             this.rdoPhone.CheckedChanged += new System.EventHandler(this.rdoPhone_CheckedChanged);
