@@ -124,22 +124,26 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void PaysByMemberCardWithItsDiscountAndPoints()
         {
-            MemberCard card = new MemberCard();
-            card.Id = "M001"; card.Name = "张三"; card.IdentityCard = "110101199001011234"; card.Cash = 100; card.Fraction = 5;
-            card.Discount = 90; card.IsEffective = true; card.CardState = "0"; card.Telephone = ""; card.Mobilephone = "";
-            card.Address = ""; card.Remarks = ""; card.Worker = "admin"; card.Birthday = new DateTime(1990, 1, 1);
-            card.LoginDate = DateTime.Now.Date; card.StateChangeDate = DateTime.Now.Date;
-            new MemberCardBLL().Insert(card);
-            Set("txtIdentityCard", card.IdentityCard);
+            // A card whose balance does not cover the sale is refused, and nothing is written.
+            AddCard("M002", "110101199001010000", 5);
+            Set("txtIdentityCard", "110101199001010000");
             Key("txtIdentityCard", Keys.Enter);
             Scan("6900001");
-            Assert.Equal("11.25", Text("nebSum"));
-
             Menu("mnuMemberPay");
+            answers.Enqueue(Click(DialogResult.OK));
+            answers.Enqueue(Click(DialogResult.OK));
+            Menu("mnuPay");
+            Assert.Contains(shown, s => s.Contains("余额不足"));
+            Assert.Equal(0, new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows.Count);
+
+            AddCard("M001", "110101199001011234", 100);
+            Set("txtIdentityCard", "110101199001011234");
+            Key("txtIdentityCard", Keys.Enter);
+            Assert.Equal("11.25", Text("nebSum"));
             answers.Enqueue(Click(DialogResult.OK));
             Menu("mnuPay");
 
-            DataRow after = new MemberCardBLL().GetMemberCardByIdentity(card.IdentityCard).Rows[0];
+            DataRow after = new MemberCardBLL().GetMemberCardByIdentity("110101199001011234").Rows[0];
             Assert.Equal(88.75, Convert.ToDouble(after["Cash"]), 2);
             Assert.Equal(6.0, Convert.ToDouble(after["Fraction"]), 2);
             Assert.Equal("诊疗卡", new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows[0]["PayWayName"].ToString());
@@ -449,6 +453,16 @@ namespace CalmeVik.BRIMETEC.Tests
             batch.InStorageDate = DateTime.Now.Date.AddDays(-10); batch.Count = count; batch.InCount = count;
             batch.PriceCode = "000001"; batch.Location = "C1"; batch.SupplyFactoryCode = "";
             new MdcChsBatchBLL().Intert(batch);
+        }
+
+        private static void AddCard(string id, string identityCard, float cash)
+        {
+            MemberCard card = new MemberCard();
+            card.Id = id; card.Name = "张三"; card.IdentityCard = identityCard; card.Cash = cash; card.Fraction = 5;
+            card.Discount = 90; card.IsEffective = true; card.CardState = "0"; card.Telephone = ""; card.Mobilephone = "";
+            card.Address = ""; card.Remarks = ""; card.Worker = "admin"; card.Birthday = new DateTime(1990, 1, 1);
+            card.LoginDate = DateTime.Now.Date; card.StateChangeDate = DateTime.Now.Date;
+            new MemberCardBLL().Insert(card);
         }
 
         private static int Stock(string barCode)
