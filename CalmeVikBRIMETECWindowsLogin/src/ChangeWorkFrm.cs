@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CalmeVik.BRIMETEC.Facade;
+using CalmeVik.BRIMETEC.Windows.POS;
+using CalmeVik.BRIMETEC.Windows.POS.Print;
 using CalmeVik.BRIMETEC.Windows.POS.PrintBase;
 
 namespace CalmeVik.BRIMETEC.Windows.Login
@@ -66,6 +68,8 @@ namespace CalmeVik.BRIMETEC.Windows.Login
         /// </summary>
         private void PrintWorkTicket(WorkTicket ticket)
         {
+            PrintTicketBase printer = new PosPrint(POSConfig.PosPrinter);
+            printer.Print(ticket);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
