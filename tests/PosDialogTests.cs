@@ -21,6 +21,7 @@ namespace CalmeVik.BRIMETEC.Tests
         static readonly DateTime InDay = new DateTime(2026, 1, 5, 9, 30, 0);
         MemberCardBLL memberCardBLL = new MemberCardBLL();
         MdcBatchBLL batchBLL = new MdcBatchBLL();
+        MdcChsBatchBLL chsBatchBLL = new MdcChsBatchBLL();
         List<string> msgs;
 
         public PosDialogTests()
@@ -83,6 +84,44 @@ namespace CalmeVik.BRIMETEC.Tests
             ConsumptionPay pay = new ConsumptionPay();
             pay.ConsumptionID = "X1"; pay.Pay = 3; pay.PayWay = "01";
             new ConsumptionPayBLL().Insert(pay);
+        }
+
+        /// <summary>中药 00000001：一批 500 克，售价 0.1</summary>
+        void AddHerbStock()
+        {
+            MdcChsRoom r = new MdcChsRoom();
+            r.ID = "00000001"; r.TypeCode = "01"; r.Name = "甘草"; r.ChsCode = "GC"; r.UnitCode = "000001"; r.Standards = "";
+            r.ProductionAreaCode = ""; r.ProductionFactoryCode = ""; r.MaxStorage = 100; r.Discount = 100;
+            new MdcChsRoomBLL().Insert(r);
+            MdcChsBatch b = new MdcChsBatch();
+            b.ID = "00000001"; b.InStorageDate = InDay; b.Count = 500; b.InCount = 500; b.OutPrice = 0.1f; b.PriceCode = "000001";
+            b.BatchNumber = ""; b.Location = ""; b.SupplyFactoryCode = ""; b.ProductionDate = InDay; b.EffectiveDate = InDay;
+            chsBatchBLL.Intert(b);
+        }
+
+        int HerbStock()
+        {
+            return chsBatchBLL.GetMdcChsBatch("00000001", InDay).Count;
+        }
+
+        [Fact]
+        public void HerbalReturnGoesBackToTheHerbStock()
+        {
+            AddHerbStock();
+            RetailChs retail = new RetailChs();
+            retail.ChsMdcID = "00000001"; retail.ConsumptionID = "Z1"; retail.UnitCode = "000001"; retail.OutPrice = 0.1f;
+            retail.Discount = 100; retail.RetailDate = DateTime.Today; retail.PriceCode = "000001";
+            chsBatchBLL.OutSell("00000001", 60, retail);
+            Dialogs.Run(new ReturnedMedicineFrm(), f =>
+            {
+                Dialogs.Set(f, "txtConsumptionID", "Z1");
+                Dialogs.Click(f, "btnFind");
+                ((NumericUpDown)Dialogs.Find(f, "nudCount")).Value = 20;
+                Dialogs.Click(f, "btnReturn");
+            }, out msgs);
+            Assert.Empty(msgs);
+            Assert.Equal(460, HerbStock());
+            Assert.Equal(40, Convert.ToInt32(new RetailChsBLL().GetRetailChsList("Z1").Rows[0]["Count"]));
         }
 
         [Fact]
@@ -224,15 +263,7 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void HerbalScrapTakesStockOffItsBatch()
         {
-            MdcChsRoom r = new MdcChsRoom();
-            r.ID = "00000001"; r.TypeCode = "01"; r.Name = "甘草"; r.ChsCode = "GC"; r.UnitCode = "000001"; r.Standards = "";
-            r.ProductionAreaCode = ""; r.ProductionFactoryCode = ""; r.MaxStorage = 100; r.Discount = 100;
-            new MdcChsRoomBLL().Insert(r);
-            MdcChsBatch b = new MdcChsBatch();
-            b.ID = "00000001"; b.InStorageDate = InDay; b.Count = 500; b.InCount = 500; b.PriceCode = "000001"; b.BatchNumber = "";
-            b.Location = ""; b.SupplyFactoryCode = ""; b.ProductionDate = InDay; b.EffectiveDate = InDay;
-            MdcChsBatchBLL chsBatch = new MdcChsBatchBLL();
-            chsBatch.Intert(b);
+            AddHerbStock();
             Dialogs.Run(new Windows.BaseCommon.ScrapsMdcChsFrm(new MdcRoomPermission(true)), f =>
             {
                 Dialogs.Set(f, "txtCode", "00000001");
@@ -240,7 +271,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 ((NumericUpDown)Dialogs.Find(f, "nudCount")).Value = 120;
                 Dialogs.Click(f, "btnScraps");
             }, out msgs);
-            Assert.Equal(380, chsBatch.GetMdcChsBatch("00000001", InDay).Count);
+            Assert.Equal(380, HerbStock());
         }
 
         [Fact]
