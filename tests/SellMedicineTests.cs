@@ -23,8 +23,9 @@ namespace CalmeVik.BRIMETEC.Tests
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly MainFrm main;
         private readonly SellMedicine frm;
-        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly List<KeyValuePair<string, Action<Form>>> answers = new List<KeyValuePair<string, Action<Form>>>();
         private readonly List<string> shown = new List<string>();
+        private readonly List<Form> answered = new List<Form>();
         private readonly Timer timer = new Timer();
         private bool closing;
 
@@ -81,7 +82,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("2", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
             Assert.Equal("25.00", Text("nebSum"));
 
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
             Assert.Equal(18, Stock("6900001"));
@@ -112,7 +113,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Key("cboMPChsCode", Keys.Enter);
             Assert.Equal("20.00", Text("nebSum"));
 
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
             Assert.Equal(70, HerbStock("Z0000001"));
@@ -130,8 +131,8 @@ namespace CalmeVik.BRIMETEC.Tests
             Key("txtIdentityCard", Keys.Enter);
             Scan("6900001");
             Menu("mnuMemberPay");
-            answers.Enqueue(Click(DialogResult.OK));
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
             Assert.Contains(shown, s => s.Contains("余额不足"));
             Assert.Equal(0, new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin").Rows.Count);
@@ -140,7 +141,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Set("txtIdentityCard", "110101199001011234");
             Key("txtIdentityCard", Keys.Enter);
             Assert.Equal("11.25", Text("nebSum"));
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
             DataRow after = new MemberCardBLL().GetMemberCardByIdentity("110101199001011234").Rows[0];
@@ -179,7 +180,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Menu("mnuDiscount");
             Assert.Empty(shown);
             SysDispositionFCD.IsPayDiscount = false;
-            answers.Enqueue(delegate(Form discount)
+            Answer("SellDiscountFrm", delegate(Form discount)
             {
                 ((NumericUpDown)discount.Controls.Find("nudDiscount", true)[0]).Value = 80;
                 ((Button)discount.Controls.Find("btnOK", true)[0]).PerformClick();
@@ -188,7 +189,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("8.00", Text("nebSum"));
 
             SysDispositionFCD.IsPayDiscount = true;
-            answers.Enqueue(delegate(Form pay)
+            Answer("PayCash", delegate(Form pay)
             {
                 pay.Controls["txtDiscount"].Text = "50";
                 ((Button)pay.Controls["btnOK"]).PerformClick();
@@ -214,7 +215,7 @@ namespace CalmeVik.BRIMETEC.Tests
             next.ID = 2; next.Name = "李四"; next.Password = "1"; next.RoleID = 0; next.IsEffective = true;
             new UserBLL().Insert(next);
             Scan("6900001");
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
             // The operator opens the window again later and hands over: the totals come from the database.
@@ -222,14 +223,14 @@ namespace CalmeVik.BRIMETEC.Tests
             SellMedicine later = (SellMedicine)Array.FindLast(main.OwnedForms, f => f is SellMedicine);
             Label sum = WaitPaySum(later);
             string handover = null;
-            answers.Enqueue(Click(DialogResult.OK));
-            answers.Enqueue(delegate(Form work)
+            Answer(null, Click(DialogResult.OK));
+            Answer("ChangeWorkFrm", delegate(Form work)
             {
                 DataGridView pay = (DataGridView)work.Controls.Find("dgvPay", true)[0];
                 handover = pay.Rows[0].Cells[0].Value + "=" + pay.Rows[0].Cells[1].Value;
                 ((Button)work.Controls.Find("btnOK", true)[0]).PerformClick();
             });
-            answers.Enqueue(delegate(Form login)
+            Answer("LogoutFrm", delegate(Form login)
             {
                 ComboBox user = (ComboBox)login.Controls.Find("cboUser", true)[0];
                 user.SelectedIndex = user.FindStringExact("李四");
@@ -282,7 +283,7 @@ namespace CalmeVik.BRIMETEC.Tests
         public void ShowsTheDayTotalsOfThePayWays()
         {
             Scan("6900001");
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
             Assert.Contains("[现金]:12.50元", Text("lblPayChsSum"));
             using (SellMedicine next = new SellMedicine())
@@ -297,14 +298,14 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void RefusesAnUnknownBarcodeAndOnlyWarnsAboveStock()
         {
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Scan("0000000");
             Assert.Contains(shown, s => s.Contains("未找到该条形码的药品"));
             Assert.Equal(0, Grid("dgvSellList").RowCount);
 
             Scan("6900001");
             Set("nebSellCount", "25");
-            answers.Enqueue(Click(DialogResult.OK));
+            Answer(null, Click(DialogResult.OK));
             Validate("nebSellCount");
             Assert.Contains(shown, s => s.Contains("库存数量不足"));
             Assert.Equal("25", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
@@ -390,6 +391,14 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         // ---------- dialogs
+        /// <summary>
+        /// The next dialog of this type (any type: null) gets this answer; others are cancelled.
+        /// </summary>
+        private void Answer(string type, Action<Form> action)
+        {
+            answers.Add(new KeyValuePair<string, Action<Form>>(type, action));
+        }
+
         private static Action<Form> Click(DialogResult result)
         {
             return delegate(Form form) { form.DialogResult = result; };
@@ -399,15 +408,20 @@ namespace CalmeVik.BRIMETEC.Tests
         {
             foreach (Form form in new List<Form>(OpenForms()))
             {
-                if (form == frm || !form.Visible || form.Modal == false)
+                if (form == frm || !form.Visible || form.Modal == false || answered.Contains(form))
                 {
                     continue;
                 }
+                answered.Add(form);
                 FieldInfo text = form.GetType().GetField("msgbox_text", Any);
                 shown.Add(form.GetType().Name + ":" + form.Text + ":" + (text == null ? "" : text.GetValue(form)));
-                if (answers.Count > 0)
+                int answer = answers.FindIndex(a => a.Key == null || a.Key == form.GetType().Name);
+                if (answer >= 0)
                 {
-                    answers.Dequeue()(form);
+                    Action<Form> act = answers[answer].Value;
+                    answers.RemoveAt(answer);
+                    // Posted, so that a dialog the answer opens is answered too (a timer does not tick inside its own Tick).
+                    form.BeginInvoke((MethodInvoker)delegate { act(form); });
                 }
                 else
                 {
