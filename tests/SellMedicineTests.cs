@@ -14,9 +14,8 @@ using Xunit;
 namespace CalmeVik.BRIMETEC.Tests
 {
     /// <summary>
-    /// The POS window driven as the main window opens it (new SellMedicine(), Show), through its keys,
-    /// handlers and menus; what it wrote is read back through the BLL. Dialogs it opens are answered by a
-    /// timer (Answer), in the order they appear.
+    /// The POS window opened from the main window's menu and driven through its keys, handlers and menus;
+    /// what it wrote is read back through the BLL. The dialogs it opens are answered from a timer (Answer).
     /// </summary>
     public class SellMedicineTests : IDisposable
     {
