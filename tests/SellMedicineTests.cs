@@ -67,6 +67,10 @@ namespace CalmeVik.BRIMETEC.Tests
             main.Dispose();
             timer.Stop();
             SysDispositionFCD.IsPayDiscount = true;
+            POSConfig.HasPatientsName = true;
+            POSConfig.CashBoxEnable = true;
+            POSConfig.CashBoxPort = "LPT1";
+            POSConfig.TicketStyle = "";
         }
 
         [Fact]
@@ -81,9 +85,13 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("2", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
             Assert.Equal("25.00", Text("nebSum"));
 
+            POSConfig.CashBoxEnable = false;
+            POSConfig.CashBoxPort = Path.GetTempFileName();
             Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
+            Assert.Equal(5, File.ReadAllBytes(POSConfig.CashBoxPort).Length);
+            File.Delete(POSConfig.CashBoxPort);
             Assert.Equal(18, Stock("6900001"));
             DataTable retail = new RetailBLL().GetRetailList(consumptionID);
             Assert.Equal(2, Convert.ToInt32(retail.Rows[0]["Count"]));
