@@ -46,15 +46,15 @@ namespace CalmeVik.BRIMETEC.Tests
             timer.Interval = 50;
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
-            POSConfig.HasPatientsName = false;
-            POSConfig.PoleDisplayer = true;
-            POSConfig.CashBoxEnable = true;
-            POSConfig.PayedPrint = false;
             main = new MainFrm(new StartPermission(true));
             main.Show();
             ToolStripMenuItem modules = (ToolStripMenuItem)main.MainMenuStrip.Items["mnuModule"];
             modules.DropDownItems["mnuSellMedicine"].PerformClick();
             frm = (SellMedicine)Array.Find(main.OwnedForms, f => f is SellMedicine);
+            // The window has loaded the settings from the configuration file; these are the ones the tests use.
+            POSConfig.HasPatientsName = false;
+            POSConfig.CashBoxEnable = true;
+            POSConfig.PayedPrint = false;
             WaitPaySum(frm);
         }
 
@@ -71,6 +71,7 @@ namespace CalmeVik.BRIMETEC.Tests
             POSConfig.CashBoxEnable = true;
             POSConfig.CashBoxPort = "LPT1";
             POSConfig.TicketStyle = "";
+            UserLogin.RoleID = 0;
         }
 
         [Fact]
