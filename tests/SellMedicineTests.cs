@@ -101,6 +101,14 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(25.0, Convert.ToDouble(pay.Rows[0]["PaySum"]), 2);
             Assert.NotEqual(consumptionID, Text("lblConsumptionID"));
             Assert.Equal(0, Grid("dgvSellList").RowCount);
+
+            // A second sale in the same window, after the boxes were cleared.
+            POSConfig.CashBoxPort = Path.GetTempFileName();
+            Scan("6900001");
+            Answer(null, Click(DialogResult.OK));
+            Menu("mnuPay");
+            File.Delete(POSConfig.CashBoxPort);
+            Assert.Equal(17, Stock("6900001"));
             Assert.DoesNotContain(shown, s => s.Contains("异常"));
         }
 

@@ -14,6 +14,7 @@ namespace CalmeVik.BRIMETEC.Ctrl
         public EditNumBox()
         {
             TextAlign = HorizontalAlignment.Right;
+            Text = "";
         }
 
         /// <summary>
@@ -40,14 +41,14 @@ namespace CalmeVik.BRIMETEC.Ctrl
         }
 
         /// <summary>
-        /// 设置的数字按小数位数取整显示；不是数字的文字不接受
+        /// 设置的数字按小数位数取整显示，空白显示为 0；不是数字的文字不接受
         /// </summary>
         public override string Text
         {
             get { return base.Text; }
             set
             {
-                string text = NumText.Format(value, decimalLength);
+                string text = NumText.Format(string.IsNullOrEmpty(value) ? "0" : value, decimalLength);
                 if (text != null)
                 {
                     base.Text = text;
