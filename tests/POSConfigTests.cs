@@ -1,10 +1,26 @@
+using System;
+using System.Configuration;
 using CalmeVik.BRIMETEC.Windows.POS;
 using Xunit;
 
 namespace CalmeVik.BRIMETEC.Tests
 {
-    public class POSConfigTests
+    public class POSConfigTests : IDisposable
     {
+        /// <summary>
+        /// Takes the saved keys out of the test host's configuration file again, so that windows
+        /// made by later tests load the settings those tests choose.
+        /// </summary>
+        public void Dispose()
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            foreach (string key in config.AppSettings.Settings.AllKeys)
+            {
+                config.AppSettings.Settings.Remove(key);
+            }
+            config.Save(ConfigurationSaveMode.Full);
+        }
+
         [Fact]
         public void SavedSettingsAreReadBackByLoad()
         {
