@@ -152,8 +152,9 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void ToExcelWritesTheVisibleColumnsAndRows()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "ctrl" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            // Saved in the temp folder itself: Mono's file dialogs reopen in the last folder and stop
+            // on a message when it is gone.
+            string file = Path.Combine(Path.GetTempPath(), "供应药品" + Guid.NewGuid().ToString("N"));
             try
             {
                 using (Form form = new Form())
@@ -192,12 +193,12 @@ namespace CalmeVik.BRIMETEC.Tests
                         }
                     };
                     timer.Start();
-                    grid.ToExcel(Path.Combine(dir, "供应药品"), form);
+                    grid.ToExcel(file, form);
                     timer.Dispose();
                     Assert.Equal(100, progress[progress.Count - 1]);
                 }
 
-                using (FileStream stream = File.OpenRead(Path.Combine(dir, "供应药品.xls")))
+                using (FileStream stream = File.OpenRead(file + ".xls"))
                 {
                     ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
                     Assert.Equal(2, sheet.LastRowNum);
@@ -211,7 +212,7 @@ namespace CalmeVik.BRIMETEC.Tests
             }
             finally
             {
-                Directory.Delete(dir, true);
+                File.Delete(file + ".xls");
             }
         }
     }

@@ -310,32 +310,31 @@ namespace CalmeVik.BRIMETEC.Tests
         public void ExportsThePlanToExcel()
         {
             Plan("6901", "阿莫西林", "000001", "", 5);
-            string dir = Path.Combine(Path.GetTempPath(), "inplan" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string current = Environment.CurrentDirectory;
+            // Saved in the temp folder itself: Mono's file dialogs reopen in the last folder and stop
+            // on a message when it is gone.
+            string path = Path.Combine(Path.GetTempPath(), "药品采购计划" + DateTime.Now.ToString("yyMMdd") + ".xls");
+            File.Delete(path);
             try
             {
-                Environment.CurrentDirectory = dir;
                 using (InterPlanFrm frm = OpenPlans())
                 {
                     List<int> progress = new List<int>();
                     frm.Completed += delegate(int p) { progress.Add(p); };
-                    // The save dialog opens in its last folder: type the whole path into its name box.
+                    // Type the whole path into the save dialog's name box.
                     When(f => f.GetType().Name == "DialogForm", f =>
                     {
                         Control name = Descendants(f).First(c => c is ComboBox && c.Text.EndsWith(".xls"));
-                        name.Text = Path.Combine(dir, name.Text);
+                        name.Text = Path.Combine(Path.GetTempPath(), name.Text);
                         f.AcceptButton.PerformClick();
                     });
                     Call(frm, "btnExcel_Click", null, EventArgs.Empty);
                     Assert.Equal(100, progress.Last());
                 }
-                Assert.True(File.Exists(Path.Combine(dir, "药品采购计划" + DateTime.Now.ToString("yyMMdd") + ".xls")));
+                Assert.True(File.Exists(path));
             }
             finally
             {
-                Environment.CurrentDirectory = current;
-                Directory.Delete(dir, true);
+                File.Delete(path);
             }
         }
 
