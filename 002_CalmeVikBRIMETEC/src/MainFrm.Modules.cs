@@ -4,6 +4,7 @@ using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Windows.EnterStorage;
 using CalmeVik.BRIMETEC.Windows.InPlan;
+using CalmeVik.BRIMETEC.Windows.Maintenance;
 using CalmeVik.BRIMETEC.Windows.POS;
 using CalmeVik.BRIMETEC.Windows.SFDA;
 
@@ -24,6 +25,12 @@ namespace CalmeVik.BRIMETEC
             });
             AddModule(mnuModule, "mnuInChsStorage", "中药入库(&I)", startPermission.InStorage, delegate { InChsStorage(true); });
             AddModule(mnuModule, "mnuInChsStorageWait", "中药入库登记(&W)", startPermission.InStorage, delegate { InChsStorage(false); });
+            AddModule(mnuModule, "mnuMaintenance", "库存养护(&K)", startPermission.CheckStorage, delegate
+            {
+                MaintenanceFrm frm = new MaintenanceFrm();
+                frm.Completed += new MaintenanceFrm.CompleteHandler(this.Completing);
+                ShowModule(frm);
+            });
             AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
             AddModule(mnuModule, "mnuSellMedicine", "门诊销售(&S)", startPermission.Sell, delegate { ShowSellMedicine(); });
         }
