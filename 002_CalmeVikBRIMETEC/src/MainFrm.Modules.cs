@@ -17,6 +17,7 @@ namespace CalmeVik.BRIMETEC
     {
         private void InitModules()
         {
+            AddModule(mnuModule, "mnuSellMedicine", "门诊销售(&S)", startPermission.Sell, delegate { ShowSellMedicine(); });
             AddModule(mnuModule, "mnuInterPlan", "采购计划(&P)", startPermission.InPlan, delegate
             {
                 InterPlanFrm frm = new InterPlanFrm();
@@ -32,7 +33,6 @@ namespace CalmeVik.BRIMETEC
                 ShowModule(frm);
             });
             AddModule(mnuModule, "mnuSFDA", "药监局数据接口(&D)", true, delegate { ShowModule(new SFDAFrm()); });
-            AddModule(mnuModule, "mnuSellMedicine", "门诊销售(&S)", startPermission.Sell, delegate { ShowSellMedicine(); });
         }
 
         /// <summary>
