@@ -148,7 +148,7 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
 
         #endregion
 
-        private System.Windows.Forms.Label lblCode;
+        protected System.Windows.Forms.Label lblCode;
         private System.Windows.Forms.TextBox txtCode;
         private System.Windows.Forms.Label lblChsCode;
         private System.Windows.Forms.TextBox txtChsCode;

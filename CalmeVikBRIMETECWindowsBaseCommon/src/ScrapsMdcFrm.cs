@@ -11,7 +11,7 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
     /// </summary>
     public partial class ScrapsMdcFrm : Form
     {
-        private BaseCommonFCD baseCommonFCD = new BaseCommonFCD();
+        protected BaseCommonFCD baseCommonFCD = new BaseCommonFCD();
         /// <summary>
         /// 进价、售价是否可见
         /// </summary>
@@ -28,16 +28,7 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
         /// </summary>
         private void FindBatch()
         {
-            DataTable dt;
-            if (txtCode.Text.Trim() != "")
-            {
-                dt = baseCommonFCD.GetScrapsMdcBatchByBarCode(txtCode.Text.Trim());
-            }
-            else
-            {
-                dt = baseCommonFCD.GetScrapsMdcBatchByChsCode(txtChsCode.Text.Trim());
-            }
-            dgvBatch.DataSource = dt;
+            dgvBatch.DataSource = txtCode.Text.Trim() != "" ? GetBatchByCode(txtCode.Text.Trim()) : GetBatchByChsCode(txtChsCode.Text.Trim());
             dgvBatch.Columns["InPrice"].Visible = permission.ViewInPrice;
             dgvBatch.Columns["OutPrice"].Visible = permission.ViewOutPrice;
         }
@@ -57,8 +48,32 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
             {
                 return "报损数量不能超过库存 " + count;
             }
-            baseCommonFCD.OutBatchStorage(row["BarCode"].ToString(), Convert.ToDateTime(row["InStorageDate"]), count - (int)nudCount.Value);
+            OutBatchStorage(row, count - (int)nudCount.Value);
             return "";
+        }
+
+        /// <summary>
+        /// 按条码列出有库存的批次
+        /// </summary>
+        protected virtual DataTable GetBatchByCode(string code)
+        {
+            return baseCommonFCD.GetScrapsMdcBatchByBarCode(code);
+        }
+
+        /// <summary>
+        /// 按拼音码列出有库存的批次
+        /// </summary>
+        protected virtual DataTable GetBatchByChsCode(string chsCode)
+        {
+            return baseCommonFCD.GetScrapsMdcBatchByChsCode(chsCode);
+        }
+
+        /// <summary>
+        /// 批次的库存改为报损后的数量
+        /// </summary>
+        protected virtual void OutBatchStorage(DataRowView row, int count)
+        {
+            baseCommonFCD.OutBatchStorage(row["BarCode"].ToString(), Convert.ToDateTime(row["InStorageDate"]), count);
         }
 
         private void txtCode_KeyDown(object sender, KeyEventArgs e)
