@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CalmeVik.BRIMETEC.Facade;
 using CalmeVik.BRIMETEC.Model;
 using CalmeVik.BRIMETEC.Windows.EnterStorage;
 using CalmeVik.BRIMETEC.Windows.InPlan;
@@ -41,7 +40,7 @@ namespace CalmeVik.BRIMETEC
         private void ShowSellMedicine()
         {
             SellMedicine frm = new SellMedicine();
-            frm.Logout += delegate { this.tslUser.Text = "操作员：" + UserLogin.UserName + "（" + UserLogin.RoleName + "）"; };
+            frm.Logout += delegate { ShowUser(); };
             ShowModule(frm);
         }
 

@@ -23,7 +23,7 @@ namespace CalmeVik.BRIMETEC
         {
             this.startPermission = startPermission;
             InitializeComponent();
-            this.tslUser.Text = "操作员：" + UserLogin.UserName + "（" + UserLogin.RoleName + "）";
+            ShowUser();
             InitModules();
             InitReports();
         }
@@ -78,6 +78,14 @@ namespace CalmeVik.BRIMETEC
         private void ShowModule(Form frm)
         {
             frm.Show(this);
+        }
+
+        /// <summary>
+        /// 状态栏显示当前操作员
+        /// </summary>
+        private void ShowUser()
+        {
+            this.tslUser.Text = "操作员：" + UserLogin.UserName + "（" + UserLogin.RoleName + "）";
         }
 
         /// <summary>
