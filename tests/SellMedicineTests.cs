@@ -37,7 +37,9 @@ namespace CalmeVik.BRIMETEC.Tests
             UserLogin.RoleName = "系统管理员";
             SysDispositionFCD.Load();
             AddMedicine("6900001", "阿莫西林", "AMXL", 12.5F, 20);
+            AddMedicine("6900002", "布洛芬", "BLF", 8F, 10);
             AddHerb("Z0000001", "甘草", "GC", 0.5F, 100);
+            AddHerb("Z0000002", "当归", "DG", 1F, 50);
             OutPatientsFees fees = new OutPatientsFees();
             fees.Code = "001"; fees.Name = "挂号费"; fees.ChsCode = "GHF"; fees.Price = 5; fees.Unit = "次";
             fees.SubjectStudioCode = ""; fees.TypeCode = ""; fees.IsMemberDiscount = false;
@@ -83,8 +85,9 @@ namespace CalmeVik.BRIMETEC.Tests
             Key("txtMdcChsCode", Keys.Enter);
             Get<ComboBox>("cboChsCode").SelectedIndex = 0;
             Key("cboChsCode", Keys.Enter);
+            Scan("6900002");
             Assert.Equal("2", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
-            Assert.Equal("25.00", Text("nebSum"));
+            Assert.Equal("33.00", Text("nebSum"));
 
             POSConfig.CashBoxEnable = false;
             POSConfig.CashBoxPort = Path.GetTempFileName();
@@ -94,11 +97,13 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(5, File.ReadAllBytes(POSConfig.CashBoxPort).Length);
             File.Delete(POSConfig.CashBoxPort);
             Assert.Equal(18, Stock("6900001"));
+            Assert.Equal(9, Stock("6900002"));
             DataTable retail = new RetailBLL().GetRetailList(consumptionID);
-            Assert.Equal(2, Convert.ToInt32(retail.Rows[0]["Count"]));
+            Assert.Equal(2, retail.Rows.Count);
+            Assert.Equal(2, Convert.ToInt32(retail.Select("BarCode = '6900001'")[0]["Count"]));
             DataTable pay = new ConsumptionPayBLL().GetPayMdc(DateTime.Now.Date, "admin");
             Assert.Equal("现金", pay.Rows[0]["PayWayName"].ToString());
-            Assert.Equal(25.0, Convert.ToDouble(pay.Rows[0]["PaySum"]), 2);
+            Assert.Equal(33.0, Convert.ToDouble(pay.Rows[0]["PaySum"]), 2);
             Assert.NotEqual(consumptionID, Text("lblConsumptionID"));
             Assert.Equal(0, Grid("dgvSellList").RowCount);
 
@@ -119,23 +124,28 @@ namespace CalmeVik.BRIMETEC.Tests
             string consumptionID = Text("lblChsConsumptionID");
             Set("txtChsID", "Z0000001");
             Key("txtChsID", Keys.Enter);
+            Set("txtChsID", "Z0000002");
+            Key("txtChsID", Keys.Enter);
             Get<NumericUpDown>("nudAmount").Value = 3;
             Key("nudAmount", Keys.Enter);
-            Assert.Equal("15.00", Text("nebChsAllSum"));
+            Assert.Equal("45.00", Text("nebChsAllSum"));
 
             Set("txtMPChsCode", "GHF");
             Key("txtMPChsCode", Keys.Enter);
             Get<ComboBox>("cboMPChsCode").SelectedIndex = 0;
             Key("cboMPChsCode", Keys.Enter);
-            Assert.Equal("20.00", Text("nebSum"));
+            Assert.Equal("50.00", Text("nebSum"));
 
             Answer(null, Click(DialogResult.OK));
             Menu("mnuPay");
 
             Assert.Equal(70, HerbStock("Z0000001"));
-            Assert.Equal(30, Convert.ToInt32(new RetailChsBLL().GetRetailChsList(consumptionID).Rows[0]["Count"]));
+            Assert.Equal(20, HerbStock("Z0000002"));
+            DataTable retailChs = new RetailChsBLL().GetRetailChsList(consumptionID);
+            Assert.Equal(2, retailChs.Rows.Count);
+            Assert.Equal(30, Convert.ToInt32(retailChs.Select("ChsMdcID = 'Z0000001'")[0]["Count"]));
             DataTable paySum = new ItemFeesBLL().GetItemFeesPaySum("");
-            Assert.Equal(20.0, Convert.ToDouble(paySum.Rows[0]["PaySum"]), 2);
+            Assert.Equal(50.0, Convert.ToDouble(paySum.Rows[0]["PaySum"]), 2);
         }
 
         [Fact]
@@ -180,6 +190,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("李四", Text("txtPatientName"));
             Assert.Equal("1", Grid("dgvSellList").Rows[0].Cells["SellCount"].Value.ToString());
             Assert.Equal("12.50", Text("nebSum"));
+            Assert.Same(Get<TabPage>("tabMdcPage"), Get<TabControl>("tabSellMdc").SelectedTab);
         }
 
         [Fact]
@@ -279,13 +290,17 @@ namespace CalmeVik.BRIMETEC.Tests
             string ticket = template + ".txt";
             File.Delete(ticket);
             Scan("6900001");
+            Set("nebSellCount", "3");
+            Validate("nebSellCount");
             Set("txtPatientName", "王五");
             CmdKey(Keys.Snapshot);
             string text = File.ReadAllText(ticket);
             Assert.Contains("[FeesTicket]", text);
             Assert.Contains("PatientName = 王五", text);
             Assert.Contains("Name = 阿莫西林", text);
-            Assert.Contains("TotalSum = 12.50", text);
+            // The line prints the count sold, not the count in stock (20).
+            Assert.Contains("Count = 3", text);
+            Assert.Contains("TotalSum = 37.50", text);
 
             string port = Path.GetTempFileName();
             POSConfig.CashBoxPort = port;

@@ -31,14 +31,14 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         /// <summary>
         /// 西药
         /// </summary>
-        public DataGridView DataMdc = new DataGridView();
+        public DataGridView DataMdc = new DataGridView { AllowUserToAddRows = false };
         /// <summary>
         /// 中药
         /// </summary>
-        public DataGridView DataMdcChs = new DataGridView();
+        public DataGridView DataMdcChs = new DataGridView { AllowUserToAddRows = false };
         /// <summary>
         /// 门诊费用
         /// </summary>
-        public DataGridView DataFeesInfo = new DataGridView();
+        public DataGridView DataFeesInfo = new DataGridView { AllowUserToAddRows = false };
     }
 }

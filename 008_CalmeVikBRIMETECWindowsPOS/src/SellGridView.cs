@@ -13,6 +13,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
     /// </summary>
     public class SellGridView : DataGridView
     {
+        private bool selecting;
+
         protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
         {
             if (e.RowCount > 0 && ColumnCount > 0)
@@ -24,14 +26,31 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         protected override void OnCellStateChanged(DataGridViewCellStateChangedEventArgs e)
         {
             base.OnCellStateChanged(e);
-            if (e.StateChanged == DataGridViewElementStates.Selected && e.Cell.Selected && e.Cell.RowIndex >= 0
+            if (!selecting && e.StateChanged == DataGridViewElementStates.Selected && e.Cell.Selected && e.Cell.RowIndex >= 0
                 && SelectionMode == DataGridViewSelectionMode.FullRowSelect && !Rows[e.Cell.RowIndex].Selected)
             {
-                if (!MultiSelect)
+                // Mono moves a cell's selection to another cell of its row when the cell is unselected while the
+                // row is selected: the other rows are unselected first, then their cells, never this cell.
+                selecting = true;
+                try
                 {
-                    ClearSelection();
+                    if (!MultiSelect)
+                    {
+                        foreach (DataGridViewRow row in SelectedRows)
+                        {
+                            if (row.Index != e.Cell.RowIndex) row.Selected = false;
+                        }
+                        foreach (DataGridViewCell cell in SelectedCells)
+                        {
+                            if (cell.RowIndex != e.Cell.RowIndex) cell.Selected = false;
+                        }
+                    }
+                    Rows[e.Cell.RowIndex].Selected = true;
                 }
-                Rows[e.Cell.RowIndex].Selected = true;
+                finally
+                {
+                    selecting = false;
+                }
             }
         }
     }

@@ -688,7 +688,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
 
         private void tmrSell_Tick(object sender, EventArgs e)
         {
-            
+            tsslTime.Text = DateTime.Now.ToShortTimeString();
         }
 
         /// <summary>

@@ -296,7 +296,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 foreach (DataGridViewRow gridRow in this.dgvSellChsList.Rows)
                 {
                     chineseMedicine = new ChineseMedicine();
-                    chineseMedicine.Count = Convert.ToInt32(gridRow.Cells["Count"].Value);
+                    chineseMedicine.Count = Convert.ToInt32(gridRow.Cells["SellCount"].Value);
                     chineseMedicine.Discount = Convert.ToSingle(gridRow.Cells["Discount"].Value);
                     chineseMedicine.ID = gridRow.Cells["ChsMdcID"].Value.ToString();
                     chineseMedicine.Name = gridRow.Cells["Name"].Value.ToString();
@@ -340,7 +340,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     medicine.ID = gridRow.Cells["BarCode"].Value.ToString();
                     // Each cell goes through ToString() before conversion, so a null cell throws
                     // here instead of becoming 0.
-                    medicine.Count = Convert.ToInt32(gridRow.Cells["Count"].Value.ToString());
+                    medicine.Count = Convert.ToInt32(gridRow.Cells["SellCount"].Value.ToString());
                     medicine.Discount = Convert.ToSingle(gridRow.Cells["Discount"].Value.ToString());
                     medicine.Name = gridRow.Cells["Name"].Value.ToString();
                     medicine.Price = Convert.ToSingle(gridRow.Cells["OutPrice"].Value.ToString());

@@ -1132,6 +1132,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             // 
             // tmrSell
             // 
+            this.tmrSell.Enabled = true;
             this.tmrSell.Interval = 5000;
             this.tmrSell.Tick += new System.EventHandler(this.tmrSell_Tick);
             // 
