@@ -74,7 +74,7 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         /// <summary>Runs act on the next shown form that matches, from a timer (while a modal dialog runs).</summary>
-        private static void When(Func<Form, bool> match, Action<Form> act)
+        private static Timer When(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -88,6 +88,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         private static void When<T>(Action<T> act) where T : Form
@@ -232,9 +233,12 @@ namespace CalmeVik.BRIMETEC.Tests
         public void EditsAndDeletesPlanLines()
         {
             Plan("6901", "阿莫西林", "000001", "", 5);
+            Plan("6902", "青霉素", "000001", "", 5);
+            Plan("6903", "黄连素", "000001", "", 5);
             using (InterPlanFrm frm = OpenPlans())
             {
                 DataGridView grid = Get<DataGridView>(frm, "dgveInterPlan");
+                grid.CurrentCell = grid.Rows[0].Cells["Name"];
                 When<InterPlanEdit>(dlg =>
                 {
                     Get<TextBox>(dlg, "txtName").Text = "阿莫西林胶囊";
@@ -244,15 +248,17 @@ namespace CalmeVik.BRIMETEC.Tests
                 });
                 Call(frm, "munItemEdit_Click", null, EventArgs.Empty);
                 Assert.Equal("阿莫西林胶囊", grid.Rows[0].Cells["Name"].Value);
-                DataRow row = fcd.GetInterPlan().Rows[0];
+                DataRow row = fcd.GetInterPlan().Select("BarCode='6901'")[0];
                 Assert.Equal("阿莫西林胶囊", row["Name"]);
                 Assert.Equal(30, Convert.ToInt32(row["Count"]));
                 Assert.Equal(3.5, Convert.ToDouble(row["Price"]), 4);
 
                 AnswerMessageBox(DialogResult.Yes);
                 Call(frm, "munItemDelete_Click", null, EventArgs.Empty);
-                Assert.Equal(0, grid.Rows.Count);
-                Assert.Equal(0, fcd.GetInterPlan().Rows.Count);
+                // The first of three lines is gone from the database and from the grid, which shows the other two.
+                string[] left = fcd.GetInterPlan().Rows.Cast<DataRow>().Select(r => r["Name"].ToString()).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { "青霉素", "黄连素" }.OrderBy(n => n), left);
+                Assert.Equal(left, Names(grid));
             }
         }
 
@@ -359,6 +365,7 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void RegistersASuppliersMedicineAndDeletesTheRegistration()
         {
+            SQLHelper.ExecuteNonQuery("insert into SupplyMdc(ID,Name,ChsCode,SupplyFactoryCode,Price,LoginDate) values('S0','布洛芬','BLF','000002',2,cdate('2026-01-05'))");
             using (MdcSupplyFrm frm = new MdcSupplyFrm(true))
             {
                 frm.Completed += delegate { };
@@ -372,15 +379,19 @@ namespace CalmeVik.BRIMETEC.Tests
                     Get<Button>(dlg, "btnOK").PerformClick();
                 });
                 Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Add"].Index, -1));
-                Assert.Equal(new[] { "阿莫西林" }, Names(grid));
-                Assert.Equal("甲医药", grid.Rows[0].Cells["SupplyFactory"].Value);
-                Assert.Equal("AMXL", fcd.GetSupplyMdc("").Rows[0]["ChsCode"]);
+                Assert.Equal(new[] { "布洛芬", "阿莫西林" }.OrderBy(n => n), Names(grid));
+                Assert.Equal("甲医药", grid.Rows.Cast<DataGridViewRow>().First(r => "阿莫西林".Equals(r.Cells["Name"].Value)).Cells["SupplyFactory"].Value);
+                Assert.Equal("AMXL", fcd.GetSupplyMdc("").Select("Name='阿莫西林'")[0]["ChsCode"]);
 
-                grid.Rows[0].Selected = true;
+                // The first of the two rows is deleted: the grid shows the one left in the database.
+                grid.CurrentCell = grid.Rows[0].Cells["Name"];
+                string deleted = grid.Rows[0].Cells["Name"].Value.ToString();
                 AnswerMessageBox(DialogResult.OK);
                 Call(frm, "dgvSupplyMdc_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Delete"].Index, 0));
-                Assert.Equal(0, grid.Rows.Count);
-                Assert.Equal(0, fcd.GetSupplyMdc("").Rows.Count);
+                DataTable left = fcd.GetSupplyMdc("");
+                Assert.Equal(1, left.Rows.Count);
+                Assert.NotEqual(deleted, left.Rows[0]["Name"]);
+                Assert.Equal(new[] { left.Rows[0]["Name"].ToString() }, Names(grid));
 
                 // The supplier page keeps the contact of the selected supplier.
                 DataGridView suppliers = Get<DataGridView>(frm, "dgveSupplyFactoryMdc");
@@ -416,9 +427,9 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal(24, Convert.ToDouble(planned["Count"]));
                 Assert.Equal("丙药行", planned["SupplyFactory"]);
             }
-            // Under Mono, TabPages.Clear() in MdcSupplyFrm.Init raises tbcSupplyMdcChs.SelectedIndexChanged
-            // with no tab selected (.NET does not before the handle exists); its handler shows the error in a box.
-            AnswerMessageBox(DialogResult.OK);
+            // Opening it shows no error box (Mono raises the tab change while no tab is selected).
+            string box = null;
+            Timer guard = When(f => f.GetType().Name == "MessageBoxForm", f => { box = f.Text; f.DialogResult = DialogResult.OK; });
             using (MdcSupplyFrm frm = new MdcSupplyFrm(false))
             {
                 frm.Completed += delegate { };
@@ -433,6 +444,8 @@ namespace CalmeVik.BRIMETEC.Tests
                 Call(frm, "dgvSupplyMdcChs_CellClick", null, new DataGridViewCellEventArgs(grid.Columns["Add"].Index, -1));
                 Assert.Equal("丙药行", grid.Rows[0].Cells["SupplyFactory"].Value);
             }
+            guard.Dispose();
+            Assert.Null(box);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CalmeVik.BRIMETEC.DBUtility;
@@ -143,6 +144,19 @@ namespace CalmeVik.BRIMETEC.Tests
             tree.SelectedNode = index < 0 ? tree.Nodes[0] : tree.Nodes[0].Nodes[index];
         }
 
+        /// <summary>Selects the row holding value, which must not be the grid's last row.</summary>
+        static void Select(DataGridView grid, string column, string value)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => value.Equals(r.Cells[column].Value));
+            Assert.True(row.Index < grid.RowCount - 1);
+            grid.CurrentCell = row.Cells[column];
+        }
+
+        static string[] Column(DataGridView grid, string column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column].Value.ToString()).ToArray();
+        }
+
         static string Cell(DataGridView grid, int row, string column) { return grid.Rows[row].Cells[column].Value.ToString(); }
 
         [Fact]
@@ -195,7 +209,10 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void RecordingWesternMaintenanceMovesTheRowToMaintainedAndAnEditKeepsItsId()
         {
+            Sql("insert into MdcRoom(BarCode,TypeCode,Name,ChsCode,IsUnSell) values('B3','01','头孢拉定','TBLD',0)");
+            Sql("insert into MdcBatch(BarCode,InStorageDate,[Count]) values('B3',cdate('2026-01-05'),4)");
             Open();
+            Select(Grid(false), "BarCode", "B1");
             string id = new MaintenanceFCD().GetNewMaintenanceID();
             OnDialog<MdcMaintenanceFrm>(d =>
             {
@@ -203,8 +220,8 @@ namespace CalmeVik.BRIMETEC.Tests
                 Assert.Equal("10", Find(d, "nebMaintenanceCount").Text);
                 Save(d, "包装完好", "8");
             }, () => Click(frm, "btnCheckStorage"));
-            Assert.Equal(0, Grid(false).RowCount);
-            Assert.Equal("未养护-抗生素:0条记录", Msg());
+            Assert.Equal(new[] { "B3" }, Column(Grid(false), "BarCode"));
+            Assert.Equal("未养护-抗生素:1条记录", Msg());
 
             Checked(true);
             Assert.Equal("已养护-抗生素:1条记录", Msg());
@@ -229,15 +246,38 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void RecordingHerbalMaintenanceMovesTheRowToMaintained()
         {
+            Sql("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,IsUnSell) values('00000002','01','黄芪','HQ',0)");
+            Sql("insert into MdcChsBatch(ID,InStorageDate,[Count]) values('00000002',cdate('2026-01-05'),30)");
             Open();
             Tab(true);
+            Select(Grid(true), "ID", "00000001");
             OnDialog<MdcChsMaintenanceFrm>(d => Save(d, "无虫蛀", "50"),
                 () => Click(frm, "btnCheckStorage"));
-            Assert.Equal(0, Grid(true).RowCount);
+            Assert.Equal(new[] { "00000002" }, Column(Grid(true), "ID"));
             Checked(true);
             Assert.Equal("已养护-根茎类:1条记录", Msg());
             Assert.Equal("无虫蛀", Cell(Grid(true), 0, "MaintenanceInfo"));
             Assert.Equal("00000001", Cell(Grid(true), 0, "ID"));
+        }
+
+        [Fact]
+        public void SearchReloadsTheListForTheDatesSet()
+        {
+            Maintained("MdcMaintenance", "B1", "Y1", Today.AddDays(-20));
+            Maintained("MdcMaintenance", "B1", "Y2", Today.AddDays(-2));
+            Maintained("MdcChsMaintenance", "00000001", "Y3", Today.AddDays(-20));
+            Maintained("MdcChsMaintenance", "00000001", "Y4", Today.AddDays(-2));
+            Open();
+            foreach (bool chs in new bool[] { false, true })
+            {
+                Tab(chs);
+                Checked(true);
+                Assert.Equal(2, Grid(chs).RowCount);
+                Get<DateTimePicker>(frm, "dtpStart").Value = Today.AddDays(-5);
+                Call(frm, "btnFind_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { chs ? "Y4" : "Y2" }, Column(Grid(chs), "MaintenanceID"));
+                Get<DateTimePicker>(frm, "dtpStart").Value = Today.AddMonths(-1);
+            }
         }
 
         [Fact]

@@ -179,7 +179,7 @@ namespace CalmeVik.BRIMETEC.Tests
             Call("btnDefault_Click", null, EventArgs.Empty);
             Assert.True(Get<CheckBox>("chkMdcChsRoomUnit").Checked);
             Assert.Equal("购进时间", Get<TextBox>("txtMdcPurchaseInStorageDate").Text);
-            Assert.Equal("销售数量", Get<TextBox>("txtMdcChsRoomCount").Text);
+            Assert.Equal("库存数量", Get<TextBox>("txtMdcChsRoomCount").Text);
         }
     }
 }

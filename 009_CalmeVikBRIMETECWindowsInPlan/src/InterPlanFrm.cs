@@ -889,7 +889,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 // The list is not reloaded.
                 if (this.interPlanFCD.DeleteInterChsPlan(this.dgveInterChsPlan.SelectedRows[0].Cells["ChsMdcID"].Value.ToString(), this.dgveInterChsPlan.SelectedRows[0].Cells["Name"].Value.ToString()) > 0)
                 {
-                    this.dgveInterChsPlan.Rows.Remove(this.dgveInterChsPlan.SelectedRows[0]);
+                    ((DataRowView)this.dgveInterChsPlan.SelectedRows[0].DataBoundItem).Delete();
                 }
             }
         }
@@ -959,7 +959,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 // Western rows are deleted by BarCode together with Name.
                 if (this.interPlanFCD.DeleteInterPlan(this.dgveInterPlan.SelectedRows[0].Cells["BarCode"].Value.ToString(), this.dgveInterPlan.SelectedRows[0].Cells["Name"].Value.ToString()) > 0)
                 {
-                    this.dgveInterPlan.Rows.Remove(this.dgveInterPlan.SelectedRows[0]);
+                    ((DataRowView)this.dgveInterPlan.SelectedRows[0].DataBoundItem).Delete();
                 }
             }
         }

@@ -700,7 +700,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                     // record.
                     if (interPlanFCD.DeleteSupplyMdc(string.Format(" where id='{0}'", selectId)) > 0)
                     {
-                        dgvSupplyMdc.Rows.Remove(dgvSupplyMdc.SelectedRows[0]);
+                        ((System.Data.DataRowView)dgvSupplyMdc.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }
@@ -786,7 +786,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                     string selectId = dgvSupplyMdcChs.SelectedRows[0].Cells["ID"].Value.ToString();
                     if (interPlanFCD.DeleteSupplyMdcChs(string.Format(" where id='{0}'", selectId)) > 0)
                     {
-                        dgvSupplyMdcChs.Rows.Remove(dgvSupplyMdcChs.SelectedRows[0]);
+                        ((System.Data.DataRowView)dgvSupplyMdcChs.SelectedRows[0].DataBoundItem).Delete();
                     }
                 }
             }
@@ -1253,6 +1253,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
         }
         private void tbcSupplyMdcChs_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (tbcSupplyMdcChs.SelectedTab == null) return;
             try
             {
                 if (tbcSupplyMdcChs.SelectedTab.Name.Equals(tbpSupplyMdcChs.Name))

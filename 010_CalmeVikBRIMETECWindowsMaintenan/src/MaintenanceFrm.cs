@@ -741,7 +741,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                         if (rdoCheckedStorage.Checked) { return; }
                         // MultiSelect is off, so SelectedRows[0] is the only selected row and the
                         // one passed to the dialog.
-                        dgveMdcCheckStorage.Rows.Remove(dgveMdcCheckStorage.SelectedRows[0]);
+                        ((DataRowView)dgveMdcCheckStorage.SelectedRows[0].DataBoundItem).Delete();
                         if (tvwMedicine.SelectedNode != null) {
                             if (rdoUnCheckStorage.Checked) {
                                 lblMsg.Text = this.rdoUnCheckStorage.Text + "-" + string.Format("{0}:{1}条记录", tvwMedicine.SelectedNode.Text, dgveMdcCheckStorage.RowCount);
@@ -933,7 +933,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                     MdcChsMaintenanceFrm frm = new MdcChsMaintenanceFrm(mdcID, checkID);
                     if (frm.ShowDialog() == DialogResult.OK) {
                         if (rdoCheckedStorage.Checked) { return; }
-                        dgveMdcChsCheckStorage.Rows.Remove(dgveMdcChsCheckStorage.SelectedRows[0]);
+                        ((DataRowView)dgveMdcChsCheckStorage.SelectedRows[0].DataBoundItem).Delete();
                         if (tvwChsMedicine.SelectedNode != null) {
                             if (rdoUnCheckStorage.Checked) {
                                 lblMsg.Text = this.rdoUnCheckStorage.Text + "-" + string.Format("{0}:{1}条记录", tvwChsMedicine.SelectedNode.Text, dgveMdcChsCheckStorage.RowCount);
@@ -996,6 +996,9 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         private void btnFind_Click(object sender, EventArgs e) {
             try {
                 if (tbcMedicine.SelectedTab.Name == "tabMdcPage") {
+                    tvwMedicine_AfterSelect(null, null);
+                } else {
+                    tvwChsMedicine_AfterSelect(null, null);
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1934,7 +1934,7 @@ namespace CalmeVik.BRIMETEC.Windows.SFDA
             this.txtMdcChsRoomCount.Name = "txtMdcChsRoomCount";
             this.txtMdcChsRoomCount.Size = new System.Drawing.Size(100, 21);
             this.txtMdcChsRoomCount.TabIndex = 18;
-            this.txtMdcChsRoomCount.Text = "销售数量";
+            this.txtMdcChsRoomCount.Text = "库存数量";
             // 
             // txtMdcChsRoomName
             // 
