@@ -32,7 +32,9 @@ namespace CalmeVik.BRIMETEC.Tests
 
         public void Dispose()
         {
-            if (frm != null) frm.Dispose();
+            if (frm == null) return;
+            foreach (Form owned in frm.OwnedForms) owned.Dispose();
+            frm.Dispose();
         }
 
         InChsStorageEdit Open(InChsStorageView view, bool isCreate)
@@ -246,6 +248,140 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.NotEqual("", F<ErrorProvider>("error").GetError(F<Control>(field)));
             Assert.Equal(0, Count("select count(*) from MdcChsRoom") + Count("select count(*) from MdcChsBatch")
                 + Count("select count(*) from MdcChsPrice") + Count("select count(*) from InChsStorageHistory"));
+        }
+
+        // ---------- 中药入库单（主窗体的功能菜单打开）
+        Form OpenList()
+        {
+            MainFrm main = new MainFrm(new StartPermission(true));
+            main.Show();
+            ((ToolStripMenuItem)((ToolStripMenuItem)main.MainMenuStrip.Items["mnuModule"]).DropDownItems["mnuInChsStorageList"]).PerformClick();
+            Form list = main.OwnedForms[0];
+            frm = main;
+            return list;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Runs open; the InChsStorageEdit it shows becomes frm and is handed to act.</summary>
+        InChsStorageEdit InDialog(Action open, Action<InChsStorageEdit> act)
+        {
+            Form list = frm;
+            InChsStorageEdit dialog = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is InChsStorageEdit && f.Modal && dialog == null)
+                    {
+                        timer.Stop();
+                        dialog = (InChsStorageEdit)f;
+                        frm = dialog;
+                        act(dialog);
+                        if (dialog.Visible) dialog.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            try { open(); } finally { timer.Dispose(); frm = list; }
+            return dialog;
+        }
+
+        static void DoubleClick(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells["Name"];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", Private).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Name"].Index, row) });
+        }
+
+        [Fact]
+        public void TheEntryWindowApprovesAPendingHerb()
+        {
+            new InChsStorageBLL().Insert(Pending("00000001", "当归"));
+            new InChsStorageBLL().Insert(Pending("00000002", "黄芪"));
+            Form list = OpenList();
+            DataGridView pending = Find<DataGridView>(list, "dgvInChsStorage");
+            Assert.Equal(2, pending.RowCount);
+            string shown = null;
+            InDialog(() => DoubleClick(pending, 1), d =>
+            {
+                Assert.Equal("黄芪", F<Control>("mcbName").Text);
+                FillApproval("5", "50");
+                shown = Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+            });
+
+            Assert.Equal("选择;", shown);
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where Name='黄芪'"));
+            Assert.Equal(1, Count("select count(*) from MdcChsBatch where [Count]=10 and SupplyFactoryCode='000001'"));
+            Assert.Equal(0, Count("select count(*) from InChsStorage where Name='黄芪'"));
+            Assert.Equal(1, pending.RowCount);
+            Assert.Equal("当归", pending.Rows[0].Cells["Name"].Value);
+            Assert.Equal(1, Find<DataGridView>(list, "dgvMdcChsRoom").RowCount);
+        }
+
+        [Fact]
+        public void TheEntryWindowEditsAPendingHerbThatStaysPending()
+        {
+            Form list = OpenList();
+            DataGridView pending = Find<DataGridView>(list, "dgvInChsStorage");
+            new InChsStorageBLL().Insert(Pending("00000001", "当归"));
+            new InChsStorageBLL().Insert(Pending("00000002", "黄芪"));
+            TextBox no = Find<TextBox>(list, "txtInStorageID");
+            no.Text = "RZ";
+            Assert.Equal(0, pending.RowCount);
+            no.Text = No;
+            Assert.Equal(2, pending.RowCount);
+
+            pending.CurrentCell = pending.Rows[1].Cells["Name"];
+            InDialog(() => Find<Button>(list, "btnEdit").PerformClick(), d =>
+            {
+                Set("nebCount", "25");
+                Call("btnSave_Click");
+            });
+
+            Assert.Equal(25, Count("select [Count] from InChsStorage where ChsMdcID='00000002'"));
+            Assert.Equal(2, Count("select count(*) from InChsStorage"));
+            Assert.Equal(0, Count("select count(*) from MdcChsRoom"));
+            Assert.Equal("25", pending.Rows[1].Cells["Count"].Value.ToString());
+        }
+
+        [Fact]
+        public void TheEntryWindowRestocksAHerbInStock()
+        {
+            SQLHelper.ExecuteNonQuery("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','FL','000001','根茎类')");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,Standards,MaxStorage,Discount) values('00000007','000001','当归','DG','片',10,100)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,MaxStorage,Discount) values('00000008','000001','黄芪','HQ',10,100)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,[Count],InCount,InStorageDate) values('00000007',5,5,cdate('2026-01-05'))");
+            Form list = OpenList();
+            DataGridView stock = Find<DataGridView>(list, "dgvMdcChsRoom");
+            Assert.Equal(2, stock.RowCount);
+            Find<TextBox>(list, "txtChsCode").Text = "DG";
+            Assert.Equal(1, stock.RowCount);
+
+            string shown = null;
+            InDialog(() => DoubleClick(stock, 0), d =>
+            {
+                Assert.Equal("00000007", F<Control>("txtChsMdcID").Text);
+                Assert.Equal("根茎类", F<ComboBox>("cboMdcType").Text);
+                Assert.Equal("片", F<Control>("txtStandards").Text);
+                System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+                Call("txtChsMdcID_Validating", null, e);
+                Assert.False(e.Cancel);
+                Set("nebPrice", "2.5"); Set("nebCount", "10");
+                FillApproval("2", "80");
+                shown = Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+            });
+
+            Assert.Equal("", shown);
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where Name='当归'"));
+            Assert.Equal(2, Count("select count(*) from MdcChsBatch where ID='00000007'"));
+            Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000007' and InStorageID='" + No + "'"));
+            Assert.Equal("15", stock.Rows[0].Cells["Count"].Value.ToString());
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace CalmeVik.BRIMETEC
             });
             AddModule(mnuModule, "mnuInChsStorage", "中药入库(&I)", startPermission.InStorage, delegate { InChsStorage(true); });
             AddModule(mnuModule, "mnuInChsStorageWait", "中药入库登记(&W)", startPermission.InStorage, delegate { InChsStorage(false); });
+            AddModule(mnuModule, "mnuInChsStorageList", "中药入库单(&L)", startPermission.InStorage, delegate { ShowModule(InChsStorageList()); });
             AddModule(mnuModule, "mnuMaintenance", "库存养护(&K)", startPermission.CheckStorage, delegate
             {
                 MaintenanceFrm frm = new MaintenanceFrm();
@@ -49,9 +50,25 @@ namespace CalmeVik.BRIMETEC
         /// </summary>
         private void InChsStorage(bool isCreate)
         {
+            InChsStorage(NewInChsStorageView(), isCreate);
+        }
+
+        /// <summary>
+        /// 今天的入库单号下的空白中药入库
+        /// </summary>
+        private static InChsStorageView NewInChsStorageView()
+        {
             InChsStorageView view = new InChsStorageView();
             view.Worker = "";
             view.InStorageID = "RZ" + DateTime.Now.ToString("yyMMdd") + "000";
+            return view;
+        }
+
+        /// <summary>
+        /// 中药入库窗体：isCreate 为审核并入库，否则编辑后仍等待入库
+        /// </summary>
+        private void InChsStorage(InChsStorageView view, bool isCreate)
+        {
             using (InChsStorageEdit frm = new InChsStorageEdit(view, new InStoragePermission(true), isCreate))
             {
                 frm.ShowDialog(this);
