@@ -93,6 +93,7 @@ namespace CalmeVik.BRIMETEC.Tests
                 price.DecimalLength = 4;
                 grid.Columns.Add(price);
                 grid.Rows.Add("12.5");
+                grid.Rows.Add(new object[] { 0 });
                 form.Controls.Add(grid);
                 form.Show();
                 Assert.Equal("12.5000", grid.Rows[0].Cells[0].FormattedValue);
@@ -100,6 +101,13 @@ namespace CalmeVik.BRIMETEC.Tests
                 grid.BeginEdit(true);
                 Assert.True(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('x')).Handled);
                 Assert.False(Key(grid.EditingControl, "OnKeyPress", new KeyPressEventArgs('8')).Handled);
+
+                // A cell the form filled with the number 0 takes a decimal edit.
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "0.6";
+                Assert.True(grid.EndEdit());
+                Assert.Equal("0.6000", grid.Rows[1].Cells[0].FormattedValue);
             }
         }
 

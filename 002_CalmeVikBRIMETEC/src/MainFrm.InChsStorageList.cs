@@ -106,7 +106,7 @@ namespace CalmeVik.BRIMETEC
         }
 
         /// <summary>
-        /// 表格显示表中的数据，只按次序显示列出的列（"列名:标题"）
+        /// 表格显示表中的数据，只显示列出的列（"列名:标题"）
         /// </summary>
         private static void ShowColumns(DataGridView grid, DataTable table, params string[] columns)
         {
@@ -115,12 +115,11 @@ namespace CalmeVik.BRIMETEC
             {
                 column.Visible = false;
             }
-            for (int i = 0; i < columns.Length; i++)
+            foreach (string column in columns)
             {
-                string[] nameText = columns[i].Split(':');
+                string[] nameText = column.Split(':');
                 grid.Columns[nameText[0]].HeaderText = nameText[1];
                 grid.Columns[nameText[0]].Visible = true;
-                grid.Columns[nameText[0]].DisplayIndex = i;
             }
         }
     }

@@ -84,5 +84,19 @@ namespace CalmeVik.CSharp.Ctrl
             }
             return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
+
+        /// <summary>
+        /// An edit is parsed by the converter of the cell's ValueType, as under .NET. Mono takes the converter of
+        /// the value the cell holds, so a cell the form filled with the number 0 would refuse "0.6".
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+            TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            if (valueTypeConverter == null && ValueType != null)
+            {
+                valueTypeConverter = TypeDescriptor.GetConverter(ValueType);
+            }
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
     }
 }
