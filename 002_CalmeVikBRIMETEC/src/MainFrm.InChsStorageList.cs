@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,26 +29,32 @@ namespace CalmeVik.BRIMETEC
             txtChsCode.Name = "txtChsCode";
             DataGridView dgvInChsStorage = ListGrid("dgvInChsStorage");
             DataGridView dgvMdcChsRoom = ListGrid("dgvMdcChsRoom");
-            MethodInvoker reload = delegate
+            MethodInvoker showPending = delegate
             {
                 ShowColumns(dgvInChsStorage, new InChsStorageBLL().GetInChsStorageByID(txtInStorageID.Text), "ChsMdcID:中药ID",
                     "Name:名称", "Standards:规格", "Unit:单位", "Price:进价", "Count:数量", "SupplyFactory:供应厂商", "Worker:入库人员");
+            };
+            MethodInvoker showStock = delegate
+            {
                 ShowColumns(dgvMdcChsRoom, new MdcChsRoomBLL().GetInStorageByChsCode(txtChsCode.Text), "ID:中药ID", "Name:名称",
                     "ChsCode:拼音码", "Type:分类", "Standards:规格", "Unit:单位", "ProductionArea:产地", "Count:库存");
             };
-            txtInStorageID.TextChanged += delegate { reload(); };
-            txtChsCode.TextChanged += delegate { reload(); };
+            MethodInvoker reload = delegate { showPending(); showStock(); };
+            txtInStorageID.TextChanged += delegate { showPending(); };
+            txtChsCode.TextChanged += delegate { showStock(); };
+            // 选中的待入库中药：isCreate 为审核入库，否则编辑后仍等待入库
+            Action<bool> openPending = delegate(bool isCreate)
+            {
+                InChsStorage((InChsStorageView)Common.Tool.ToModelValue(dgvInChsStorage, new InChsStorageView()), isCreate);
+                reload();
+            };
             dgvInChsStorage.CellDoubleClick += delegate(object sender, DataGridViewCellEventArgs e)
             {
-                if (e.RowIndex < 0) return;
-                InChsStorage((InChsStorageView)Common.Tool.ToModelValue(dgvInChsStorage, new InChsStorageView()), true);
-                reload();
+                if (e.RowIndex >= 0) openPending(true);
             };
             btnEdit.Click += delegate
             {
-                if (dgvInChsStorage.CurrentRow == null) return;
-                InChsStorage((InChsStorageView)Common.Tool.ToModelValue(dgvInChsStorage, new InChsStorageView()), false);
-                reload();
+                if (dgvInChsStorage.CurrentRow != null) openPending(false);
             };
             dgvMdcChsRoom.CellDoubleClick += delegate(object sender, DataGridViewCellEventArgs e)
             {
