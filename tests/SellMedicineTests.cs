@@ -118,6 +118,22 @@ namespace CalmeVik.BRIMETEC.Tests
         }
 
         [Fact]
+        public void CountsUpTheScannedItemAfterAnotherRowWasClicked()
+        {
+            Scan("6900001");
+            Scan("6900002");
+            DataGridView grid = Grid("dgvSellList");
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["Name"].Index, 0, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + 3, 0);
+            typeof(Control).GetMethod("OnMouseDown", Any).Invoke(grid, new object[] { click });
+            typeof(Control).GetMethod("OnMouseUp", Any).Invoke(grid, new object[] { click });
+            Scan("6900002");
+            Assert.Equal("1", grid.Rows[0].Cells["SellCount"].Value.ToString());
+            Assert.Equal("2", grid.Rows[1].Cells["SellCount"].Value.ToString());
+            Assert.DoesNotContain(shown, s => s.Contains("异常"));
+        }
+
+        [Fact]
         public void SellsHerbsWithDosesAndOutpatientFees()
         {
             Get<TabControl>("tabSellMdc").SelectedTab = Get<TabPage>("tabMdcChsPage");

@@ -29,28 +29,55 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             if (!selecting && e.StateChanged == DataGridViewElementStates.Selected && e.Cell.Selected && e.Cell.RowIndex >= 0
                 && SelectionMode == DataGridViewSelectionMode.FullRowSelect && !Rows[e.Cell.RowIndex].Selected)
             {
-                // Mono moves a cell's selection to another cell of its row when the cell is unselected while the
-                // row is selected: the other rows are unselected first, then their cells, never this cell.
-                selecting = true;
-                try
+                SelectRow(e.Cell.RowIndex);
+            }
+        }
+
+        /// <summary>
+        /// A click unselects the old row's cells one at a time, and Mono moves each one's selection to another cell
+        /// of that row; those changes are not taken for the window's, and the clicked row is then selected alone.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            selecting = true;
+            try
+            {
+                base.OnMouseDown(e);
+            }
+            finally
+            {
+                selecting = false;
+            }
+            int rowIndex = HitTest(e.X, e.Y).RowIndex;
+            if (rowIndex >= 0 && rowIndex < RowCount && !MultiSelect && SelectionMode == DataGridViewSelectionMode.FullRowSelect)
+            {
+                SelectRow(rowIndex);
+            }
+        }
+
+        private void SelectRow(int rowIndex)
+        {
+            // Mono moves a cell's selection to another cell of its row when the cell is unselected while the
+            // row is selected: the other rows are unselected first, then their cells, never this row's.
+            selecting = true;
+            try
+            {
+                if (!MultiSelect)
                 {
-                    if (!MultiSelect)
+                    foreach (DataGridViewRow row in SelectedRows)
                     {
-                        foreach (DataGridViewRow row in SelectedRows)
-                        {
-                            if (row.Index != e.Cell.RowIndex) row.Selected = false;
-                        }
-                        foreach (DataGridViewCell cell in SelectedCells)
-                        {
-                            if (cell.RowIndex != e.Cell.RowIndex) cell.Selected = false;
-                        }
+                        if (row.Index != rowIndex) row.Selected = false;
                     }
-                    Rows[e.Cell.RowIndex].Selected = true;
+                    foreach (DataGridViewCell cell in SelectedCells)
+                    {
+                        if (cell.RowIndex != rowIndex) cell.Selected = false;
+                    }
                 }
-                finally
-                {
-                    selecting = false;
-                }
+                Rows[rowIndex].Selected = true;
+            }
+            finally
+            {
+                selecting = false;
             }
         }
     }
