@@ -107,6 +107,7 @@ namespace CalmeVik.BRIMETEC.Tests
             prices.Rows[2].Cells["Price"].Value = 10;
             Call("dgvPrice_CellContentClick", prices, new DataGridViewCellEventArgs(prices.Columns["CurPrice"].Index, 0));
             Set("txtBatchNumber", "B-01");
+            if (min == null) return;
             Set("txtFractionBase", "1");
             Set("nebMinStorage", min);
             Set("nebMaxStorage", max);
@@ -160,14 +161,15 @@ namespace CalmeVik.BRIMETEC.Tests
 
             Assert.Equal("选择;", shown);
             Assert.Equal(DialogResult.Cancel, edit.DialogResult);
-            Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000001' and Name='当归' and MinStorage=5 and MaxStorage=50"));
-            DataTable prices = SQLHelper.ExecuteDataTable("select PriceCode,PriceValue from MdcChsPrice where ChsMdcID='00000001' order by PriceCode");
+            // A new herb takes the next system ID when it is approved; its pending entry holds 00000001.
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000002' and Name='当归' and MinStorage=5 and MaxStorage=50"));
+            DataTable prices = SQLHelper.ExecuteDataTable("select PriceCode,PriceValue from MdcChsPrice where ChsMdcID='00000002' order by PriceCode");
             Assert.Equal(2, prices.Rows.Count);
             Assert.Equal("000001", prices.Rows[0]["PriceCode"]);
             Assert.Equal(12.5, Convert.ToDouble(prices.Rows[0]["PriceValue"]));
             Assert.Equal("000003", prices.Rows[1]["PriceCode"]);
-            Assert.Equal(1, Count("select count(*) from MdcChsBatch where ID='00000001' and BatchNumber='B-01' and [Count]=10 and OutPrice=12.5 and SupplyFactoryCode='000001'"));
-            Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000001' and InStorageID='" + No + "'"));
+            Assert.Equal(1, Count("select count(*) from MdcChsBatch where ID='00000002' and BatchNumber='B-01' and [Count]=10 and OutPrice=12.5 and SupplyFactoryCode='000001'"));
+            Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000002' and InStorageID='" + No + "'"));
             Assert.Equal(0, Count("select count(*) from InChsStorage"));
         }
 
@@ -183,7 +185,8 @@ namespace CalmeVik.BRIMETEC.Tests
         [Fact]
         public void ApproveMoreStockOfAnExistingHerb()
         {
-            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name,MaxStorage,Discount) values('00000007','当归',10,100)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name,MinStorage,MaxStorage,IsFraction,IsDiscount,FractionBase,Discount)"
+                + " values('00000007','当归',0,10,false,false,0,100)");
             SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,[Count],InCount,InStorageDate) values('00000007',0,5,cdate('2026-01-05'))");
             new InChsStorageBLL().Insert(Pending("00000007", "当归"));
 
@@ -354,7 +357,8 @@ namespace CalmeVik.BRIMETEC.Tests
         public void TheEntryWindowRestocksAHerbInStock()
         {
             SQLHelper.ExecuteNonQuery("insert into BaseInfo(MdsType,NodeType,Code,Name) values('Z','FL','000001','根茎类')");
-            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,Standards,MaxStorage,Discount) values('00000007','000001','当归','DG','片',10,100)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,Standards,MinStorage,MaxStorage,IsFraction,IsDiscount,FractionBase,Discount)"
+                + " values('00000007','000001','当归','DG','片',0,10,false,false,0,100)");
             SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,TypeCode,Name,ChsCode,MaxStorage,Discount) values('00000008','000001','黄芪','HQ',10,100)");
             SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,[Count],InCount,InStorageDate) values('00000007',5,5,cdate('2026-01-05'))");
             Form list = OpenList();
@@ -382,6 +386,59 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(2, Count("select count(*) from MdcChsBatch where ID='00000007'"));
             Assert.Equal(1, Count("select count(*) from InChsStorageHistory where ChsMdcID='00000007' and InStorageID='" + No + "'"));
             Assert.Equal("15", stock.Rows[0].Cells["Count"].Value.ToString());
+        }
+
+        [Fact]
+        public void TwoHerbsRegisteredWithSystemIdsAreBothApproved()
+        {
+            Form list = OpenList();
+            ToolStripMenuItem modules = (ToolStripMenuItem)((MainFrm)frm).MainMenuStrip.Items["mnuModule"];
+            foreach (string name in new[] { "甘草", "白芍" })
+            {
+                InDialog(() => modules.DropDownItems["mnuInChsStorageWait"].PerformClick(), d =>
+                {
+                    Call("btnID_Click");
+                    Set("mcbName", name); Set("nebPrice", "2.5"); Set("nebCount", name == "甘草" ? "10" : "20");
+                    Call("btnSave_Click");
+                });
+            }
+            DataGridView pending = Find<DataGridView>(list, "dgvInChsStorage");
+            Find<TextBox>(list, "txtInStorageID").Text = "RZ";
+            Find<TextBox>(list, "txtInStorageID").Text = No;
+            Assert.Equal(2, pending.RowCount);
+            Assert.NotEqual(pending.Rows[0].Cells["ChsMdcID"].Value, pending.Rows[1].Cells["ChsMdcID"].Value);
+            for (int i = 0; i < 2; i++)
+            {
+                InDialog(() => DoubleClick(pending, 0), d =>
+                {
+                    FillApproval("5", "50");
+                    Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+                });
+            }
+
+            Assert.Equal(0, pending.RowCount);
+            Assert.Equal(2, Count("select count(*) from MdcChsRoom"));
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom r inner join MdcChsBatch b on r.ID=b.ID where r.Name='甘草' and b.[Count]=10"));
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom r inner join MdcChsBatch b on r.ID=b.ID where r.Name='白芍' and b.[Count]=20"));
+        }
+
+        [Fact]
+        public void RestockKeepsTheHerbsStockLimitsPointsAndDiscount()
+        {
+            SQLHelper.ExecuteNonQuery("insert into MdcChsRoom(ID,Name,ChsCode,MinStorage,MaxStorage,IsFraction,IsDiscount,FractionBase,Discount)"
+                + " values('00000007','当归','DG',5,50,true,true,1,90)");
+            SQLHelper.ExecuteNonQuery("insert into MdcChsBatch(ID,[Count],InCount,InStorageDate) values('00000007',5,5,cdate('2026-01-05'))");
+            Form list = OpenList();
+            InDialog(() => DoubleClick(Find<DataGridView>(list, "dgvMdcChsRoom"), 0), d =>
+            {
+                Set("nebPrice", "2.5"); Set("nebCount", "10");
+                FillApproval(null, null);
+                Answer(DialogResult.Yes, delegate { Call("btnOK_Click"); });
+            });
+
+            Assert.Equal(2, Count("select count(*) from MdcChsBatch where ID='00000007'"));
+            Assert.Equal(1, Count("select count(*) from MdcChsRoom where ID='00000007' and MinStorage=5 and MaxStorage=50 and IsFraction=true"
+                + " and IsDiscount=true and FractionBase=1 and Discount=90"));
         }
 
         [Fact]

@@ -203,6 +203,12 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
             // hides btnOK anyway.
             btnOK.Visible = inStoragePermission.InStorageItem;
             ShowData(editInChsStorage);
+            // A herb in stock shows its own stock limits, points and discount, which an approve writes back.
+            MdcChsRoomView mdcChsRoom = inStorageFCD.GetMdcChsRoomInStorage(editInChsStorage.ChsMdcID);
+            if (mdcChsRoom != null)
+            {
+                ShowData(mdcChsRoom);
+            }
 
             // Heights are set after the data is shown. A Simple-style combo draws its list inside
             // its Height, so 20 leaves only the text line.

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using CalmeVik.BRIMETEC.BLL;
 using CalmeVik.BRIMETEC.Model;
 
@@ -34,6 +35,26 @@ namespace CalmeVik.BRIMETEC.Facade
         public int InsertMdcChsRoom(MdcChsRoom mdcChsRoom)
         {
             return mdcChsRoomBLL.Insert(mdcChsRoom);
+        }
+        /// <summary>
+        /// 库存中药的库存上下限、积分和折扣（不在库存中为 null）
+        /// </summary>
+        public MdcChsRoomView GetMdcChsRoomInStorage(string id)
+        {
+            DataTable table = mdcChsRoomBLL.GetInStorageByID(id);
+            if (table.Rows.Count == 0)
+            {
+                return null;
+            }
+            DataRow row = table.Rows[0];
+            MdcChsRoomView mdcChsRoom = new MdcChsRoomView();
+            mdcChsRoom.MinStorage = Convert.ToInt32(row["MinStorage"]);
+            mdcChsRoom.MaxStorage = Convert.ToInt32(row["MaxStorage"]);
+            mdcChsRoom.IsFraction = Convert.ToBoolean(row["IsFraction"]);
+            mdcChsRoom.IsDiscount = Convert.ToBoolean(row["IsDiscount"]);
+            mdcChsRoom.FractionBase = Convert.ToSingle(row["FractionBase"]);
+            mdcChsRoom.Discount = Convert.ToInt32(row["Discount"]);
+            return mdcChsRoom;
         }
         public int GetNewMdcChsRoomID()
         {

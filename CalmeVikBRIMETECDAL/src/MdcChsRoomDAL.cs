@@ -176,11 +176,11 @@ namespace CalmeVik.BRIMETEC.DAL
         #endregion
 
         /// <summary>
-        /// 最大ID（列 MaxID；空表为空值）
+        /// 库存和待入库中药中最大的ID（列 MaxID；两表都空为空值）
         /// </summary>
         public DataTable GetMaxID()
         {
-            return SQLHelper.ExecuteDataTable("select max(ID) as MaxID from MdcChsRoom");
+            return SQLHelper.ExecuteDataTable("select max(ID) as MaxID from (select ID from MdcChsRoom union all select ChsMdcID from InChsStorage)");
         }
 
         #region 药品库表操作
