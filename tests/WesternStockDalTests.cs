@@ -76,6 +76,12 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(0, BatchCount("B1", Day3));
             batch.ReturnMdcRoom("B1", 2);
             Assert.Equal(2, BatchCount("B1", Day3));
+
+            // 超过库存：多批时余数记在最后一批上，整笔销售都有记录
+            AddBatch("B1", Day1, 3, NoDate);
+            batch.OutSell("B1", 7, retail);
+            Assert.Equal(-2, BatchCount("B1", Day3));
+            Assert.Equal(19, Convert.ToInt32(SQLHelper.ExecuteDataTable("select sum([Count]) from Retail").Rows[0][0]));
         }
 
         [Fact]

@@ -246,7 +246,7 @@ namespace CalmeVik.BRIMETEC.BLL
                 DateTime InStorageDate = DateTime.Parse(dr["InStorageDate"].ToString());
                 int canSellCount = int.Parse(dr["Count"].ToString());
                 retail.InStorageDate = InStorageDate;
-                if (count < canSellCount | dtCount == 1)
+                if (count < canSellCount | dtCount == tmpI + 1)
                 {
                     retail.Count = count;
                     mdcBatchDAL.Update(barCode, InStorageDate, canSellCount - count);
