@@ -109,6 +109,12 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal(0, Convert.ToInt32(left.Rows[0]["Count"]));
             batch.ReturnMdcRoom("00000001", 3);
             Assert.Equal(3, batch.GetMdcChsBatch("00000001", Day3).Count);
+
+            // Selling more than two batches hold puts the rest on the last one, and the whole sale is recorded.
+            Batch("00000001", Day1, 5, 2f);
+            batch.OutSell("00000001", 9, sale);
+            Assert.Equal(-1, batch.GetMdcChsBatch("00000001", Day3).Count);
+            Assert.Equal(28, Scalar("select sum([Count]) from RetailChs"));
         }
 
         [Fact]

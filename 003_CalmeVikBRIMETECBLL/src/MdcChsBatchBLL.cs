@@ -218,7 +218,7 @@ namespace CalmeVik.BRIMETEC.BLL
                 DateTime InStorageDate = DateTime.Parse(dr["InStorageDate"].ToString());
                 retailChs.InStorageDate = InStorageDate;
                 int canSellCount = int.Parse(dr["Count"].ToString());
-                if (count < canSellCount | dtCount == 1)
+                if (count < canSellCount | dtCount == tmpI + 1)
                 {
                     retailChs.Count = count;
                     mdcChsBatchDAL.Update(id, InStorageDate, canSellCount - count);
