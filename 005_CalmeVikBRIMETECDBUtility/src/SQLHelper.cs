@@ -165,9 +165,8 @@ namespace CalmeVik.BRIMETEC.DBUtility
                 OleDbDataAdapter oleDa = new OleDbDataAdapter(cmd);
                 if (IsUsedProxy)
                 {
-                    // The proxy path runs the fill on a worker thread and reports progress, but it
-                    // does not rethrow: a failure shows a message box and this method returns an
-                    // empty or partial table.
+                    // The proxy path runs the fill on a worker thread and reports progress; a
+                    // failure shows a message box and is then thrown from Fill.
                     dbProxy.Fill(dtb, oleDa);
                     // The proxy is used for a single command only; SetOpenDBTime must be called
                     // again before the next command.
@@ -438,8 +437,8 @@ namespace CalmeVik.BRIMETEC.DBUtility
         private int result = -4;  //数据库操作结果值
         public DBProxy()
         {
-            // Every DBProxy reports worker-thread failures in a message box; the calling method
-            // only sees -5 as the result.
+            // Every DBProxy reports worker-thread failures in a message box; ExecuteNonQuery
+            // only sees -5 as the result, while Fill also throws the failure to its caller.
             ExceptionThread += new ExceptionThreadHandler(MsgExceptionThread);
         }
         private static System.Threading.Thread runTask; //打开数据库线程
@@ -529,12 +528,15 @@ namespace CalmeVik.BRIMETEC.DBUtility
         public int Fill(DataTable dtb, OleDbDataAdapter oleDa)
         {
             result = -4;
+            Exception fillError = null;
             RunTaskDelegate = delegate
             {
                 try { result = oleDa.Fill(dtb); }
-                catch (Exception ex) { result = -5; ExceptionThread(ex.Message); }
+                catch (Exception ex) { fillError = ex; result = -5; ExceptionThread(ex.Message); }
             };
             Run();
+            if (fillError != null)
+                throw new Exception(fillError.Message, fillError);
             return result;
         }
         /// <summary>
