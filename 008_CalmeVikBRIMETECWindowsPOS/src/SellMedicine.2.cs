@@ -616,6 +616,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 return false;
             }
             oneTime = true;
+            try
+            {
             DataTable dt = this.sellMedicineFCD.GetOutPatientsFeesByCode(code);
             if (dt.Rows.Count > 0)
             {
@@ -662,6 +664,11 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 return false;
             }
             return true;
+            }
+            finally
+            {
+                oneTime = false;
+            }
         }
 
 
