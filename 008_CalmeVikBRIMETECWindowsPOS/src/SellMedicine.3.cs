@@ -253,7 +253,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         /// <summary>
         /// Scales every row's discount by the given percentage, then rebuilds the ticket from the
         /// grids. With discount 90, a row discount of 100 becomes 100 * 90 / 100 = 90. The caller's
-        /// ticket is replaced, so any member fields set on the old ticket are lost.
+        /// ticket is replaced; its point fields are carried over to the new one.
         /// </summary>
         private void ReComputerTicket(ref FeesTicket ticket, decimal discount)
         {
@@ -288,7 +288,12 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             }
             // Rebuilding from the grids is what makes the new discounts reach TotalSum; the ref
             // parameter hands the rebuilt ticket back to SharedPay.
+            FeesTicket oldTicket = ticket;
             ticket = ToFeesTicket();
+            ticket.Fraction = oldTicket.Fraction;
+            ticket.SumFraction = oldTicket.SumFraction;
+            ticket.MedicineFees.Fraction = oldTicket.MedicineFees.Fraction;
+            ticket.ChineseMedicineFees.Fraction = oldTicket.ChineseMedicineFees.Fraction;
         }
 
         private MemberConsumption ToMemberConsumption(FeesTicket ticket, bool IsMdc)
