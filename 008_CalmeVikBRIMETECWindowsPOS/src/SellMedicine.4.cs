@@ -195,6 +195,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 return false;
             }
             oneTime = true;
+            try
+            {
             DataTable tblSell = sellMedicineFCD.GetSell(barCode);
             //该条形码对应的药品
             if (tblSell.Rows.Count > 0)
@@ -261,6 +263,12 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 return false;
             }
             return true;
+            }
+            catch
+            {
+                oneTime = false;
+                throw;
+            }
         }
 
 
