@@ -403,6 +403,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             //防止重复扫描
             oneTime = true;
 
+            try
+            {
             DataTable mdcTable = sellMedicineFCD.GetSellMdcChsRoom(chsMdcID);
             if (mdcTable.Rows.Count > 0)
             {
@@ -476,6 +478,12 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 return false;
             }
             return true;
+            }
+            catch
+            {
+                oneTime = false;
+                throw;
+            }
         }
 
         //合计
@@ -719,7 +727,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             }
 
             //计算
-            ComputeRow(dgvSellChsList.Rows[index]);
+            ComputeChsRow(dgvSellChsList.Rows[index]);
             // Selecting the new row lets a repeat scan of the same item find it through the
             // selection.
             dgvSellChsList.Rows[index].Cells[0].Selected = true;
