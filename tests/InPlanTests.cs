@@ -142,6 +142,11 @@ namespace CalmeVik.BRIMETEC.Tests
                 ComboBox supply = Get<ComboBox>(frm, "cboSupplyFactory");
                 supply.SelectedIndex = supply.Items.Cast<Bind>().ToList().FindIndex(b => b.Name == "乙医药");
                 Assert.Equal(new[] { "头孢" }, Names(grid));
+                // A supplier picked before the tab changes no longer filters the list.
+                TabControl tabs = Get<TabControl>(frm, "tbcMedicine");
+                tabs.SelectedTab = Get<TabPage>(frm, "tabChsMdcPage");
+                tabs.SelectedTab = Get<TabPage>(frm, "tabMdcPage");
+                Assert.Equal(3, grid.Rows.Count);
                 // The blank entry lists the plans without a supplier.
                 supply.SelectedIndex = supply.Items.Count - 1;
                 Assert.Equal(new[] { "感冒灵" }, Names(grid));

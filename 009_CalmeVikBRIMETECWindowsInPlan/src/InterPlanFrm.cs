@@ -53,15 +53,15 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
             {
                 this.tbcMedicine.TabPages.Remove(this.tabChsMdcPage);
             }
-            // A UserID of -1 triggers the login dialog. Application.Exit does not leave this
-            // constructor, so Init and the permission reads below still run after a cancelled
-            // login.
+            // A UserID of -1 triggers the login dialog. After a cancelled login the constructor
+            // returns before Init and the permission reads below.
             if (Facade.UserLogin.UserID == -1)
             {
                 Login.LoginFrm frm = new CalmeVik.BRIMETEC.Windows.Login.LoginFrm();
                 if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
                     System.Windows.Forms.Application.Exit();
+                    return;
                 }
             }
             // Init must build the grid columns before CheckRolePermission looks them up by name.
@@ -1409,6 +1409,11 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
 
         private void InterPlanFrm_Shown(object sender, EventArgs e)
         {
+            if (Facade.UserLogin.UserID == -1)
+            {
+                this.Close();
+                return;
+            }
             if (this.tbcMedicine.TabPages.Contains(this.tabMdcPage))
             {
                 // Setting SelectedNode raises AfterSelect, which performs the first data load. The
@@ -1453,13 +1458,14 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
             {
                 // Order matters: rights are chosen first, then columns arranged, states applied,
                 // data reloaded, and finally the supplier list rebuilt.
+                this.cboSupplyFactory.Tag = null;
                 if (this.tbcMedicine.SelectedTab.Name == "tabChsMdcPage")
                 {
                     this.SelectPlanPermission = this.interChsPlanPermission;
                     this.GridChsColumnOrder();
                     this.CheckRolePermission();
-                    // This reload runs before the supplier list is rebuilt on the next line, so it
-                    // filters by whatever code cboSupplyFactory.Tag still holds.
+                    // This reload runs before the supplier list is rebuilt on the next line; with
+                    // cboSupplyFactory.Tag cleared above it shows all suppliers.
                     this.tvwChsMedicine_AfterSelect(null, null);
                     this.MdcChsSupplyFactory();//中药供应厂商
                 }
@@ -1669,7 +1675,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 {
                     // Tag keeps the chosen code between reloads. Rebuilding the item list does not
                     // reset it, so a later reload keeps using this code until another item is
-                    // picked.
+                    // picked or the tab changes.
                     this.cboSupplyFactory.Tag = bind.Code;
                 }
                 // Lets pending messages, such as closing the drop-down, run before the query below
