@@ -53,6 +53,8 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             InitializeComponent();
             Init();
             this.Text = "批次盘点";
+            ShowData(this.maintenanceFCD.GetUnMdcChsMaintenanceByBarCode(id));
+            this.dtpCheckStorageDate.Value = inStorageDate;
             lblInStorageDate.Visible = true;
             dtpCheckStorageDate.Visible = true;
         }
