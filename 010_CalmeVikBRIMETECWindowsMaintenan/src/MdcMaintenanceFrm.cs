@@ -106,6 +106,9 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             // Opened from the in-storage date query the date and its label are shown.
             this.dtpCheckStorageDate.Visible = true;
             this.lblInStorageDate.Visible = true;
+
+            this.ShowData(checkStorageFCD.GetUnMdcMaintenanceByBarCode(barCode));
+            this.dtpCheckStorageDate.Value = inStorage;
         }
 
         #endregion
