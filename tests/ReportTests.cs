@@ -173,6 +173,14 @@ namespace CalmeVik.BRIMETEC.Tests
             Assert.Equal("BRIMETEC.mdb", document.Database.Tables.Cast<Table>().Single().LogOnInfo.ConnectionInfo.DatabaseName);
             CloseForms();
             Assert.Null(document.FileName);
+            // with two windows open, closing the first leaves the second's document open
+            ReportTemplate.InterPlanReport(A4);
+            document = (ReportDocument)ReportTemplate.CurReportViewer.ReportSource;
+            ReportTemplate.InterChsPlanReport(A4);
+            Application.OpenForms[0].Close();
+            Assert.Null(document.FileName);
+            Assert.NotNull(((ReportDocument)ReportTemplate.CurReportViewer.ReportSource).FileName);
+            CloseForms();
 
             MonthFeesReport report = new MonthFeesReport();
             report.Completed += delegate { };

@@ -224,10 +224,9 @@ namespace CalmeVik.BRIMETEC.Windows.Report
             // A line's SUM is Price × Count × Discount / 100. For example, 20.00 × 1 × 80 / 100 =
             // 16.00.
             string selectCmd = "SELECT distinct FeesID as [ID],RetailFees.Price, Count,Discount,RetailFees.Price*  Count* Discount/100 as [SUM],Name,PayDate,\r\n (Select Name from BaseInfo where MdsType='M' and NodeType='LB' and Code=TypeCode) as Type,ItemID \r\n from RetailFees  left join  OutPatientsFees  on RetailFees.ItemID=OutPatientsFees.Code where PayDate=cdate('{0}') ";
-            // The shared document is reset to the viewer's current source before its first
-            // subreport is filled.
-            reportDocument = CurReportViewer.ReportSource as ReportDocument;
-            reportDocument.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(string.Format(selectCmd, workDate), null));
+            // The first subreport of the document shown in the drilled viewer is filled.
+            ReportDocument document = GetViewerDocument(source);
+            document.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(string.Format(selectCmd, workDate), null));
         }
 
         /// <summary>
@@ -244,11 +243,21 @@ namespace CalmeVik.BRIMETEC.Windows.Report
         }
 
         /// <summary>
-        /// Closing any report window closes the shared document.
+        /// Closing a report window closes the document shown in that window.
         /// </summary>
         private static void FormClosed(object sender, FormClosedEventArgs e)
         {
-            Dispose();
+            Form form = sender as Form;
+            CrystalReportViewer viewer = (form != null && form.Controls.Count > 0) ? form.Controls[0] as CrystalReportViewer : null;
+            ReportDocument document = viewer == null ? null : viewer.ReportSource as ReportDocument;
+            if (document != null)
+            {
+                document.Close();
+                if (ReferenceEquals(document, reportDocument))
+                {
+                    reportDocument = null;
+                }
+            }
         }
 
         /// <summary>
@@ -641,8 +650,19 @@ namespace CalmeVik.BRIMETEC.Windows.Report
             // The batch subreport receives every MdcChsBatch row. Cost is InPrice × Count for each
             // batch.
             string selectCmd = "SELECT   InStorageDate, ID,InPrice,[Count],InCount,(inPrice*[Count]) as Cost   FROM MdcChsBatch";
-            reportDocument = CurReportViewer.ReportSource as ReportDocument;
-            reportDocument.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(selectCmd));
+            ReportDocument document = GetViewerDocument(source);
+            document.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(selectCmd));
+        }
+
+        private static ReportDocument GetViewerDocument(object source)
+        {
+            Control control = source as Control;
+            while (control != null && !(control is CrystalReportViewer))
+            {
+                control = control.Parent;
+            }
+            CrystalReportViewer viewer = (control as CrystalReportViewer) ?? CurReportViewer;
+            return viewer.ReportSource as ReportDocument;
         }
 
         /// <summary>
@@ -767,8 +787,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
             // Production and effective dates equal to 1753-01-01 are blanked in both the
             // zero-padded and unpadded text forms.
             string selectCmd = "SELECT iif( cstr(ProductionDate)='1753-01-01' or cstr(ProductionDate)='1753-1-1','' ,cstr(ProductionDate)) as ProductionDate ,  iif( cstr(EffectiveDate)='1753-01-01'  or cstr(EffectiveDate)='1753-1-1','' ,cstr(EffectiveDate)) as EffectiveDate , InStorageDate ,BarCode, InPrice, BatchNumber,  [Count], InCount,InPrice*[Count] as Cost FROM MdcBatch";
-            reportDocument = CurReportViewer.ReportSource as ReportDocument;
-            reportDocument.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(selectCmd, null));
+            ReportDocument document = GetViewerDocument(source);
+            document.Subreports[0].SetDataSource(SQLHelper.ExecuteDataTable(selectCmd, null));
         }
 
         /// <summary>
@@ -1098,7 +1118,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
         {
             OnReportCompleted(80);
             Form form = new Form();
-            // Closing the window closes the shared document.
+            // Closing the window closes the document it shows.
             form.FormClosed += new FormClosedEventHandler(ReportTemplate.FormClosed);
             form.WindowState = FormWindowState.Maximized;
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
