@@ -224,6 +224,16 @@ namespace CalmeVik.BRIMETEC.Tests
                     Assert.Equal(100, progressBar.Value);
                     frm.Close();
                 }
+                // a year back spans the same month twice: each month of each year is its own row, in order
+                SQLHelper.ExecuteNonQuery("insert into ItemFees(ID,Pay,PayDate,Worker,PayWay) values('F5',8,#2023-03-06#,'w1','000001')");
+                mnuReport.DropDownItems[0].PerformClick();
+                Form month = Application.OpenForms[mnuReport.DropDownItems[0].Name.Replace("mnu", "frm")];
+                ((DateTimePicker)month.Controls.Find("dtpStart", true)[0]).Value = new DateTime(2023, 3, 5);
+                ((DateTimePicker)month.Controls.Find("dtpEnd", true)[0]).Value = D.AddHours(15);
+                ((Button)month.Controls.Find("btnShow", true)[0]).PerformClick();
+                DataTable shown = Shown(month.Controls.OfType<CrystalReportViewer>().Single(), "grdReport");
+                Assert.Equal("8 100 22", string.Join(" ", shown.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["SumPay"]))));
+                month.Close();
             }
         }
     }

@@ -132,11 +132,11 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
             paramValue_Company.Value=base.CompanyName;
             paramFields["Company"].CurrentValues.Add(paramValue_Company);
                     
-            // Each row holds a month number and the sum of Pay for that month, ordered by month.
+            // Each row holds a month number and the sum of Pay for that month of a year, ordered by year and month.
             // Both bounds are the picked dates truncated to midnight and embedded through cdate().
             string sql_data=string.Format("SELECT month(PayDate)  as [DateName], sum(Pay) as SumPay " +
                 " FROM ItemFees where(PayDate>=cdate('{0}') and PayDate<=cdate('{1}'))   group by " +
-                " month(PayDate) order by month(PayDate)",startDate.Date,endDate.Date);                   
+                " year(PayDate), month(PayDate) order by year(PayDate), month(PayDate)",startDate.Date,endDate.Date);                   
                      
             
             // The query result becomes the report's data. Its column names DateName and SumPay
