@@ -504,9 +504,9 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             feesChineseMedicine.ID = lblChsConsumptionID.Text;
             // The float total is cast to decimal and rounded to two places; the same rounded value
             // is shown in nebChsAllSum.
-            feesChineseMedicine.TotalSum = Math.Round((decimal)(float)CommonFCD.GetSum(dgvSellChsList), 2);
+            feesChineseMedicine.TotalSum = Math.Round((decimal)CommonFCD.GetSum(dgvSellChsList), 2);
 
-            nebChsAllSum.Text = Math.Round((decimal)(float)CommonFCD.GetSum(dgvSellChsList), 2).ToString("0.00");
+            nebChsAllSum.Text = Math.Round((decimal)CommonFCD.GetSum(dgvSellChsList), 2).ToString("0.00");
             nebChsCost.Text = CommonFCD.GetCost(dgvSellChsList).ToString();
 
             //是否是会员
@@ -543,8 +543,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         private void SetAmount()
         {
             //判断是否库存超过
-            float count;
-            float amount;
+            float stock;
+            float sellCount;
 
             foreach (DataGridViewRow row in dgvSellChsList.Rows)
             {
@@ -552,13 +552,13 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 // The dose count from nudAmount is applied to every row, not only the selected
                 // one.
                 row.Cells["Amount"].Value = nudAmount.Value;
-                count = float.Parse(row.Cells["Count"].Value.ToString());
-                amount = float.Parse(row.Cells["SellCount"].Value.ToString());
+                stock = float.Parse(row.Cells["Count"].Value.ToString());
+                sellCount = float.Parse(row.Cells["SellCount"].Value.ToString());
 
                 // Stock must cover the quantity times the number of doses, e.g. stock 25 with
                 // SellCount 10 and 3 doses needs 30 and warns. This only warns; the row and the
                 // dose count stay as set.
-                if (count < amount * Convert.ToSingle(nudAmount.Value))
+                if (stock < sellCount * Convert.ToSingle(nudAmount.Value))
                 {
                     MessageBox.Show(string.Format("［{0}］库存不足！", row.Cells["Name"].Value.ToString()), "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 

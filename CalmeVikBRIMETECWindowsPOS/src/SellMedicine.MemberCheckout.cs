@@ -23,10 +23,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             txtBarCode.Focus();
             string content = null;
 
-            FeesTicket feesTicket = new FeesTicket();
-
-
-            feesTicket = ToFeesTicket();
+            FeesTicket feesTicket = ToFeesTicket();
 
             if (this.pnlMemberInfo.Visible &&
                 this.txtIdentity.Text.Length > 0)
@@ -106,12 +103,12 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     // Cashier discount is offered only to non-members, and only when the role
                     // holds the discount permission for both sale tabs and the system setting
                     // allows it.
-                    isCanDistinct = false;
+                    allowPayDiscount = false;
                     if (!IsMember && mdcChsSellPermission.Discount && mdcSellPermission.Discount)
                     {
-                        isCanDistinct = SysDispositionFCD.IsPayDiscount;
+                        allowPayDiscount = SysDispositionFCD.IsPayDiscount;
                     }
-                    PayCash pcash = new PayCash(feesTicket.TotalSum.ToString("0.00"), isCanDistinct);
+                    PayCash pcash = new PayCash(feesTicket.TotalSum.ToString("0.00"), allowPayDiscount);
                     if (pcash.ShowDialog() == DialogResult.OK)
                     {
                         // A discount of 100 means full price, so the rows are only rescaled when
@@ -332,16 +329,16 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 this.sellMedicineFCD.UpdateMemberCard(txtUserID.Text, txtIdentity.Text, 0, float.Parse(nebAllFraction.Text));
             else
             {
-                float consumption;
+                float balance;
                 if (ticket.PayWay.Equals(MEMBERCARD))
                 {
-                    consumption = float.Parse(nebAllCash.Text);
-                    this.sellMedicineFCD.UpdateMemberCard(txtUserID.Text, txtIdentity.Text, consumption, float.Parse(nebAllFraction.Text));
+                    balance = float.Parse(nebAllCash.Text);
+                    this.sellMedicineFCD.UpdateMemberCard(txtUserID.Text, txtIdentity.Text, balance, float.Parse(nebAllFraction.Text));
                 }
                 else
                 {
-                    consumption = float.Parse(nebCash.Text);
-                    this.sellMedicineFCD.UpdateMemberCard(txtUserID.Text, txtIdentity.Text, consumption, float.Parse(nebAllFraction.Text));
+                    balance = float.Parse(nebCash.Text);
+                    this.sellMedicineFCD.UpdateMemberCard(txtUserID.Text, txtIdentity.Text, balance, float.Parse(nebAllFraction.Text));
                 }
             }
         }
@@ -547,27 +544,27 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 exec = dr["Code"].ToString();
                 // Member permissions are matched on the whole code string, unlike the sell
                 // permissions above.
-                if (PermissionConst.Member_Effective.ToString().Equals(exec))
+                if (PermissionConst.Member_Effective.Equals(exec))
                 {
                     this.memberPermission.Effective = true;
                 }
-                if (PermissionConst.Member_Fill.ToString().Equals(exec))
+                if (PermissionConst.Member_Fill.Equals(exec))
                 {
                     this.memberPermission.Fill = true;
                 }
-                if (PermissionConst.Member_Login.ToString().Equals(exec))
+                if (PermissionConst.Member_Login.Equals(exec))
                 {
                     this.memberPermission.Login = true;
                 }
-                if (PermissionConst.Member_Logout.ToString().Equals(exec))
+                if (PermissionConst.Member_Logout.Equals(exec))
                 {
                     this.memberPermission.Logout = true;
                 }
-                if (PermissionConst.Member_Lost.ToString().Equals(exec))
+                if (PermissionConst.Member_Lost.Equals(exec))
                 {
                     this.memberPermission.Lost = true;
                 }
-                if (PermissionConst.Member_ReturnMoney.ToString().Equals(exec))
+                if (PermissionConst.Member_ReturnMoney.Equals(exec))
                 {
                     this.memberPermission.ReturnMoney = true;
                 }

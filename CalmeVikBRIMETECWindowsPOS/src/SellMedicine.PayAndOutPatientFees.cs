@@ -78,11 +78,11 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                         // under that remaining folder, in any subfolder, is deleted.
                         string userPath = Application.UserAppDataPath;
 
-                        String[] aa = userPath.Split('\\');
-                        string path = aa[0];
-                        for (int i = 1; i < aa.Length - 2; i++)
+                        String[] pathParts = userPath.Split('\\');
+                        string path = pathParts[0];
+                        for (int i = 1; i < pathParts.Length - 2; i++)
                         {
-                            path = path + "\\" + aa[i];
+                            path = path + "\\" + pathParts[i];
                         }
                         // Rewrites the path into the local settings folder, for profile layouts
                         // where user.config sits there instead of under the roaming folder.
@@ -593,8 +593,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         {
             foreach (DataGridViewRow row in this.dgvInfos.Rows)
             {
-                string barCode = row.Cells["Code"].Value.ToString();
-                if (code == barCode)
+                string rowCode = row.Cells["Code"].Value.ToString();
+                if (code == rowCode)
                 {
                     row.Cells[0].Selected = true;
                     return true;
@@ -647,7 +647,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     // error is ignored, and the lookup still counts as a success.
                     if (!POSConfig.PoleDisplayer)
                     {
-                        SerialPortOutput.UnitPrice(((float)unitPrice).ToString("0.00"));
+                        SerialPortOutput.UnitPrice(unitPrice.ToString("0.00"));
                     }
                     oneTime = false;
                 }
@@ -723,8 +723,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             }
             // The grand total is the outpatient grid sum, rounded to 2 decimals, plus the Western
             // and Chinese medicine totals. For example, 30.00 + 12.50 + 7.50 gives 50.00.
-            decimal not_zero = Math.Round((decimal)((float)CommonFCD.GetSum(dgvInfos)), 2) + System.Convert.ToDecimal(this.nebAllSum.Text) + System.Convert.ToDecimal(this.nebChsAllSum.Text);
-            this.nebSum.Text = not_zero.ToString("0.00");
+            decimal grandTotal = Math.Round((decimal)CommonFCD.GetSum(dgvInfos), 2) + System.Convert.ToDecimal(this.nebAllSum.Text) + System.Convert.ToDecimal(this.nebChsAllSum.Text);
+            this.nebSum.Text = grandTotal.ToString("0.00");
             // For a member, the whole total is charged to the card. The remaining balance is card
             // balance minus payment, so a negative result means the card is short.
             if (this.IsMember)
@@ -781,13 +781,13 @@ namespace CalmeVik.BRIMETEC.Windows.POS
 
             // This assumes IsExistMPCode has just selected the matching row. It adds 1 to that
             // row's count but leaves its sum to be computed again later.
-            float oldCount = float.Parse(this.dgvInfos.SelectedRows[0].Cells["Count"].Value.ToString());
-            oldCount = oldCount + 1;
-            this.numCount.Text = oldCount.ToString();
+            float count = float.Parse(this.dgvInfos.SelectedRows[0].Cells["Count"].Value.ToString());
+            count = count + 1;
+            this.numCount.Text = count.ToString();
 
             #region 修改当前行
 
-            this.dgvInfos.SelectedRows[0].Cells["Count"].Value = oldCount;
+            this.dgvInfos.SelectedRows[0].Cells["Count"].Value = count;
 
             #endregion
         }
@@ -823,15 +823,15 @@ namespace CalmeVik.BRIMETEC.Windows.POS
         {
             // Cash holds the shortfall as a positive amount, while Surplus keeps the signed
             // balance, which is negative in this case.
-            MemberFillCash member = new MemberFillCash();
-            member.CardID = this.txtUserID.Text;
-            member.Cash = Math.Abs(float.Parse(this.nebCash.Text));
-            member.Date = DateTime.Now.Date;
-            member.IdentityCard = this.txtIdentity.Text;
-            member.Surplus = float.Parse(this.nebCash.Text);
+            MemberFillCash fillCash = new MemberFillCash();
+            fillCash.CardID = this.txtUserID.Text;
+            fillCash.Cash = Math.Abs(float.Parse(this.nebCash.Text));
+            fillCash.Date = DateTime.Now.Date;
+            fillCash.IdentityCard = this.txtIdentity.Text;
+            fillCash.Surplus = float.Parse(this.nebCash.Text);
             // The worker field is the logged-in user ID prefixed with "H".
-            member.Worker = "H" + UserLogin.UserID;
-            return member;
+            fillCash.Worker = "H" + UserLogin.UserID;
+            return fillCash;
         }
 
 
@@ -858,8 +858,8 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                             //费用获取
                             this.PayStart(ticket);
                             //添加会员回头钱记录
-                            float pagCache = float.Parse(this.nebCash.Text);
-                            if (pagCache < 0)
+                            float cardBalance = float.Parse(this.nebCash.Text);
+                            if (cardBalance < 0)
                             {
                                 this.sellMedicineFCD.InsertMemberFillCash(ToReturnMemberFillCash());
                             }

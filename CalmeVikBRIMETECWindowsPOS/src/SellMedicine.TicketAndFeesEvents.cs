@@ -497,7 +497,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 {
                     return;
                 }
-                SellPMDiscountFrm memberBaseFrm = null;
+                SellPMDiscountFrm discountFrm = null;
                 int discount = 0;
                 if (this.dgvInfos.SelectedRows.Count > 0)
                 {
@@ -505,24 +505,24 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     // throws on SelectedRows[0], and the catch below reports it.
                     discount = Convert.ToInt32(this.dgvInfos.SelectedRows[0].Cells["Discount"].Value);
                 }
-                memberBaseFrm = new SellPMDiscountFrm(discount);
-                if (memberBaseFrm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                discountFrm = new SellPMDiscountFrm(discount);
+                if (discountFrm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    int type = memberBaseFrm.DiscountType;
+                    int type = discountFrm.DiscountType;
                     switch (type)
                     {
                         case 0:
                             // Type 0 changes only the selected row. Type 2 changes every row. Any
                             // other type changes nothing, but totals are still recomputed.
                             // Discount and PeopleDiscount are kept equal.
-                            this.dgvInfos.SelectedRows[0].Cells["Discount"].Value = memberBaseFrm.DiscountValue;
-                            this.dgvInfos.SelectedRows[0].Cells["PeopleDiscount"].Value = memberBaseFrm.DiscountValue;
+                            this.dgvInfos.SelectedRows[0].Cells["Discount"].Value = discountFrm.DiscountValue;
+                            this.dgvInfos.SelectedRows[0].Cells["PeopleDiscount"].Value = discountFrm.DiscountValue;
                             break;
                         case 2:
                             foreach (DataGridViewRow gridRow in this.dgvInfos.Rows)
                             {
-                                gridRow.Cells["Discount"].Value = memberBaseFrm.DiscountValue;
-                                gridRow.Cells["PeopleDiscount"].Value = memberBaseFrm.DiscountValue;
+                                gridRow.Cells["Discount"].Value = discountFrm.DiscountValue;
+                                gridRow.Cells["PeopleDiscount"].Value = discountFrm.DiscountValue;
                             }
                             break;
                     }

@@ -35,8 +35,7 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                     txtPatientName.Focus();
                     return;
                 }
-                FeesTicket ticket = new FeesTicket();
-                ticket = ToFeesTicket();
+                FeesTicket ticket = ToFeesTicket();
                 // Member points and the member's own name go on the ticket only when the member
                 // panel is shown and a card identity has been entered. In that case the member
                 // name replaces the patient name that ToFeesTicket filled in.

@@ -467,10 +467,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             feesMedicine.ID = lblConsumptionID.Text;
             // The total is rounded to 2 decimals. The same rounded figure is shown in nebAllSum,
             // and SaveConsumption later reads it back from there.
-            feesMedicine.TotalSum = Math.Round((decimal)(float)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2);
+            feesMedicine.TotalSum = Math.Round((decimal)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2);
             feesMedicine.LargeTotalSum =
                                    CalmeVik.BRIMETEC.Common.Tool.GetLargeMoney(System.Convert.ToDouble(feesMedicine.TotalSum));
-            nebAllSum.Text = Math.Round((decimal)(float)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2).ToString("0.00");
+            nebAllSum.Text = Math.Round((decimal)CalmeVik.BRIMETEC.Facade.CommonFCD.GetSum(this.dgvSellList), 2).ToString("0.00");
             nebCost.Text = CalmeVik.BRIMETEC.Facade.CommonFCD.GetCost(this.dgvSellList).ToString();
             if (IsMember)
             {

@@ -321,10 +321,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS {
         bool IsMember;
 
         /// <summary>
-        /// 是否开启药品自动纠错
+        /// 是否允许收款时整单打折
         /// </summary>
 
-        private bool isCanDistinct;
+        private bool allowPayDiscount;
 
         #endregion
 
