@@ -96,7 +96,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
 
             base.ConnectReports(this.CurReportDocument);
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                 // The printer is overridden only when the configured name differs from the
                 // default-printer sentinel. Otherwise the report keeps its own print settings.

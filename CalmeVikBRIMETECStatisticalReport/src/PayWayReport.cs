@@ -98,7 +98,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
             // The report is connected through the base class before the printer and data are set.
             base.ConnectReports(this.CurReportDocument);
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                  // This applies only when a specific printer is configured instead of the
                  // default-printer sentinel.
@@ -240,7 +240,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
 
             base.ConnectReports(this.CurReportDocument);
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                 // The printer is overridden only when a non-default printer is configured.
                 this.CurReportDocument.PrintOptions.PrinterName=SysDispositionFCD.ReportPrinter;
@@ -378,7 +378,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
             base.ConnectReports(this.CurReportDocument);
          
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                 // This applies only when the configured printer is not the default-printer
                 // sentinel.
@@ -519,7 +519,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
                
 
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                 // The printer is overridden only when a non-default printer is configured.
                 this.CurReportDocument.PrintOptions.PrinterName=SysDispositionFCD.ReportPrinter;
@@ -659,7 +659,7 @@ namespace CalmeVik.BRIMETEC.StatisticalReport
 
             base.ConnectReports(this.CurReportDocument);
             //选择特定打印机
-            if(SysDispositionFCD.ReportPrinter!="默认打印机")
+            if(SysDispositionFCD.ReportPrinter!=SysDispositionFCD.DEFAULT_PRINTER)
             {
                 // This applies only when the configured printer is not the default-printer
                 // sentinel.

@@ -96,7 +96,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(15);
                 // The printer and paper size are only overridden when a printer other than the
                 // 默认打印机 label is configured. The paper size is cast from the stored raw kind.
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -118,8 +118,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = start.Date.ToString("yyyy年MM月dd日");
-                value3.Value = end.Date.ToString("yyyy年MM月dd日");
+                value2.Value = start.Date.ToString(DATE_FOMAT);
+                value3.Value = end.Date.ToString(DATE_FOMAT);
                 // Dates are passed as display text in the 年月日 format, for example 2020年03月05日, not
                 // as date values.
                 parameterFieldInfo["@StartDate"].CurrentValues.Add(value2);
@@ -161,7 +161,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "CheckMdcStorageReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -179,8 +179,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = start.Date.ToString("yyyy年MM月dd日");
-                value3.Value = end.Date.ToString("yyyy年MM月dd日");
+                value2.Value = start.Date.ToString(DATE_FOMAT);
+                value3.Value = end.Date.ToString(DATE_FOMAT);
                 parameterFieldInfo["@StartDate"].CurrentValues.Add(value2);
                 parameterFieldInfo["@EndDate"].CurrentValues.Add(value3);
                 OnReportCompleted(50);
@@ -216,7 +216,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
         /// Reads the WorkDate value from the first CurrentValues entry. This relies on
         /// WorkChangeReport having set WorkDate before the viewer was shown.
         /// </summary>
-        private static void CrystalReportViewer1_DrillDownSubreport(object source, DrillSubreportEventArgs e)
+        private static void WorkChange_DrillDownSubreport(object source, DrillSubreportEventArgs e)
         {
             PageView view = source as PageView;
             ParameterDiscreteValue value = (ParameterDiscreteValue) view.ParameterFieldInfo["WorkDate"].CurrentValues[0];
@@ -293,7 +293,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "InOutStorageReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -342,7 +342,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "InterChsPlanReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -390,7 +390,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "InterPlanReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -437,7 +437,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "MdcChsMaintenanceReport.rpt");
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -456,8 +456,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = start.Date.ToString("yyyy年MM月dd日");
-                value3.Value = end.Date.ToString("yyyy年MM月dd日");
+                value2.Value = start.Date.ToString(DATE_FOMAT);
+                value3.Value = end.Date.ToString(DATE_FOMAT);
                 parameterFieldInfo["@StartDate"].CurrentValues.Add(value2);
                 parameterFieldInfo["@EndDate"].CurrentValues.Add(value3);
                 OnReportCompleted(50);
@@ -508,7 +508,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "PriceTag\\" + reportName);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -553,7 +553,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "MdcMaintenanceReport.rpt");
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -572,8 +572,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = start.Date.ToString("yyyy年MM月dd日");
-                value3.Value = end.Date.ToString("yyyy年MM月dd日");
+                value2.Value = start.Date.ToString(DATE_FOMAT);
+                value3.Value = end.Date.ToString(DATE_FOMAT);
                 parameterFieldInfo["@StartDate"].CurrentValues.Add(value2);
                 parameterFieldInfo["@EndDate"].CurrentValues.Add(value3);
                 OnReportCompleted(50);
@@ -609,7 +609,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "MdcChsRoomReport.rpt");
                 OnReportCompleted(15);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -697,7 +697,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "PriceTag\\" + reportName);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -748,7 +748,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 // Here the source is assigned before the printer options. In the other reports it
                 // is assigned after them.
                 CurReportViewer.ReportSource = reportDocument;
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -805,7 +805,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "MemberConsumptionReport.rpt");
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -828,8 +828,8 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value4 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value5 = new ParameterDiscreteValue();
-                value2.Value = startDate.ToString("yyyy年MM月dd日");
-                value3.Value = endDate.ToString("yyyy年MM月dd日");
+                value2.Value = startDate.ToString(DATE_FOMAT);
+                value3.Value = endDate.ToString(DATE_FOMAT);
                 value5.Value = id;
                 value4.Value = name;
                 parameterFieldInfo["start"].CurrentValues.Add(value2);
@@ -891,7 +891,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(10);
                 reportDocument.Load(GetReportPath(paperSize) + "MemberFillCashReport.rpt");
                 OnReportCompleted(20);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -943,7 +943,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "OutMdcChsStorageReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -1003,7 +1003,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "OutMdcStorageReport.rpt");
                 OnReportCompleted(10);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -1062,7 +1062,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(10);
                 reportDocument.Load(GetReportPath(paperSize) + "RegisterMdcBatchPrescribeReport.rpt");
                 OnReportCompleted(20);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -1147,14 +1147,14 @@ namespace CalmeVik.BRIMETEC.Windows.Report
             {
                 CurReportViewer = new CrystalReportViewer();
                 string title = "交班收费明细报表";
-                // Drilling into a subreport runs CrystalReportViewer1_DrillDownSubreport, which
+                // Drilling into a subreport runs WorkChange_DrillDownSubreport, which
                 // loads that day's fee lines.
-                CurReportViewer.DrillDownSubreport += new DrillSubreportEventHandler(ReportTemplate.CrystalReportViewer1_DrillDownSubreport);
+                CurReportViewer.DrillDownSubreport += new DrillSubreportEventHandler(ReportTemplate.WorkChange_DrillDownSubreport);
                 reportDocument = new ReportDocument();
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "WorkChangeReport.rpt");
                 OnReportCompleted(15);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -1172,7 +1172,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = workDate.ToString("yyyy年MM月dd日");
+                value2.Value = workDate.ToString(DATE_FOMAT);
                 value3.Value = worker;
                 parameterFieldInfo["Worker"].CurrentValues.Add(value3);
                 parameterFieldInfo["WorkDate"].CurrentValues.Add(value2);
@@ -1208,7 +1208,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 OnReportCompleted(5);
                 reportDocument.Load(GetReportPath(paperSize) + "WorkOverReport.rpt");
                 OnReportCompleted(15);
-                if (SysDispositionFCD.ReportPrinter != "默认打印机")
+                if (SysDispositionFCD.ReportPrinter != SysDispositionFCD.DEFAULT_PRINTER)
                 {
                     reportDocument.PrintOptions.PrinterName = SysDispositionFCD.ReportPrinter;
                     reportDocument.PrintOptions.PaperSize = (PaperSize) SysDispositionFCD.A4_RawKind;
@@ -1226,7 +1226,7 @@ namespace CalmeVik.BRIMETEC.Windows.Report
                 field.CurrentValues = currentValues;
                 ParameterDiscreteValue value2 = new ParameterDiscreteValue();
                 ParameterDiscreteValue value3 = new ParameterDiscreteValue();
-                value2.Value = workDate.ToString("yyyy年MM月dd日");
+                value2.Value = workDate.ToString(DATE_FOMAT);
                 value3.Value = worker;
                 parameterFieldInfo["Worker"].CurrentValues.Add(value3);
                 parameterFieldInfo["WorkDate"].CurrentValues.Add(value2);
