@@ -314,42 +314,42 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
         /// <returns>中药入库</returns>
         private InChsStorage ToUIInChsStorage()
         {
-            InChsStorage inChsStorageView = new InChsStorage();
+            InChsStorage inChsStorage = new InChsStorage();
 
             // Each value goes both to the returned entity and to the public CurInChsStorageView,
             // which carries the edited entry out of the form.
-            CurInChsStorageView.ChsMdcID = inChsStorageView.ChsMdcID = txtChsMdcID.Text;
-            CurInChsStorageView.ChsCode = inChsStorageView.ChsCode = txtChsCode.Text;
-            CurInChsStorageView.Worker = inChsStorageView.Worker = txtWorker.Text;
+            CurInChsStorageView.ChsMdcID = inChsStorage.ChsMdcID = txtChsMdcID.Text;
+            CurInChsStorageView.ChsCode = inChsStorage.ChsCode = txtChsCode.Text;
+            CurInChsStorageView.Worker = inChsStorage.Worker = txtWorker.Text;
             // Count and price are parsed from the controls' text. Text that does not parse throws
             // FormatException, which the calling button handlers catch and show.
-            CurInChsStorageView.Count = inChsStorageView.Count = int.Parse(nebCount.Text);
-            CurInChsStorageView.InDate = inChsStorageView.InDate = dtpInDate.Value.Date;
-            CurInChsStorageView.Name = inChsStorageView.Name = mcbName.Text;
-            CurInChsStorageView.Price = inChsStorageView.Price = float.Parse(nebPrice.Text);
-            CurInChsStorageView.Location = inChsStorageView.Location = txtLocation.Text;
+            CurInChsStorageView.Count = inChsStorage.Count = int.Parse(nebCount.Text);
+            CurInChsStorageView.InDate = inChsStorage.InDate = dtpInDate.Value.Date;
+            CurInChsStorageView.Name = inChsStorage.Name = mcbName.Text;
+            CurInChsStorageView.Price = inChsStorage.Price = float.Parse(nebPrice.Text);
+            CurInChsStorageView.Location = inChsStorage.Location = txtLocation.Text;
 
             if (cboProductionArea.Tag == null)
             {
-                CurInChsStorageView.ProductionAreaCode = inChsStorageView.ProductionAreaCode = "";
+                CurInChsStorageView.ProductionAreaCode = inChsStorage.ProductionAreaCode = "";
             }
             else
             {
                 // Display names in CurInChsStorageView are refreshed only when a code Tag exists.
                 // With no Tag, only the code is cleared and the old name stays.
-                CurInChsStorageView.ProductionAreaCode = inChsStorageView.ProductionAreaCode = cboProductionArea.Tag as string;
+                CurInChsStorageView.ProductionAreaCode = inChsStorage.ProductionAreaCode = cboProductionArea.Tag as string;
                 CurInChsStorageView.ProductionArea = cboProductionArea.Text;
             }
 
-            CurInChsStorageView.Standards = inChsStorageView.Standards = txtStandards.Text;
+            CurInChsStorageView.Standards = inChsStorage.Standards = txtStandards.Text;
 
             if (cboSupplyFactory.Tag == null)
             {
-                CurInChsStorageView.SupplyFactoryCode = inChsStorageView.SupplyFactoryCode = "";
+                CurInChsStorageView.SupplyFactoryCode = inChsStorage.SupplyFactoryCode = "";
             }
             else
             {
-                CurInChsStorageView.SupplyFactoryCode = inChsStorageView.SupplyFactoryCode = cboSupplyFactory.Tag as string;
+                CurInChsStorageView.SupplyFactoryCode = inChsStorage.SupplyFactoryCode = cboSupplyFactory.Tag as string;
                 CurInChsStorageView.SupplyFactory = cboSupplyFactory.Text;
             }
 
@@ -358,62 +358,62 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
                 // A missing or empty type Tag is stored as "000000", while the other missing codes
                 // become empty strings. The same rule is repeated in the history and room builders
                 // and should stay in step.
-                CurInChsStorageView.TypeCode = inChsStorageView.TypeCode = "000000";
+                CurInChsStorageView.TypeCode = inChsStorage.TypeCode = "000000";
             }
             else if (cboMdcType.Tag.Equals(""))
             {
-                CurInChsStorageView.TypeCode = inChsStorageView.TypeCode = "000000";
+                CurInChsStorageView.TypeCode = inChsStorage.TypeCode = "000000";
             }
             else
             {
-                CurInChsStorageView.TypeCode = inChsStorageView.TypeCode = cboMdcType.Tag as string;
+                CurInChsStorageView.TypeCode = inChsStorage.TypeCode = cboMdcType.Tag as string;
                 CurInChsStorageView.Type = cboMdcType.Text;
             }
             if (cboUnit.Tag == null)
             {
-                CurInChsStorageView.UnitCode = inChsStorageView.UnitCode = "";
+                CurInChsStorageView.UnitCode = inChsStorage.UnitCode = "";
             }
             else
             {
-                CurInChsStorageView.UnitCode = inChsStorageView.UnitCode = cboUnit.Tag as string;
+                CurInChsStorageView.UnitCode = inChsStorage.UnitCode = cboUnit.Tag as string;
                 CurInChsStorageView.Unit = cboUnit.Text;
             }
    
-            CurInChsStorageView.InStorageID = inChsStorageView.InStorageID = lblNo.Text;
-            CurInChsStorageView.BatchNumber = inChsStorageView.BatchNumber = txtBatchNumber.Text;
+            CurInChsStorageView.InStorageID = inChsStorage.InStorageID = lblNo.Text;
+            CurInChsStorageView.BatchNumber = inChsStorage.BatchNumber = txtBatchNumber.Text;
             // The DateEdit value is text. The blank mask or the MinValue string means no date. Any
             // other text goes through DateTime.Parse, which throws FormatException on a partly
             // typed date.
             if (dtpProductionDate.Value.Equals("0001-01-01") | dtpProductionDate.Value.Equals("    -  -"))
             {
-                CurInChsStorageView.ProductionDate = inChsStorageView.ProductionDate = DateTime.Parse(DEFALT_DATE);
+                CurInChsStorageView.ProductionDate = inChsStorage.ProductionDate = DateTime.Parse(DEFALT_DATE);
             }
             else
             {
-                CurInChsStorageView.ProductionDate = inChsStorageView.ProductionDate = DateTime.Parse(dtpProductionDate.Value);
+                CurInChsStorageView.ProductionDate = inChsStorage.ProductionDate = DateTime.Parse(dtpProductionDate.Value);
             }
             if (dtpEffectiveDate.Value.Equals("0001-01-01") | dtpEffectiveDate.Value.Equals("    -  -"))
             {
-                CurInChsStorageView.EffectiveDate = inChsStorageView.EffectiveDate = DateTime.Parse(DEFALT_DATE);
+                CurInChsStorageView.EffectiveDate = inChsStorage.EffectiveDate = DateTime.Parse(DEFALT_DATE);
             }
             else
             {
-                CurInChsStorageView.EffectiveDate = inChsStorageView.EffectiveDate = DateTime.Parse(dtpEffectiveDate.Value);
+                CurInChsStorageView.EffectiveDate = inChsStorage.EffectiveDate = DateTime.Parse(dtpEffectiveDate.Value);
             }
 
             if (cboProductionFactory.Tag == null)
             {
-                CurInChsStorageView.ProductionFactoryCode = inChsStorageView.ProductionFactoryCode = "";
+                CurInChsStorageView.ProductionFactoryCode = inChsStorage.ProductionFactoryCode = "";
             }
             else
             {
-                CurInChsStorageView.ProductionFactoryCode = inChsStorageView.ProductionFactoryCode = cboProductionFactory.Tag as string;
+                CurInChsStorageView.ProductionFactoryCode = inChsStorage.ProductionFactoryCode = cboProductionFactory.Tag as string;
                 CurInChsStorageView.ProductionFactory = cboProductionFactory.Text;
             }
 
-            CurInChsStorageView.Location = inChsStorageView.Location = txtLocation.Text;
+            CurInChsStorageView.Location = inChsStorage.Location = txtLocation.Text;
 
-            return inChsStorageView;
+            return inChsStorage;
         }
         /// <summary>
         /// 存储中药入库历史
@@ -972,8 +972,8 @@ namespace CalmeVik.BRIMETEC.Windows.EnterStorage
         /// <param name="e">事件参数</param>
         private void btnSupplyFactory_Click(object sender, EventArgs e)
         {
-            BaseCommon.BaseInfoFrm platItemTypeManage = new BaseCommon.BaseInfoFrm(false, "供应厂商");
-            platItemTypeManage.ShowDialog();
+            BaseCommon.BaseInfoFrm supplyFactoryManage = new BaseCommon.BaseInfoFrm(false, "供应厂商");
+            supplyFactoryManage.ShowDialog();
         }
 
         /// <summary>

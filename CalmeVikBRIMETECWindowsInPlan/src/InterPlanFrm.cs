@@ -117,39 +117,39 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                     // PermissionConst value. A code shorter than five characters throws
                     // ArgumentOutOfRangeException here.
                     s = s.Substring(1, 4);
-                    if (PermissionConst.InterPlan_Add.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Add.Equals(s))
                     {
                         interPlanPermission.Add = true;
                     }
-                    if (PermissionConst.InterPlan_Delete.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Delete.Equals(s))
                     {
                         interPlanPermission.Delete = true;
                     }
-                    if (PermissionConst.InterPlan_Edit.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Edit.Equals(s))
                     {
                         interPlanPermission.Edit = true;
                     }
-                    if (PermissionConst.InterPlan_Excel.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Excel.Equals(s))
                     {
                         interPlanPermission.Excel = true;
                     }
-                    if (PermissionConst.InterPlan_Report.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Report.Equals(s))
                     {
                         interPlanPermission.Report = true;
                     }
-                    if (PermissionConst.InterPlan_Sys.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Sys.Equals(s))
                     {
                         interPlanPermission.SysInterPlan = true;
                     }
-                    if (PermissionConst.InterPlan_Find.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Find.Equals(s))
                     {
                         interPlanPermission.Find = true;
                     }
-                    if (PermissionConst.InterPlan_InPrice.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_InPrice.Equals(s))
                     {
                         interPlanPermission.InPriceView = true;
                     }
-                    if (PermissionConst.InterPlan_Supply.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Supply.Equals(s))
                     {
                         interPlanPermission.Supply = true;
                     }
@@ -168,39 +168,39 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                     // PermissionConst values. Western and Chinese rights for one action therefore
                     // differ only in the leading letter of the stored code.
                     s = s.Substring(1, 4);
-                    if (PermissionConst.InterPlan_Add.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Add.Equals(s))
                     {
                         interChsPlanPermission.Add = true;
                     }
-                    if (PermissionConst.InterPlan_Delete.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Delete.Equals(s))
                     {
                         interChsPlanPermission.Delete = true;
                     }
-                    if (PermissionConst.InterPlan_Edit.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Edit.Equals(s))
                     {
                         interChsPlanPermission.Edit = true;
                     }
-                    if (PermissionConst.InterPlan_Excel.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Excel.Equals(s))
                     {
                         interChsPlanPermission.Excel = true;
                     }
-                    if (PermissionConst.InterPlan_Report.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Report.Equals(s))
                     {
                         interChsPlanPermission.Report = true;
                     }
-                    if (PermissionConst.InterPlan_Sys.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Sys.Equals(s))
                     {
                         interChsPlanPermission.SysInterPlan = true;
                     }
-                    if (PermissionConst.InterPlan_Find.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Find.Equals(s))
                     {
                         interChsPlanPermission.Find = true;
                     }
-                    if (PermissionConst.InterPlan_InPrice.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_InPrice.Equals(s))
                     {
                         interChsPlanPermission.InPriceView = true;
                     }
-                    if (PermissionConst.InterPlan_Supply.ToString().Equals(s))
+                    if (PermissionConst.InterPlan_Supply.Equals(s))
                     {
                         interChsPlanPermission.Supply = true;
                     }
@@ -1069,7 +1069,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 }
                 if (this.tvwMedicine.SelectedNode != null)
                 {
-                    DataTable dt = new DataTable();
+                    DataTable dt;
                     // Every later button refresh on this tab uses the Western rights from here on.
                     this.SelectPlanPermission = this.interPlanPermission;
                     // A node without a Tag is the root "all categories" node. A category node
@@ -1218,7 +1218,7 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 }
                 if (this.tvwChsMedicine.SelectedNode != null)
                 {
-                    DataTable dt = new DataTable();
+                    DataTable dt;
                     this.SelectPlanPermission = this.interChsPlanPermission;
                     if (tvwChsMedicine.SelectedNode.Tag == null)
                     {

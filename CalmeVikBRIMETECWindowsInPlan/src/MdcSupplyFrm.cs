@@ -737,8 +737,8 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
                 supplyMdcChs.SupplyFactoryCode = bind.Code;
             }
 
-            SupplyMdcChsEdit supplyMdcEdit = new SupplyMdcChsEdit(supplyMdcChs);
-            if (supplyMdcEdit.ShowDialog() == DialogResult.OK)
+            SupplyMdcChsEdit supplyMdcChsEdit = new SupplyMdcChsEdit(supplyMdcChs);
+            if (supplyMdcChsEdit.ShowDialog() == DialogResult.OK)
             {
                 // Reloads with the current filter, so the new record appears only if it matches.
                 this.ShowDataSupplyMdcChs(interPlanFCD.GetSupplyMdcChs(GetMdcChsSQLWhere()));
@@ -751,23 +751,23 @@ namespace CalmeVik.BRIMETEC.Windows.InPlan
         private void EditChs()
         {
             SupplyMdcChsView supplyMdcChs = Tool.ToModelValue(dgvSupplyMdcChs, new SupplyMdcChsView()) as SupplyMdcChsView;
-            SupplyMdcChsEdit supplyMdcEdit = new SupplyMdcChsEdit(supplyMdcChs);
-            if (supplyMdcEdit.ShowDialog() == DialogResult.OK)
+            SupplyMdcChsEdit supplyMdcChsEdit = new SupplyMdcChsEdit(supplyMdcChs);
+            if (supplyMdcChsEdit.ShowDialog() == DialogResult.OK)
             {
                 // Writes the edited values into the selected row without requerying, so the row
                 // stays even if it now falls outside the filter.
-                dgvSupplyMdcChs.SelectedRows[0].Cells["ChsCode"].Value = supplyMdcEdit.SelectSupplyMdcChs.ChsCode;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["ID"].Value = supplyMdcEdit.SelectSupplyMdcChs.ID;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["LoginDate"].Value = supplyMdcEdit.SelectSupplyMdcChs.LoginDate;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["Name"].Value = supplyMdcEdit.SelectSupplyMdcChs.Name;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["Price"].Value = supplyMdcEdit.SelectSupplyMdcChs.Price;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["ProductionArea"].Value = supplyMdcEdit.SelectSupplyMdcChs.ProductionArea;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["ProductionAreaCode"].Value = supplyMdcEdit.SelectSupplyMdcChs.ProductionAreaCode;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["Standards"].Value = supplyMdcEdit.SelectSupplyMdcChs.Standards;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["SupplyFactory"].Value = supplyMdcEdit.SelectSupplyMdcChs.SupplyFactory;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["SupplyFactoryCode"].Value = supplyMdcEdit.SelectSupplyMdcChs.SupplyFactoryCode;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["Unit"].Value = supplyMdcEdit.SelectSupplyMdcChs.Unit;
-                dgvSupplyMdcChs.SelectedRows[0].Cells["UnitCode"].Value = supplyMdcEdit.SelectSupplyMdcChs.UnitCode;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["ChsCode"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.ChsCode;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["ID"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.ID;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["LoginDate"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.LoginDate;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["Name"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.Name;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["Price"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.Price;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["ProductionArea"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.ProductionArea;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["ProductionAreaCode"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.ProductionAreaCode;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["Standards"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.Standards;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["SupplyFactory"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.SupplyFactory;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["SupplyFactoryCode"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.SupplyFactoryCode;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["Unit"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.Unit;
+                dgvSupplyMdcChs.SelectedRows[0].Cells["UnitCode"].Value = supplyMdcChsEdit.SelectSupplyMdcChs.UnitCode;
             }
         }
 

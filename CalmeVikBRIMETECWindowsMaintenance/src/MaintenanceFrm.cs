@@ -15,15 +15,15 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         /// <summary>
         /// 药品库存养护权限
         /// </summary>
-        MaintenancePermission checkStoragePermission = new MaintenancePermission();
+        MaintenancePermission mdcMaintenancePermission = new MaintenancePermission();
         /// <summary>
         /// 中药饮片库存养护权限
         /// </summary>
-        MaintenancePermission checkChsStoragePermission = new MaintenancePermission();
+        MaintenancePermission chsMaintenancePermission = new MaintenancePermission();
         /// <summary>
         /// 所选类型库存养护权限
         /// </summary>
-        MaintenancePermission selectCheckStoragePermission = new MaintenancePermission();
+        MaintenancePermission selectMaintenancePermission = new MaintenancePermission();
 
         #region 初始化
         public MaintenanceFrm() {
@@ -32,7 +32,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             GetRolePermission();
             // This call with null arguments applies the permission set of the starting tab.
             // CheckRolePermission inside GetRolePermission ran earlier with
-            // selectCheckStoragePermission still at its default for non-zero roles. Here it is
+            // selectMaintenancePermission still at its default for non-zero roles. Here it is
             // replaced and applied again. If Init and the permission check removed both tabs,
             // SelectedTab is null and the handler's catch shows the error.
             tbcMedicine_SelectedIndexChanged(null, null);
@@ -43,53 +43,53 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         void GetRolePermission() {
             // RoleID 0 gets every permission on both tabs without querying role permissions.
             if (UserLogin.RoleID == 0) {
-                checkStoragePermission = new MaintenancePermission(true);
-                checkChsStoragePermission = new MaintenancePermission(true);
-                selectCheckStoragePermission = new MaintenancePermission(true);
+                mdcMaintenancePermission = new MaintenancePermission(true);
+                chsMaintenancePermission = new MaintenancePermission(true);
+                selectMaintenancePermission = new MaintenancePermission(true);
             } else {
                 DataTable tblCheckStorage = userFCD.GetRolePermissionSubCode(UserLogin.RoleID, "X17");
                 foreach (DataRow dr in tblCheckStorage.Rows) {
                     // Any row returned under the "X17" parent grants View, whatever its code. The
                     // View comparison below adds nothing beyond that.
-                    checkStoragePermission.View = true;
+                    mdcMaintenancePermission.View = true;
                     // The first character of Code is skipped and the next four are compared with
                     // each constant's string form. For example "A1234" becomes "1234". Code must
                     // be at least five characters long, or Substring throws.
                     string permissionCode = dr["Code"].ToString().Substring(1, 4);
-                    if (PermissionConst.Maintenance_View.ToString().Equals(permissionCode)) {
-                        checkStoragePermission.View = true;
+                    if (PermissionConst.Maintenance_View.Equals(permissionCode)) {
+                        mdcMaintenancePermission.View = true;
                     }
-                    if (PermissionConst.Maintenance_Report.ToString().Equals(permissionCode)) {
-                        checkStoragePermission.Report = true;
+                    if (PermissionConst.Maintenance_Report.Equals(permissionCode)) {
+                        mdcMaintenancePermission.Report = true;
                     }
-                    if (PermissionConst.Maintenance_Edit.ToString().Equals(permissionCode)) {
-                        checkStoragePermission.Maintenance = true;
+                    if (PermissionConst.Maintenance_Edit.Equals(permissionCode)) {
+                        mdcMaintenancePermission.Maintenance = true;
                     }
-                    if (PermissionConst.Maintenance_ToExcel.ToString().Equals(permissionCode)) {
-                        checkStoragePermission.Excel = true;
+                    if (PermissionConst.Maintenance_ToExcel.Equals(permissionCode)) {
+                        mdcMaintenancePermission.Excel = true;
                     }
                 }
                 // Herbal medicine permissions come from the "Z17" parent and follow the same rules
                 // as the drug permissions above.
                 DataTable tblChsCheckStorage = userFCD.GetRolePermissionSubCode(UserLogin.RoleID, "Z17");
                 foreach (DataRow dr in tblChsCheckStorage.Rows) {
-                    checkChsStoragePermission.View = true;
+                    chsMaintenancePermission.View = true;
                     string permissionCode = dr["Code"].ToString().Substring(1, 4);
-                    if (PermissionConst.Maintenance_View.ToString().Equals(permissionCode)) {
-                        checkChsStoragePermission.View = true;
+                    if (PermissionConst.Maintenance_View.Equals(permissionCode)) {
+                        chsMaintenancePermission.View = true;
                     }
-                    if (PermissionConst.Maintenance_Edit.ToString().Equals(permissionCode)) {
-                        checkChsStoragePermission.Maintenance = true;
+                    if (PermissionConst.Maintenance_Edit.Equals(permissionCode)) {
+                        chsMaintenancePermission.Maintenance = true;
                     }
-                    if (PermissionConst.Maintenance_Report.ToString().Equals(permissionCode)) {
-                        checkChsStoragePermission.Report = true;
+                    if (PermissionConst.Maintenance_Report.Equals(permissionCode)) {
+                        chsMaintenancePermission.Report = true;
                     }
-                    if (PermissionConst.Maintenance_ToExcel.ToString().Equals(permissionCode)) {
-                        checkChsStoragePermission.Excel = true;
+                    if (PermissionConst.Maintenance_ToExcel.Equals(permissionCode)) {
+                        chsMaintenancePermission.Excel = true;
                     }
                 }
             }
-            // At this point selectCheckStoragePermission still holds its field default unless
+            // At this point selectMaintenancePermission still holds its field default unless
             // RoleID is 0. The per-tab buttons only get their real state when the constructor
             // calls tbcMedicine_SelectedIndexChanged.
             CheckRolePermission();
@@ -101,16 +101,16 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         private void CheckRolePermission() {
             // View is the only permission that removes a tab. Maintenance, Excel and Report only
             // enable or disable controls.
-            if (!checkStoragePermission.View) {
+            if (!mdcMaintenancePermission.View) {
                 tbcMedicine.TabPages.Remove(tabMdcPage);
             }
-            if (!checkChsStoragePermission.View) {
+            if (!chsMaintenancePermission.View) {
                 tbcMedicine.TabPages.Remove(tabChsMdcPage);
             }
             // The button and its context-menu twin are set together so both entry points agree.
-            btnCheckStorage.Enabled = mnuCheckStorage.Enabled = selectCheckStoragePermission.Maintenance;
-            btnExcel.Enabled = mnuToExcel.Enabled = selectCheckStoragePermission.Excel;
-            btnReport.Enabled = selectCheckStoragePermission.Report;
+            btnCheckStorage.Enabled = mnuCheckStorage.Enabled = selectMaintenancePermission.Maintenance;
+            btnExcel.Enabled = mnuToExcel.Enabled = selectMaintenancePermission.Excel;
+            btnReport.Enabled = selectMaintenancePermission.Report;
         }
         /// <summary>
         /// 初始化
@@ -256,13 +256,13 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             dgveTbCount.DecimalLength = 0;
             dgveTbCount.SortMode = DataGridViewColumnSortMode.NotSortable;
             dgveMdcCheckStorage.Columns.Add(dgveTbCount);
-            CSharp.Ctrl.NumEditDataGridViewColumn dgveTbCheckCount = new CSharp.Ctrl.NumEditDataGridViewColumn();
-            dgveTbCheckCount.HeaderText = "养护数量";
-            dgveTbCheckCount.DataPropertyName = "MaintenanceCount";
-            dgveTbCheckCount.Name = "MaintenanceCount";
-            dgveTbCheckCount.DecimalLength = 0;
-            dgveTbCheckCount.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcCheckStorage.Columns.Add(dgveTbCheckCount);
+            CSharp.Ctrl.NumEditDataGridViewColumn dgveTbMaintenanceCount = new CSharp.Ctrl.NumEditDataGridViewColumn();
+            dgveTbMaintenanceCount.HeaderText = "养护数量";
+            dgveTbMaintenanceCount.DataPropertyName = "MaintenanceCount";
+            dgveTbMaintenanceCount.Name = "MaintenanceCount";
+            dgveTbMaintenanceCount.DecimalLength = 0;
+            dgveTbMaintenanceCount.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcCheckStorage.Columns.Add(dgveTbMaintenanceCount);
             CSharp.Ctrl.NumEditDataGridViewColumn dgveTbInPrice = new CSharp.Ctrl.NumEditDataGridViewColumn();
             dgveTbInPrice.HeaderText = "进货单价";
             dgveTbInPrice.DataPropertyName = "InPrice";
@@ -368,12 +368,12 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             dgveTbMemo.SortMode = DataGridViewColumnSortMode.NotSortable;
             dgveMdcCheckStorage.Columns.Add(dgveTbMemo);
             // This hidden key column supplies the existing maintenance record to the dialog.
-            DataGridViewTextBoxColumn dgveTbCheckStorageID = new DataGridViewTextBoxColumn();
-            dgveTbCheckStorageID.HeaderText = "ID";
-            dgveTbCheckStorageID.DataPropertyName = "MaintenanceID";
-            dgveTbCheckStorageID.Name = "MaintenanceID";
-            dgveTbCheckStorageID.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcCheckStorage.Columns.Add(dgveTbCheckStorageID);
+            DataGridViewTextBoxColumn dgveTbMaintenanceID = new DataGridViewTextBoxColumn();
+            dgveTbMaintenanceID.HeaderText = "ID";
+            dgveTbMaintenanceID.DataPropertyName = "MaintenanceID";
+            dgveTbMaintenanceID.Name = "MaintenanceID";
+            dgveTbMaintenanceID.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcCheckStorage.Columns.Add(dgveTbMaintenanceID);
             GridColumnOrder();
         }
 
@@ -460,13 +460,13 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             dgveTbCount.DecimalLength = 0;
             dgveTbCount.SortMode = DataGridViewColumnSortMode.NotSortable;
             dgveMdcChsCheckStorage.Columns.Add(dgveTbCount);
-            CSharp.Ctrl.NumEditDataGridViewColumn dgveTbCheckCount = new CSharp.Ctrl.NumEditDataGridViewColumn();
-            dgveTbCheckCount.HeaderText = "养护数量";
-            dgveTbCheckCount.DataPropertyName = "MaintenanceCount";
-            dgveTbCheckCount.Name = "MaintenanceCount";
-            dgveTbCheckCount.DecimalLength = 0;
-            dgveTbCheckCount.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcChsCheckStorage.Columns.Add(dgveTbCheckCount);
+            CSharp.Ctrl.NumEditDataGridViewColumn dgveTbMaintenanceCount = new CSharp.Ctrl.NumEditDataGridViewColumn();
+            dgveTbMaintenanceCount.HeaderText = "养护数量";
+            dgveTbMaintenanceCount.DataPropertyName = "MaintenanceCount";
+            dgveTbMaintenanceCount.Name = "MaintenanceCount";
+            dgveTbMaintenanceCount.DecimalLength = 0;
+            dgveTbMaintenanceCount.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcChsCheckStorage.Columns.Add(dgveTbMaintenanceCount);
             CSharp.Ctrl.NumEditDataGridViewColumn dgveTbInPrice = new CSharp.Ctrl.NumEditDataGridViewColumn();
             dgveTbInPrice.HeaderText = "进货单价";
             dgveTbInPrice.DataPropertyName = "InPrice";
@@ -532,18 +532,18 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             dgveTbSupplyFactoryCode.Name = "SupplyFactoryCode";
             dgveTbSupplyFactoryCode.SortMode = DataGridViewColumnSortMode.NotSortable;
             dgveMdcChsCheckStorage.Columns.Add(dgveTbSupplyFactoryCode);
-            DataGridViewTextBoxColumn dgveTbCheckStoragePerson = new DataGridViewTextBoxColumn();
-            dgveTbCheckStoragePerson.HeaderText = "养护人员";
-            dgveTbCheckStoragePerson.DataPropertyName = "MaintenancePerson";
-            dgveTbCheckStoragePerson.Name = "MaintenancePerson";
-            dgveTbCheckStoragePerson.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcChsCheckStorage.Columns.Add(dgveTbCheckStoragePerson);
-            CSharp.Ctrl.CalendarColumn dgveTbCheckStorageDate = new CSharp.Ctrl.CalendarColumn();
-            dgveTbCheckStorageDate.HeaderText = "养护日期";
-            dgveTbCheckStorageDate.DataPropertyName = "MaintenanceDate";
-            dgveTbCheckStorageDate.Name = "MaintenanceDate";
-            dgveTbCheckStorageDate.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcChsCheckStorage.Columns.Add(dgveTbCheckStorageDate);
+            DataGridViewTextBoxColumn dgveTbMaintenancePerson = new DataGridViewTextBoxColumn();
+            dgveTbMaintenancePerson.HeaderText = "养护人员";
+            dgveTbMaintenancePerson.DataPropertyName = "MaintenancePerson";
+            dgveTbMaintenancePerson.Name = "MaintenancePerson";
+            dgveTbMaintenancePerson.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcChsCheckStorage.Columns.Add(dgveTbMaintenancePerson);
+            CSharp.Ctrl.CalendarColumn dgveTbMaintenanceDate = new CSharp.Ctrl.CalendarColumn();
+            dgveTbMaintenanceDate.HeaderText = "养护日期";
+            dgveTbMaintenanceDate.DataPropertyName = "MaintenanceDate";
+            dgveTbMaintenanceDate.Name = "MaintenanceDate";
+            dgveTbMaintenanceDate.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcChsCheckStorage.Columns.Add(dgveTbMaintenanceDate);
             DataGridViewTextBoxColumn dgveTbMaintenanceInfo = new DataGridViewTextBoxColumn();
             dgveTbMaintenanceInfo.HeaderText = "养护情况";
             dgveTbMaintenanceInfo.DataPropertyName = "MaintenanceInfo";
@@ -556,12 +556,12 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
             dgveTbMemo.Name = "Memo";
             dgveTbMemo.SortMode = DataGridViewColumnSortMode.NotSortable;
             dgveMdcChsCheckStorage.Columns.Add(dgveTbMemo);
-            DataGridViewTextBoxColumn dgveTbCheckStorageID = new DataGridViewTextBoxColumn();
-            dgveTbCheckStorageID.HeaderText = "ID";
-            dgveTbCheckStorageID.DataPropertyName = "MaintenanceID";
-            dgveTbCheckStorageID.Name = "MaintenanceID";
-            dgveTbCheckStorageID.SortMode = DataGridViewColumnSortMode.NotSortable;
-            dgveMdcChsCheckStorage.Columns.Add(dgveTbCheckStorageID);
+            DataGridViewTextBoxColumn dgveTbMaintenanceID = new DataGridViewTextBoxColumn();
+            dgveTbMaintenanceID.HeaderText = "ID";
+            dgveTbMaintenanceID.DataPropertyName = "MaintenanceID";
+            dgveTbMaintenanceID.Name = "MaintenanceID";
+            dgveTbMaintenanceID.SortMode = DataGridViewColumnSortMode.NotSortable;
+            dgveMdcChsCheckStorage.Columns.Add(dgveTbMaintenanceID);
             GridChsColumnOrder();
         }
 
@@ -636,7 +636,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                 txtChsCode.Text = "";
                 // With no selected node the grid and label are left as they were.
                 if (tvwMedicine.SelectedNode != null) {
-                    DataTable dataTbl = new DataTable();
+                    DataTable dataTbl;
                     // A node with no Tag lists all categories. Otherwise the Tag is the category
                     // code. A Tag that is not a string arrives at the query as null.
                     if (tvwMedicine.SelectedNode.Tag == null) {
@@ -714,7 +714,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         /// <remarks>==DateTime:2012-7-9==</remarks>
         private void dgveMdcCheckStorage_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
             try {
-                if (!checkStoragePermission.Maintenance) {//无养护权限返回
+                if (!mdcMaintenancePermission.Maintenance) {//无养护权限返回
                     return;
                 }
                 if (dgveMdcCheckStorage.SelectedRows.Count > 0) {
@@ -722,17 +722,17 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                     // string and is skipped below. A null Value throws here and is reported by the
                     // catch.
                     string mdcID = dgveMdcCheckStorage.SelectedRows[0].Cells["BarCode"].Value.ToString();
-                    string checkID = "";
-                    // Unchecked rows can have no maintenance ID. checkID then stays empty, and a
+                    string maintenanceID = "";
+                    // Unchecked rows can have no maintenance ID. maintenanceID then stays empty, and a
                     // DBNull value also converts to an empty string.
                     if (dgveMdcCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value != null) {
-                        checkID = dgveMdcCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value.ToString();
+                        maintenanceID = dgveMdcCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value.ToString();
                     }
                     // Rows without a key value open no dialog.
                     if (mdcID == "") {
                         return;
                     }
-                    MdcMaintenanceFrm frm = new MdcMaintenanceFrm(mdcID, checkID);
+                    MdcMaintenanceFrm frm = new MdcMaintenanceFrm(mdcID, maintenanceID);
                     if (frm.ShowDialog() == DialogResult.OK) {
                         // In checked mode the record is still checked after the edit, so the row
                         // stays. In unchecked mode the saved item is no longer unchecked, so its
@@ -774,7 +774,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                     }
                     // The button state is restored from the current tab's permission after every
                     // filter change.
-                    btnCheckStorage.Enabled = selectCheckStoragePermission.Maintenance;
+                    btnCheckStorage.Enabled = selectMaintenancePermission.Maintenance;
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -794,7 +794,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                     } else {
                         tvwChsMedicine_AfterSelect(null, null);
                     }
-                    btnCheckStorage.Enabled = selectCheckStoragePermission.Maintenance;
+                    btnCheckStorage.Enabled = selectMaintenancePermission.Maintenance;
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -853,7 +853,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                 txtBarCode.Text = "";
                 txtChsCode.Text = "";
                 if (tvwChsMedicine.SelectedNode != null) {
-                    DataTable dataTbl = new DataTable();
+                    DataTable dataTbl;
                     if (tvwChsMedicine.SelectedNode.Tag == null) {
                         if (rdoUnCheckStorage.Checked) {
                             dataTbl = maintenanceFCD.GetUnMdcChsMaintenance(dtpStart.Value.Date, dtpEnd.Value.Date);
@@ -915,22 +915,22 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
         /// <remarks>==DateTime:2012-7-9==</remarks>
         private void dgveMdcChsCheckStorage_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
             try {
-                if (!checkChsStoragePermission.Maintenance) {//无养护权限返回
+                if (!chsMaintenancePermission.Maintenance) {//无养护权限返回
                     return;
                 }
                 if (dgveMdcChsCheckStorage.SelectedRows.Count > 0) {
                     // The herbal dialog is keyed by the ID column, not by barcode. The search box
                     // labelled "中药ID" on this tab feeds the same key.
                     string mdcID = dgveMdcChsCheckStorage.SelectedRows[0].Cells["ID"].Value.ToString();
-                    string checkID = "";
+                    string maintenanceID = "";
                     if (dgveMdcChsCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value != null) {
-                        checkID = dgveMdcChsCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value.ToString();
+                        maintenanceID = dgveMdcChsCheckStorage.SelectedRows[0].Cells["MaintenanceID"].Value.ToString();
                     }
                     // Rows without an ID open no dialog.
                     if (mdcID == "") {
                         return;
                     }
-                    MdcChsMaintenanceFrm frm = new MdcChsMaintenanceFrm(mdcID, checkID);
+                    MdcChsMaintenanceFrm frm = new MdcChsMaintenanceFrm(mdcID, maintenanceID);
                     if (frm.ShowDialog() == DialogResult.OK) {
                         if (rdoCheckedStorage.Checked) { return; }
                         ((DataRowView)dgveMdcChsCheckStorage.SelectedRows[0].DataBoundItem).Delete();
@@ -1084,15 +1084,15 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance {
                 if (tbcMedicine.SelectedTab.Name == "tabMdcPage") {
                     lblBarCode.Text = "条形码";
                     tvwMedicine_AfterSelect(null, null);
-                    // This assigns a reference, not a copy, so selectCheckStoragePermission and
-                    // checkStoragePermission are the same object until the next tab switch.
-                    selectCheckStoragePermission = checkStoragePermission;
+                    // This assigns a reference, not a copy, so selectMaintenancePermission and
+                    // mdcMaintenancePermission are the same object until the next tab switch.
+                    selectMaintenancePermission = mdcMaintenancePermission;
                 } else {
                     // On the herbal tab the barcode box is labelled as an ID field, and the search
                     // uses the herbal ID instead of a barcode.
                     lblBarCode.Text = "中药ID";
                     tvwChsMedicine_AfterSelect(null, null);
-                    selectCheckStoragePermission = checkChsStoragePermission;
+                    selectMaintenancePermission = chsMaintenancePermission;
                 }
                 rdoUnCheckStorage.Checked = true;
                 CheckRolePermission();

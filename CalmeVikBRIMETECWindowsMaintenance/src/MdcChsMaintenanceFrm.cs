@@ -140,7 +140,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
         /// 获得当期Model数据
         /// </summary>
         /// <returns></returns>
-        private MdcChsMaintenance ToMdcMaintenance()
+        private MdcChsMaintenance ToMdcChsMaintenance()
         {
             MdcChsMaintenance item = new MdcChsMaintenance();
             item.ChsMdcID = txtID.Text;
@@ -192,11 +192,11 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
 
                 if (this.IsModify)
                 {
-                    maintenanceFCD.Update(ToMdcMaintenance());
+                    maintenanceFCD.Update(ToMdcChsMaintenance());
                 }
                 else
                 {
-                    maintenanceFCD.Insert(ToMdcMaintenance());
+                    maintenanceFCD.Insert(ToMdcChsMaintenance());
                 }
                 // OK is set only after a successful save. On an exception the dialog stays open
                 // and shows the message.

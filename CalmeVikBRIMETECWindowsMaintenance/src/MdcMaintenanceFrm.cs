@@ -55,7 +55,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
         private Label label2;
         private Label label1;
 
-        private MaintenanceFCD checkStorageFCD = new MaintenanceFCD();        // 实例化FCD类——其中包括关于养护的数据库操作方法
+        private MaintenanceFCD maintenanceFCD = new MaintenanceFCD();        // 实例化FCD类——其中包括关于养护的数据库操作方法
 
         /// <summary>
         /// Set only when an existing check number is passed in; it makes the save call Update
@@ -78,13 +78,13 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             this.dtpCheckStorageDate.Visible = false;
             this.lblInStorageDate.Visible = false;
 
-            this.ShowData(checkStorageFCD.GetUnMdcMaintenanceByBarCode(barCode));
+            this.ShowData(maintenanceFCD.GetUnMdcMaintenanceByBarCode(barCode));
             // A null id throws here; an empty id means a new record.
             if (id.Length > 0)
             {
                 // This must run after ShowData, because ShowData sets the checked quantity to the
                 // full stock count and the saved quantity has to overwrite it.
-                this.ShowMaintenance(checkStorageFCD.GetMdcMaintenance(id));
+                this.ShowMaintenance(maintenanceFCD.GetMdcMaintenance(id));
                 // Init already assigned a fresh check number, so the edited record's own number
                 // replaces it here and is later saved as the record ID.
                 this.lblConsumptionID.Text = id;
@@ -107,7 +107,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             this.dtpCheckStorageDate.Visible = true;
             this.lblInStorageDate.Visible = true;
 
-            this.ShowData(checkStorageFCD.GetUnMdcMaintenanceByBarCode(barCode));
+            this.ShowData(maintenanceFCD.GetUnMdcMaintenanceByBarCode(barCode));
             this.dtpCheckStorageDate.Value = inStorage;
         }
 
@@ -141,7 +141,7 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
             this.cboSupplyFactory.Height = 20;       // 供应厂商
 
             // 更换最新养护单号
-            this.lblConsumptionID.Text = this.checkStorageFCD.GetNewMaintenanceID();
+            this.lblConsumptionID.Text = this.maintenanceFCD.GetNewMaintenanceID();
         }
 
         /// <summary>
@@ -346,13 +346,13 @@ namespace CalmeVik.BRIMETEC.Windows.Maintenance
                 if (IsModify)
                 {
                     //修改养护信息
-                    this.checkStorageFCD.Update(this.ToMdcMaintenance());
+                    this.maintenanceFCD.Update(this.ToMdcMaintenance());
 
                 }
                 else
                 {
                     // 新增养护信息——将信息写入数据库
-                    this.checkStorageFCD.Insert(this.ToMdcMaintenance());
+                    this.maintenanceFCD.Insert(this.ToMdcMaintenance());
                 }
 
                 // 关闭窗体
