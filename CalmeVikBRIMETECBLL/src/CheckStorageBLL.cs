@@ -74,13 +74,13 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <summary>
         /// 获得未审批药品管理记录
         /// </summary>
-        /// <param name="id">药品类型</param>
+        /// <param name="typeCode">药品类型</param>
         /// <param name="startDate">开始日期</param>
         /// <param name="endDate">结束日期</param>
         /// <returns>未审批药品管理记录</returns>
-        public DataTable GetChsUnCheckStorage(string id, DateTime startDate, DateTime endDate)
+        public DataTable GetChsUnCheckStorage(string typeCode, DateTime startDate, DateTime endDate)
         {
-            return checkStorageDAL.GetChsUnCheckStorage(id, startDate, endDate);
+            return checkStorageDAL.GetChsUnCheckStorage(typeCode, startDate, endDate);
         }
 
         /// <summary>

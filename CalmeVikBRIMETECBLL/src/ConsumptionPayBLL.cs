@@ -47,7 +47,7 @@ namespace CalmeVik.BRIMETEC.BLL
         {
             // Rows come back in the order the DAL returns them; the refund is taken from each
             // payment row in turn until it is covered.
-            DataTable returnPayTable = consumptionPayDAL.GetConsumptionPayDAL(consumptionID);
+            DataTable returnPayTable = consumptionPayDAL.GetConsumptionPay(consumptionID);
             foreach (DataRow row in returnPayTable.Rows)
             {
                 // float.Parse uses the current culture, so a stored decimal separator that differs

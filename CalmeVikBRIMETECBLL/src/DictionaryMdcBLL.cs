@@ -104,8 +104,7 @@ namespace CalmeVik.BRIMETEC.BLL
             DataTable table = dictionaryMdcDAL.GetDictionaryMdcMaxNo();
             // This assumes at least one row exists. A DBNull MaxNo makes Convert.ToInt32 throw,
             // and an empty table throws on Rows[0].
-            int count = Convert.ToInt32(table.Rows[0]["MaxNo"]);
-            return count;
+            return Convert.ToInt32(table.Rows[0]["MaxNo"]);
         }
         #endregion
     }

@@ -8,7 +8,7 @@ namespace CalmeVik.BRIMETEC.BLL
 {
     public class DictionaryMdcChsBLL
     {
-        DictionaryMdcChsDAL dictionaryMdcDAL = new DictionaryMdcChsDAL();
+        DictionaryMdcChsDAL dictionaryMdcChsDAL = new DictionaryMdcChsDAL();
 
         /// <summary>
         /// 获取字典中药数据
@@ -16,7 +16,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetDictionaryMdcChs()
         {
-            return dictionaryMdcDAL.GetDictionaryMdcChs();
+            return dictionaryMdcChsDAL.GetDictionaryMdcChs();
         }
         /// <summary>
         /// 增量取最新药品字典数据。
@@ -24,24 +24,24 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetNewDictionaryMdcChs()
         {
-            return dictionaryMdcDAL.GetNewDictionaryMdcChs();
+            return dictionaryMdcChsDAL.GetNewDictionaryMdcChs();
         }
 
         public int Update(DictionaryMdcChs dictionaryMdc)
         {
-            return dictionaryMdcDAL.Update(dictionaryMdc);
+            return dictionaryMdcChsDAL.Update(dictionaryMdc);
         }
         public int Insert(DictionaryMdcChs dictionaryMdc)
         {
-            return dictionaryMdcDAL.Insert(dictionaryMdc);
+            return dictionaryMdcChsDAL.Insert(dictionaryMdc);
         }
         public int Delete(int id)
         {
-            return dictionaryMdcDAL.Delete(id);
+            return dictionaryMdcChsDAL.Delete(id);
         }
         public DataTable GetGetDictionaryMdcChsByChsCode(string chsCode)
         {
-            return dictionaryMdcDAL.GetGetDictionaryMdcChsByChsCode(chsCode);
+            return dictionaryMdcChsDAL.GetGetDictionaryMdcChsByChsCode(chsCode);
         }
         /// <summary>
         /// 取药品字典最大编码值
@@ -49,9 +49,8 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int GetDictionaryMdcChsMaxNo()
         {
-            DataTable dt = dictionaryMdcDAL.GetDictionaryMdcChsMaxNo();
-            System.Int32 maxNo = System.Convert.ToInt32(dt.Rows[0]["MaxNo"]);
-            return maxNo;
+            DataTable dt = dictionaryMdcChsDAL.GetDictionaryMdcChsMaxNo();
+            return System.Convert.ToInt32(dt.Rows[0]["MaxNo"]);
         }
         /// <summary>
         /// 判断药品是否存在 通过药品名称、规格、生产地、生产厂家单位来判断
@@ -63,7 +62,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public bool IsExistDictionaryMdcChs(string name, string standards, string productionAreaCode, string unitCode)
         {
-            DataTable dt = dictionaryMdcDAL.IsExistDictionaryMdcChs(name, standards, productionAreaCode, unitCode);
+            DataTable dt = dictionaryMdcChsDAL.IsExistDictionaryMdcChs(name, standards, productionAreaCode, unitCode);
             if (dt.Rows.Count > 0)
             {
                 return true;

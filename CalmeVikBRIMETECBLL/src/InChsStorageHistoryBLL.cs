@@ -17,7 +17,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public int Update(MdcChsRoom mdcRoom)
         {
-            return inChsStorageDAL.Update(mdcRoom);
+            return inChsStorageHistoryDAL.Update(mdcRoom);
         }
         ///<summary>
         /// 根据入库单ID得到当前未处理的单据中的所有入库信息
@@ -25,7 +25,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="id">入库单ID</param>
         public DataTable GetInChsStorageByID(string id)
         {
-            return inChsStorageDAL.GetInChsStorageByID(id);
+            return inChsStorageHistoryDAL.GetInChsStorageByID(id);
         }
    
         ///<summary>
@@ -33,7 +33,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Update(MdcChsBatch mdcChsBatch)
         {
-            return inChsStorageDAL.Update(mdcChsBatch);
+            return inChsStorageHistoryDAL.Update(mdcChsBatch);
         }
         ///<summary>
         /// 根据药品ID得到入库总量
@@ -41,7 +41,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="id">药品ID</param>
         public DataTable GetSumInChsStorageByChsMdcID(string id)
         {
-            return inChsStorageDAL.GetSumInChsStorageByChsMdcID(id);
+            return inChsStorageHistoryDAL.GetSumInChsStorageByChsMdcID(id);
         }
         ///<summary>
         /// 根据药品ID，入库日期删除某药品
@@ -50,7 +50,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public int Delete(string id, DateTime inDate)
         {
-            return inChsStorageDAL.Delete(id, inDate);
+            return inChsStorageHistoryDAL.Delete(id, inDate);
         }
         ///<summary>
         ///根据药品ID删除某药品
@@ -58,21 +58,21 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="id">药品ID</param>
         public int Delete(string id)
         {
-            return inChsStorageDAL.Delete(id);
+            return inChsStorageHistoryDAL.Delete(id);
         }
         ///<summary>
         ///删除所有药品
         /// </summary>
         public int Delete()
         {
-            return inChsStorageDAL.Delete();
+            return inChsStorageHistoryDAL.Delete();
         }
         ///<summary>
         /// 得到入库单所有信息
         /// </summary>
         public DataTable GetInChsStorage()
         {
-            return inChsStorageDAL.GetInChsStorage();
+            return inChsStorageHistoryDAL.GetInChsStorage();
         }
         ///<summary>
         /// 根据药品的唯一条码得到入库信息
@@ -80,7 +80,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="chsMdcID">药品的唯一条码</param>
         public DataTable GetInChsStorageByChsMdcID(string chsMdcID)
         {
-            return inChsStorageDAL.GetInChsStorageByChsMdcID(chsMdcID);
+            return inChsStorageHistoryDAL.GetInChsStorageByChsMdcID(chsMdcID);
         }
         ///<summary>
         /// 得到指定类型药品入库信息
@@ -88,7 +88,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="typeCode">药品类型，1为药品，2为器材</param>
         public DataTable GetInChsStorage(string typeCode)
         {
-            return inChsStorageDAL.GetInChsStorage(typeCode);
+            return inChsStorageHistoryDAL.GetInChsStorage(typeCode);
         }
         
         ///<summary>
@@ -96,14 +96,14 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Insert(InChsStorageHistory inChsStorage)
         {
-            return inChsStorageDAL.Insert(inChsStorage);
+            return inChsStorageHistoryDAL.Insert(inChsStorage);
         }
         ///<summary>
         /// 修改药品入库信息
         /// </summary>
         public int Update(InChsStorageHistory inChsStorage)
         {
-            return inChsStorageDAL.Update(inChsStorage);
+            return inChsStorageHistoryDAL.Update(inChsStorage);
         }
         ///<summary>
         /// 根据编码、名称删除某药品
@@ -112,7 +112,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsMdcID">药品ID</param>
         public int Delete(string chsMdcID, string name)
         {
-            return inChsStorageDAL.Delete(chsMdcID, name);
+            return inChsStorageHistoryDAL.Delete(chsMdcID, name);
         }
         ///<summary>
         /// 判断是否同一药品已存在
@@ -121,7 +121,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsMdcID">药品ID</param>
         public bool IsExistName(string chsMdcID, string name)
         {
-            return inChsStorageDAL.IsExistName(chsMdcID, name);
+            return inChsStorageHistoryDAL.IsExistName(chsMdcID, name);
         }
         ///<summary>
         /// 判断某入库日期是否入库过
@@ -130,7 +130,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public bool IsInStore(string chsMdcID, DateTime inDate)
         {
-            return inChsStorageDAL.IsInStore(chsMdcID, inDate);
+            return inChsStorageHistoryDAL.IsInStore(chsMdcID, inDate);
         }
         ///<summary>
         /// 判断某入库日期是否存在计划单
@@ -139,7 +139,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public bool IsPlanInStore(string id, DateTime inDate)
         {
-            return inChsStorageDAL.IsPlanInStore(id, inDate);
+            return inChsStorageHistoryDAL.IsPlanInStore(id, inDate);
         }
         ///<summary>
         /// 获得药品入库批次信息
@@ -148,7 +148,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public DataTable GetTrackChsBatch(string id, DateTime inDate)
         {
-            return inChsStorageDAL.GetTrackChsBatch(id, inDate);
+            return inChsStorageHistoryDAL.GetTrackChsBatch(id, inDate);
         }
         ///<summary>
         /// 模糊查询进库单
@@ -156,30 +156,30 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="sqlWhere">模糊查询条件</param>
         public DataTable FindInChsStorage(string sqlWhere)
         {
-            return inChsStorageDAL.FindInChsStorage(sqlWhere);
+            return inChsStorageHistoryDAL.FindInChsStorage(sqlWhere);
         }
         ///<summary>
         /// 备份当前批次的药品入库信息
         /// </summary>
         public int BackUpCurBatch()
         {
-            return inChsStorageDAL.BackUpCurBatch();
+            return inChsStorageHistoryDAL.BackUpCurBatch();
         }
         ///<summary>
         /// 恢复当前批次的药品入库信息
         /// </summary>
         public int RestoreCurBatch()
         {
-            return inChsStorageDAL.RestoreCurBatch();
+            return inChsStorageHistoryDAL.RestoreCurBatch();
         }
         ///<summary>
         /// 清除当前批次的药品入库信息
         /// </summary>
         public int DropCurBatch()
         {
-            return inChsStorageDAL.DropCurBatch();
+            return inChsStorageHistoryDAL.DropCurBatch();
         }
-        InChsStorageHistoryDAL inChsStorageDAL = new InChsStorageHistoryDAL();
+        InChsStorageHistoryDAL inChsStorageHistoryDAL = new InChsStorageHistoryDAL();
 
 
     }

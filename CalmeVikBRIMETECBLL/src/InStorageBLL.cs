@@ -45,8 +45,7 @@ namespace CalmeVik.BRIMETEC.BLL
         public string GetMaxSysBarCode(int length, string preHead)
         {
             DataTable dt = inStorageDAL.GetMaxSysBarCode(length, preHead);
-            string maxBarCode = dt.Rows[0]["MaxCode"].ToString();
-            return maxBarCode;
+            return dt.Rows[0]["MaxCode"].ToString();
         }
 
         ///<summary>

@@ -17,7 +17,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public int Update(MdcRoom mdcRoom)
         {
-            return inStorageDAL.Update(mdcRoom);
+            return inStorageHistoryDAL.Update(mdcRoom);
         }
         ///<summary>
         /// 根据入库单ID得到当前未处理的单据中的所有入库信息
@@ -25,7 +25,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="id">入库单ID</param>
         public DataTable GetInStorageByID(string id)
         {
-            return inStorageDAL.GetInStorageByID(id);
+            return inStorageHistoryDAL.GetInStorageByID(id);
         }
         ///<summary>
         /// 根据药品的唯一条码查询所有入库记录
@@ -33,17 +33,17 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="barCode">药品的唯一条码</param>
         public DataTable GetSumInStorageByBarCode(string barCode)
         {
-            return inStorageDAL.GetSumInStorageByBarCode(barCode);
+            return inStorageHistoryDAL.GetSumInStorageByBarCode(barCode);
         }
         public DataTable FindInStorage(string sqlWhere) {
-            return inStorageDAL.FindInStorage(sqlWhere);
+            return inStorageHistoryDAL.FindInStorage(sqlWhere);
         }
         ///<summary>
         /// 得到入库单所有信息
         ///</summary>
         public DataTable GetInStorage()
         {
-            return inStorageDAL.GetInStorage();
+            return inStorageHistoryDAL.GetInStorage();
         }
 
         ///<summary>
@@ -52,7 +52,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="barCode">药品的唯一条码</param>
         public DataTable GetInStorageByBarCode(string barCode)
         {
-            return inStorageDAL.GetInStorageByBarCode(barCode);
+            return inStorageHistoryDAL.GetInStorageByBarCode(barCode);
         }
 
         ///<summary>
@@ -61,7 +61,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="typeCode">药品类型，1为药品，2为器材</param>
         public DataTable GetInStorage(string typeCode)
         {
-            return inStorageDAL.GetInStorage(typeCode);
+            return inStorageHistoryDAL.GetInStorage(typeCode);
         }
 
         ///<summary>
@@ -69,7 +69,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Insert(InStorageHistory inStorage)
         {
-            return inStorageDAL.Insert(inStorage);
+            return inStorageHistoryDAL.Insert(inStorage);
         }
 
         ///<summary>
@@ -77,7 +77,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Update(InStorageHistory inStorage)
         {
-            return inStorageDAL.Update(inStorage);
+            return inStorageHistoryDAL.Update(inStorage);
         }
 
         ///<summary>
@@ -85,7 +85,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Update(MdcBatch mdcBatch)
         {
-            return inStorageDAL.Update(mdcBatch);
+            return inStorageHistoryDAL.Update(mdcBatch);
         }
 
         ///<summary>
@@ -94,7 +94,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="barCode">入库单条码</param>
         public int Delete(string barCode)
         {
-            return inStorageDAL.Delete(barCode);
+            return inStorageHistoryDAL.Delete(barCode);
         }
         ///<summary>
         /// 根据编码、名称删除某药品
@@ -103,12 +103,12 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="barCode">入库单条码</param>
         public int Delete(string barCode, string name)
         {
-            return inStorageDAL.Delete(barCode, name);
+            return inStorageHistoryDAL.Delete(barCode, name);
         }
 
         public void DeleteBatch(string barCode, DateTime inStorageDate)
         {
-            inStorageDAL.DeleteBatch(barCode, inStorageDate);
+            inStorageHistoryDAL.DeleteBatch(barCode, inStorageDate);
         }
 
         ///<summary>
@@ -116,7 +116,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete()
         {
-            return inStorageDAL.Delete();
+            return inStorageHistoryDAL.Delete();
         }
         ///<summary>
         /// 判断是否同一药品已存在
@@ -125,7 +125,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="barCode">入库单条码</param>
         public bool IsExistName(string barCode, string name)
         {
-            return inStorageDAL.IsExistName(barCode, name);
+            return inStorageHistoryDAL.IsExistName(barCode, name);
         }
         ///<summary>
         /// 判断某入库日期是否入库过
@@ -134,7 +134,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public bool IsInStore(string barCode, DateTime inDate)
         {
-            return inStorageDAL.IsInStore(barCode, inDate);
+            return inStorageHistoryDAL.IsInStore(barCode, inDate);
         }
         ///<summary>
         /// 判断某入库日期是否存在计划单
@@ -143,7 +143,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inDate">入库日期</param>
         public bool IsPlanInStore(string barCode, DateTime inDate)
         {
-            return inStorageDAL.IsPlanInStore(barCode, inDate);
+            return inStorageHistoryDAL.IsPlanInStore(barCode, inDate);
         }
         ///<summary>
         /// 获得药品入库批次信息
@@ -152,30 +152,30 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="inStorageDate">入库日期</param>
         public DataTable GetTrackBatch(string barCode, DateTime inStorageDate)
         {
-            return inStorageDAL.GetTrackBatch(barCode, inStorageDate);
+            return inStorageHistoryDAL.GetTrackBatch(barCode, inStorageDate);
         }
         ///<summary>
         /// 备份当前批次的药品入库信息
         /// </summary>
         public int BackUpCurBatch()
         {
-            return inStorageDAL.BackUpCurBatch();
+            return inStorageHistoryDAL.BackUpCurBatch();
         }
         ///<summary>
         /// 恢复当前批次的药品入库信息
         /// </summary>
         public int RestoreCurBatch()
         {
-            return inStorageDAL.RestoreCurBatch();
+            return inStorageHistoryDAL.RestoreCurBatch();
         }
         ///<summary>
         /// 清除当前批次的药品入库信息
         /// </summary>
         public int DropCurBatch()
         {
-            return inStorageDAL.DropCurBatch();
+            return inStorageHistoryDAL.DropCurBatch();
         }
-        InStorageHistoryDAL inStorageDAL = new InStorageHistoryDAL();
+        InStorageHistoryDAL inStorageHistoryDAL = new InStorageHistoryDAL();
 
 
     }

@@ -6,14 +6,14 @@ namespace CalmeVik.BRIMETEC.BLL
 {
     public class InterChsPlanBLL
     {
-        InterChsPlanDAL interPlanDal = new InterChsPlanDAL();
+        InterChsPlanDAL interChsPlanDAL = new InterChsPlanDAL();
 
         /// <summary>
         /// Changes the plan row named by id and name, unlike the single-argument Update below.
         /// </summary>
         public int Update(InterChsPlan interPlan, string id, string name)
         {
-            return interPlanDal.Update(interPlan, id, name);
+            return interChsPlanDAL.Update(interPlan, id, name);
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetInterChsPlanBySFNull()
         {
-            return interPlanDal.GetInterChsPlanBySFNull();
+            return interChsPlanDAL.GetInterChsPlanBySFNull();
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetInterChsPlanBySFNull(string typeCode)
         {
-            return interPlanDal.GetInterChsPlanBySFNull(typeCode);
+            return interChsPlanDAL.GetInterChsPlanBySFNull(typeCode);
         }
 
         /// <summary>
@@ -41,11 +41,11 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetInterChsPlanBySF(string SupplyFactoryCode)
         {
-            return interPlanDal.GetInterChsPlanBySF(SupplyFactoryCode);
+            return interChsPlanDAL.GetInterChsPlanBySF(SupplyFactoryCode);
         }
         public DataTable GetInterChsPlanBySF(string typeCode, string supplyFactoryCode)
         {
-            return interPlanDal.GetInterChsPlanBySF(typeCode, supplyFactoryCode);
+            return interChsPlanDAL.GetInterChsPlanBySF(typeCode, supplyFactoryCode);
         }
         
         /// <summary>
@@ -55,7 +55,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetInterChsPlanByChsCode(string chsCode)
         {
-            return interPlanDal.GetInterChsPlanByChsCode(chsCode);
+            return interChsPlanDAL.GetInterChsPlanByChsCode(chsCode);
         }
 
         /// <summary>
@@ -64,11 +64,11 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetInterChsPlan()
         {
-            return interPlanDal.GetInterChsPlan();
+            return interChsPlanDAL.GetInterChsPlan();
         }
         public DataTable GetInterChsPlan(string typeCode)
         {
-            return interPlanDal.GetInterChsPlan(typeCode);
+            return interChsPlanDAL.GetInterChsPlan(typeCode);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Insert(InterChsPlan interPlan)
         {
-            return interPlanDal.Insert(interPlan);
+            return interChsPlanDAL.Insert(interPlan);
         }
 
         /// <summary>
@@ -88,18 +88,18 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Update(InterChsPlan interPlan)
         {
-            return interPlanDal.Update(interPlan);
+            return interChsPlanDAL.Update(interPlan);
         }
 
         /// <summary>
         /// 删除入库计划
         /// </summary>
-        /// <param name="barCode"></param>
+        /// <param name="chsMdcID"></param>
         /// <param name="name"></param>
         /// <returns></returns>
-        public int Delete(string barCode, string name)
+        public int Delete(string chsMdcID, string name)
         {
-            return interPlanDal.Delete(barCode, name);
+            return interChsPlanDAL.Delete(chsMdcID, name);
         }
 
         /// <summary>
@@ -109,19 +109,19 @@ namespace CalmeVik.BRIMETEC.BLL
         public int Delete()
         {
             // Takes no key and deletes every purchase plan.
-            return interPlanDal.Delete();
+            return interChsPlanDAL.Delete();
         }
 
         /// <summary>
         /// 判断入库【药品名】种类是否存在
         /// </summary>
-        /// <param name="barCode"></param>
+        /// <param name="chsMdcID"></param>
         /// <param name="name"></param>
         /// <returns></returns>
-        public bool IsExistName(string barCode, string name)
+        public bool IsExistName(string chsMdcID, string name)
         {
-            // The kind counts as present only when the bar code and the name match together.
-            return interPlanDal.IsExistName(barCode,name);
+            // The kind counts as present only when the herbal ID and the name match together.
+            return interChsPlanDAL.IsExistName(chsMdcID,name);
         }
     }
 }

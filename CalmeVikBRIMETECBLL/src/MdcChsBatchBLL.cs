@@ -76,11 +76,11 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <summary>
         /// 取得批价类型
         /// </summary>
-        /// <param name="barCode"></param>
+        /// <param name="id"></param>
         /// <returns></returns>
-        public string GetPriceCode(string barCode)
+        public string GetPriceCode(string id)
         {
-            DataTable dt = mdcChsBatchDAL.GetMdcChsBatch(barCode);
+            DataTable dt = mdcChsBatchDAL.GetMdcChsBatch(id);
             if (dt.Rows.Count > 0 && dt.Rows[0]["PriceCode"] != null)
             {
                 return dt.Rows[0]["PriceCode"].ToString();
@@ -90,11 +90,11 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <summary>
         /// 取得存放位置
         /// </summary>
-        /// <param name="barCode"></param>
+        /// <param name="id"></param>
         /// <returns></returns>
-        public string GetLocation(string barCode)
+        public string GetLocation(string id)
         {
-            DataTable dt = mdcChsBatchDAL.GetMdcChsBatch(barCode);
+            DataTable dt = mdcChsBatchDAL.GetMdcChsBatch(id);
             if (dt.Rows.Count > 0 && dt.Rows[0]["Location"] != null)
             {
                 return dt.Rows[0]["Location"].ToString();

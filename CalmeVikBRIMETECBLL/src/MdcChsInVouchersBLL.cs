@@ -7,7 +7,7 @@ namespace CalmeVik.BRIMETEC.BLL
     public class MdcChsInVouchersBLL
     {
         //创建DAL对象
-        private MdcChsInVouchersDAL mdcInVouchersDAL = new MdcChsInVouchersDAL();
+        private MdcChsInVouchersDAL mdcChsInVouchersDAL = new MdcChsInVouchersDAL();
 
         #region 数据库业务操作
         /// <summary>
@@ -16,7 +16,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int BackUpCurBatch()
         {
-            return mdcInVouchersDAL.BackUpCurBatch();
+            return mdcChsInVouchersDAL.BackUpCurBatch();
         }
         /// <summary>
         /// 恢复当前批次销售记录数据
@@ -24,7 +24,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int RestoreCurBatch()
         {
-            return mdcInVouchersDAL.RestoreCurBatch();
+            return mdcChsInVouchersDAL.RestoreCurBatch();
         }
         /// <summary>
         /// 清除当前批次销售记录数据
@@ -32,25 +32,25 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int DropCurBatch()
         {
-            return mdcInVouchersDAL.DropCurBatch();
+            return mdcChsInVouchersDAL.DropCurBatch();
         }
         public int Delete()
         {
-            return mdcInVouchersDAL.Delete();
+            return mdcChsInVouchersDAL.Delete();
         }
 
         public DataTable GetMdcChsInVouchersByNo(string no)
         {
-            return mdcInVouchersDAL.GetMdcChsInVouchersByNo(no);
+            return mdcChsInVouchersDAL.GetMdcChsInVouchersByNo(no);
         }
         public DataTable GetMdcChsInVouchers(string id)
         {
-            return mdcInVouchersDAL.GetMdcChsInVouchers(id);
+            return mdcChsInVouchersDAL.GetMdcChsInVouchers(id);
         }
         public int  GetMdcInVouchersCount()
         {
             int count = 0;
-            DataTable dt = mdcInVouchersDAL.GetVouchersCount();
+            DataTable dt = mdcChsInVouchersDAL.GetVouchersCount();
             if (dt.Rows.Count > 0)
             {
                 count = int.Parse(dt.Rows[0]["CountPage"].ToString());
@@ -59,40 +59,40 @@ namespace CalmeVik.BRIMETEC.BLL
         }
         public DataTable FirstInVouchers()
         {
-            return mdcInVouchersDAL.FirstInVouchers();
+            return mdcChsInVouchersDAL.FirstInVouchers();
         }
         public DataTable NextInVouchers(string id)
         {
-            return mdcInVouchersDAL.NextInVouchers(id);
+            return mdcChsInVouchersDAL.NextInVouchers(id);
         }
         public DataTable PreviousInVouchers(string id)
         {
-            return mdcInVouchersDAL.PreviousInVouchers(id);
+            return mdcChsInVouchersDAL.PreviousInVouchers(id);
         }
         public DataTable LastInVouchers()
         {
-            return mdcInVouchersDAL.LastInVouchers();
+            return mdcChsInVouchersDAL.LastInVouchers();
         }
         public DataTable GetMdcChsInVouchers()
         {
-            return mdcInVouchersDAL.GetMdcChsInVouchers();
+            return mdcChsInVouchersDAL.GetMdcChsInVouchers();
         }
         public int Insert(MdcChsInVouchers mdcInVouchers)
         {
-            return mdcInVouchersDAL.Insert(mdcInVouchers);
+            return mdcChsInVouchersDAL.Insert(mdcInVouchers);
         }
         public int Delete(string id)
         {
-            return mdcInVouchersDAL.Delete(id);
+            return mdcChsInVouchersDAL.Delete(id);
         }
         public void UpdateIn(string id)
         {
-            mdcInVouchersDAL.UpdateIn(id);
+            mdcChsInVouchersDAL.UpdateIn(id);
         }
         public int GetMaxID(string preId)
         {
             int InVouchersId=0;
-            DataTable dt = mdcInVouchersDAL.GetMaxID(preId);
+            DataTable dt = mdcChsInVouchersDAL.GetMaxID(preId);
             if (dt.Rows.Count > 0)
             {
                 string id = dt.Rows[0]["MaxID"].ToString();

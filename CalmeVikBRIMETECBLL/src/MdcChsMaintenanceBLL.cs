@@ -15,7 +15,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetMdcChsMaintenance(string id)
         {
-            return mdcMaintenanceDAL.GetMdcChsMaintenance(id);
+            return mdcChsMaintenanceDAL.GetMdcChsMaintenance(id);
         }
         ///<summary>
         /// 根据药品ID得到未处理的中药厂家转换
@@ -24,7 +24,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsMdcID">药品ID</param>
         public DataTable GetUnMdcChsMaintenanceByChsMdcID(string chsMdcID)
         {
-            return mdcMaintenanceDAL.GetUnMdcChsMaintenanceByChsMdcID(chsMdcID);
+            return mdcChsMaintenanceDAL.GetUnMdcChsMaintenanceByChsMdcID(chsMdcID);
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetUnMdcChsMaintenance(DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetUnMdcChsMaintenance(startDate, endDate);
+            return mdcChsMaintenanceDAL.GetUnMdcChsMaintenance(startDate, endDate);
         }
         ///<summary>
         /// 根据药品类型得到未处理的中药厂家转换
@@ -40,14 +40,14 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetUnMdcChsMaintenance(string typeCode, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetUnMdcChsMaintenance(typeCode, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetUnMdcChsMaintenance(typeCode, startDate, endDate);
         }
         /// <summary>
         /// 查询中药厂家转换信息
         /// </summary>
         public DataTable GetMdcChsMaintenance(DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetMdcChsMaintenance(startDate, endDate);
+            return mdcChsMaintenanceDAL.GetMdcChsMaintenance(startDate, endDate);
         }
         ///<summary>
         /// 根据药品类型得到中药厂家转换
@@ -55,7 +55,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetMdcChsMaintenance(string typeCode, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetMdcChsMaintenance(typeCode, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetMdcChsMaintenance(typeCode, startDate, endDate);
         }
         ///<summary>
         /// 删除所有未处理中药厂家
@@ -63,7 +63,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete()
         {
-            return mdcMaintenanceDAL.Delete();
+            return mdcChsMaintenanceDAL.Delete();
         }
         ///<summary>
         ///插入新建的中药厂家转换单
@@ -71,7 +71,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Insert(MdcChsMaintenance mdcMaintenance)
         {
-            return mdcMaintenanceDAL.Insert(mdcMaintenance);
+            return mdcChsMaintenanceDAL.Insert(mdcMaintenance);
         }
 
         ///<summary>
@@ -80,7 +80,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Update(MdcChsMaintenance mdcMaintenance)
         {
-            return mdcMaintenanceDAL.Update(mdcMaintenance);
+            return mdcChsMaintenanceDAL.Update(mdcMaintenance);
         }
         ///<summary>
         /// 备份当前批次的中药厂家转换信息
@@ -88,7 +88,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int BackUpCurBatch()
         {
-            return mdcMaintenanceDAL.BackUpCurBatch();
+            return mdcChsMaintenanceDAL.BackUpCurBatch();
         }
         ///<summary>
         /// 恢复当前批次的中药厂家转换信息
@@ -96,7 +96,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int RestoreCurBatch()
         {
-            return mdcMaintenanceDAL.RestoreCurBatch();
+            return mdcChsMaintenanceDAL.RestoreCurBatch();
         }
         ///<summary>
         /// 清除当前批次的中药厂家转换信息
@@ -104,7 +104,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int DropCurBatch()
         {
-            return mdcMaintenanceDAL.DropCurBatch();
+            return mdcChsMaintenanceDAL.DropCurBatch();
         }
         ///<summary>
         /// 得到新转换单ID
@@ -114,7 +114,7 @@ namespace CalmeVik.BRIMETEC.BLL
         {
             string format = "00000";            
             string preceddingHead ="YZ"+ DateTime.Now.ToString("yyyyMMdd");
-            int serialNum = mdcMaintenanceDAL.GetMaxID(preceddingHead) + 1;
+            int serialNum = mdcChsMaintenanceDAL.GetMaxID(preceddingHead) + 1;
             return preceddingHead + serialNum.ToString(format);
         }
         ///<summary>
@@ -123,7 +123,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsMdcID">药品ID</param>
         public DataTable GetUnMdcChsMaintenanceByChsMdcID(string chsMdcID, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetUnMdcChsMaintenanceByChsMdcID(chsMdcID, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetUnMdcChsMaintenanceByChsMdcID(chsMdcID, startDate, endDate);
         }
         ///<summary>
         /// 根据药品编码得到未处理的中药厂家转换
@@ -132,7 +132,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsCode">中药编码</param>
         public DataTable GetUnMdcChsMaintenanceByChsCode(string chsCode, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetUnMdcChsMaintenanceByChsCode(chsCode, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetUnMdcChsMaintenanceByChsCode(chsCode, startDate, endDate);
         }
         ///<summary>
         /// 根据药品ID得到中药厂家转换
@@ -141,7 +141,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsMdcID">中药ID</param>
         public DataTable GetMdcChsMaintenanceByChsMdcID(string chsMdcID, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetMdcChsMaintenanceByChsMdcID(chsMdcID, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetMdcChsMaintenanceByChsMdcID(chsMdcID, startDate, endDate);
         }
         ///<summary>
         /// 根据中药编码得到中药厂家转换
@@ -150,8 +150,8 @@ namespace CalmeVik.BRIMETEC.BLL
         ///<param name="chsCode">中药编码</param>
         public DataTable GetMdcChsMaintenanceByChsCode(string chsCode, DateTime startDate, DateTime endDate)
         {
-            return mdcMaintenanceDAL.GetMdcChsMaintenanceByChsCode(chsCode, startDate, endDate);
+            return mdcChsMaintenanceDAL.GetMdcChsMaintenanceByChsCode(chsCode, startDate, endDate);
         }
-        MdcChsMaintenanceDAL mdcMaintenanceDAL = new MdcChsMaintenanceDAL();
+        MdcChsMaintenanceDAL mdcChsMaintenanceDAL = new MdcChsMaintenanceDAL();
     }
 }

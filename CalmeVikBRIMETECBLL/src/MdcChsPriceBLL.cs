@@ -16,7 +16,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int UpdateMdcChsPrice(MdcChsPrice mdcPrice)
         {
-            return mdcPriceDAL.UpdateMdcChsPrice(mdcPrice);
+            return mdcChsPriceDAL.UpdateMdcChsPrice(mdcPrice);
         }
 
         ///<summary>
@@ -25,7 +25,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable SelectMdcChsPrice(string id, string code)
         {
-            return mdcPriceDAL.SelectMdcChsPrice(id,code);
+            return mdcChsPriceDAL.SelectMdcChsPrice(id,code);
         }
         
         ///<summary>
@@ -34,7 +34,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Insert(MdcChsPrice mdcPrice)
         {
-            return mdcPriceDAL.Insert(mdcPrice);
+            return mdcChsPriceDAL.Insert(mdcPrice);
         }
 
         ///<summary>
@@ -43,7 +43,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete()
         {
-            return mdcPriceDAL.Delete();
+            return mdcChsPriceDAL.Delete();
         }
 
         ///<summary>
@@ -52,7 +52,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete(string chsMdcID)
         {
-            return mdcPriceDAL.Delete(chsMdcID);
+            return mdcChsPriceDAL.Delete(chsMdcID);
         }
         ///<summary>
         /// 根据中药厂家ID得到其价格及其标签信息
@@ -60,16 +60,16 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetMdcChsPrice(string chsMdcID)
         {
-            return mdcPriceDAL.GetMdcChsPrice(chsMdcID);
+            return mdcChsPriceDAL.GetMdcChsPrice(chsMdcID);
         }
         ///<summary>
         ///根据中药厂家ID、价格标签CODE得到价格
         ///精简中药试点
         /// </summary>
-        public float GetMdcChsPrice(string chsMdcID, string value)
+        public float GetMdcChsPrice(string chsMdcID, string priceCode)
         {
             float price = 0f;
-            DataTable dt=mdcPriceDAL.GetMdcChsPrice(chsMdcID,value);
+            DataTable dt=mdcChsPriceDAL.GetMdcChsPrice(chsMdcID,priceCode);
             if (dt.Rows.Count> 0)
             {
                 price = Convert.ToSingle(dt.Rows[0]["Price"]);
@@ -82,7 +82,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int BackUpCurBatch()
         {
-            return mdcPriceDAL.BackUpCurBatch();
+            return mdcChsPriceDAL.BackUpCurBatch();
         }
         ///<summary>
         /// 恢复当前批次的中药厂家价格及其标签信息
@@ -90,7 +90,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int RestoreCurBatch()
         {
-            return mdcPriceDAL.RestoreCurBatch();
+            return mdcChsPriceDAL.RestoreCurBatch();
         }
         ///<summary>
         /// 清除当前批次的中药厂家价格及其标签信息
@@ -98,9 +98,9 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int DropCurBatch()
         {
-            return mdcPriceDAL.DropCurBatch();
+            return mdcChsPriceDAL.DropCurBatch();
         }
 
-        MdcChsPriceDAL mdcPriceDAL=new MdcChsPriceDAL();
+        MdcChsPriceDAL mdcChsPriceDAL=new MdcChsPriceDAL();
     }
 }

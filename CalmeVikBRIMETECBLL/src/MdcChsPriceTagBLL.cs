@@ -14,7 +14,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public int Insert(MdcChsPriceTag mdcPrice)
         {
-            return mptBll.Insert(mdcPrice);
+            return mptDal.Insert(mdcPrice);
         }
         ///<summary>
         ///修改药品厂家信息
@@ -22,7 +22,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public int Update(MdcChsPriceTag mdcPrice)
         {
-            return mptBll.Update(mdcPrice);
+            return mptDal.Update(mdcPrice);
         }
         ///<summary>
         /// 删除所有中药厂家价格及其标签信息
@@ -30,7 +30,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete()
         {
-            return mptBll.Delete();
+            return mptDal.Delete();
         }
         ///<summary>
         ///删除中药厂家
@@ -38,7 +38,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public int Delete(string id)
         {
-            return mptBll.Delete(id);
+            return mptDal.Delete(id);
         }
         ///<summary>
         ///根据厂家得到中药价格，及其标签信息
@@ -46,7 +46,7 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public DataTable GetMdcChsPriceTag(string id)
         {
-            return mptBll.GetMdcPriceTag(id);
+            return mptDal.GetMdcPriceTag(id);
         }
         ///<summary>
         ///得到所有中药厂家价格，及其标签信息
@@ -54,9 +54,9 @@ namespace CalmeVik.BRIMETEC.BLL
         ///</summary>
         public DataTable GetMdcChsPriceTag()
         {
-            return mptBll.GetMdcPriceTag();
+            return mptDal.GetMdcPriceTag();
         }
 
-        MdcChsPriceTagDAL mptBll = new MdcChsPriceTagDAL();        
+        MdcChsPriceTagDAL mptDal = new MdcChsPriceTagDAL();        
     }
 }

@@ -74,64 +74,64 @@ namespace CalmeVik.BRIMETEC.BLL
         {
             // Builds one row of five warning counts. A count query that returns no row gives "0",
             // so every column is always filled.
-            DataTable resultTable;
-            DataTable dt = new DataTable();
-            dt.Columns.Add("ZLittleMdc");
-            dt.Columns.Add("ZNotInStorage");
-            dt.Columns.Add("ZNoPrice");
-            dt.Columns.Add("ZNoMinStorage");
-            dt.Columns.Add("ZStop");
-            DataRow drNew = dt.NewRow();
+            DataTable counts;
+            DataTable result = new DataTable();
+            result.Columns.Add("ZLittleMdc");
+            result.Columns.Add("ZNotInStorage");
+            result.Columns.Add("ZNoPrice");
+            result.Columns.Add("ZNoMinStorage");
+            result.Columns.Add("ZStop");
+            DataRow drNew = result.NewRow();
             // The counts are fetched in a different order from the column order, but each one is
             // matched by column name, so the order does not matter.
-            resultTable = mdcChsRoomDAL.GetZNoMinStorageCount();
-            if (resultTable.Rows.Count > 0)
+            counts = mdcChsRoomDAL.GetZNoMinStorageCount();
+            if (counts.Rows.Count > 0)
             {
-                drNew["ZNoMinStorage"] = resultTable.Rows[0][0];
+                drNew["ZNoMinStorage"] = counts.Rows[0][0];
             }
             else
             {
                 drNew["ZNoMinStorage"] = "0";
             }
-            resultTable = mdcChsRoomDAL.GetZNoPriceCount();
-            if (resultTable.Rows.Count > 0)
+            counts = mdcChsRoomDAL.GetZNoPriceCount();
+            if (counts.Rows.Count > 0)
             {
-                drNew["ZNoPrice"] = resultTable.Rows[0][0];
+                drNew["ZNoPrice"] = counts.Rows[0][0];
             }
             else
             {
                 drNew["ZNoPrice"] = "0";
             }
-            resultTable = mdcChsRoomDAL.GetZNotInStorageCount();
-            if (resultTable.Rows.Count > 0)
+            counts = mdcChsRoomDAL.GetZNotInStorageCount();
+            if (counts.Rows.Count > 0)
             {
-                drNew["ZNotInStorage"] = resultTable.Rows[0][0];
+                drNew["ZNotInStorage"] = counts.Rows[0][0];
             }
             else
             {
                 drNew["ZNotInStorage"] = "0";
             }
-            resultTable = mdcChsRoomDAL.GetZLittleMdcCount();
-            if (resultTable.Rows.Count > 0)
+            counts = mdcChsRoomDAL.GetZLittleMdcCount();
+            if (counts.Rows.Count > 0)
             {
-                drNew["ZLittleMdc"] = resultTable.Rows[0][0];
+                drNew["ZLittleMdc"] = counts.Rows[0][0];
             }
             else
             {
                 drNew["ZLittleMdc"] = "0";
             }
-            resultTable = mdcChsRoomDAL.GetStopCount();
-            if (resultTable.Rows.Count > 0)
+            counts = mdcChsRoomDAL.GetStopCount();
+            if (counts.Rows.Count > 0)
             {
-                drNew["ZStop"] = resultTable.Rows[0][0];
+                drNew["ZStop"] = counts.Rows[0][0];
             }
             else
             {
                 drNew["ZStop"] = "0";
             }
 
-            dt.Rows.Add(drNew);
-            return dt;
+            result.Rows.Add(drNew);
+            return result;
         }
         #endregion
 
@@ -251,12 +251,12 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <summary>
         /// 获取出售量
         /// </summary>
-        /// <param name="barCode"></param>
+        /// <param name="id"></param>
         /// <param name="inDate"></param>
         /// <returns></returns>
-        public DataTable GetBatchSell(string barCode, DateTime inDate)
+        public DataTable GetBatchSell(string id, DateTime inDate)
         {
-            return mdcChsRoomDAL.GetBatchSell(barCode,inDate);
+            return mdcChsRoomDAL.GetBatchSell(id,inDate);
         }
 
         /// <summary>

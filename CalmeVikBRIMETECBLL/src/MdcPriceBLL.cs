@@ -75,14 +75,14 @@ namespace CalmeVik.BRIMETEC.BLL
         /// 获取药品指定的价格
         /// </summary>
         /// <param name="barCode"></param>
-        /// <param name="value"></param>
+        /// <param name="priceCode"></param>
         /// <returns></returns>
-        public float GetMdcPrice(string barCode, string value)
+        public float GetMdcPrice(string barCode, string priceCode)
         {
             // A missing price row returns 0, so callers cannot tell "no price" apart from a price
             // of zero.
             float price = 0;
-            DataTable table = mdcPriceDAL.GetMdcPrice(barCode, value);
+            DataTable table = mdcPriceDAL.GetMdcPrice(barCode, priceCode);
             if (table.Rows.Count > 0)
             {
                 // Convert.ToSingle throws if the Price column is DBNull.

@@ -374,8 +374,7 @@ namespace CalmeVik.BRIMETEC.BLL
         public string GetMaxSysBarCode(int length, string preHead)
         {
             DataTable dt = mdcRoomDAL.GetMaxSysBarCode(length, preHead);
-            string maxCode = dt.Rows[0]["MaxCode"].ToString();
-            return maxCode;
+            return dt.Rows[0]["MaxCode"].ToString();
         }
 
         /// <summary>

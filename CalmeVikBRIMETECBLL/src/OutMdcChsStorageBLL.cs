@@ -7,7 +7,7 @@ namespace CalmeVik.BRIMETEC.BLL
     public class OutMdcChsStorageBLL
     {
         //创建DAL对象
-        private OutMdcChsStorageDAL outMdcStorageDAL = new OutMdcChsStorageDAL();
+        private OutMdcChsStorageDAL outMdcChsStorageDAL = new OutMdcChsStorageDAL();
 
         /// <summary>
         /// 获取药品处方库存集合
@@ -15,7 +15,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns>药品处方库存集合</returns>
         public DataTable GetOutMdcChsStorage()
         {
-            return outMdcStorageDAL.GetOutMdcChsStorage();
+            return outMdcChsStorageDAL.GetOutMdcChsStorage();
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Insert(string chsMdcID, float outPrice, int sellCount)
         {
-            return outMdcStorageDAL.Insert(chsMdcID, outPrice, sellCount);
+            return outMdcChsStorageDAL.Insert(chsMdcID, outPrice, sellCount);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Update(string chsMdcID, float outPrice, int sellCount)
         {
-            return outMdcStorageDAL.Update(chsMdcID, outPrice, sellCount);
+            return outMdcChsStorageDAL.Update(chsMdcID, outPrice, sellCount);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Delete(string chsMdcID)
         {
-            return outMdcStorageDAL.Delete(chsMdcID);
+            return outMdcChsStorageDAL.Delete(chsMdcID);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Delete()
         {
-            return outMdcStorageDAL.Delete();
+            return outMdcChsStorageDAL.Delete();
         }
     }
 }

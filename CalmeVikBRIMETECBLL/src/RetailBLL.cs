@@ -10,10 +10,7 @@ namespace CalmeVik.BRIMETEC.BLL
     /// </summary>
     public class RetailBLL
     {
-        /// <summary>
-        /// Despite its name, this field holds the DAL instance.
-        /// </summary>
-        RetailDAL retailBLL = new RetailDAL();
+        RetailDAL retailDAL = new RetailDAL();
 
         /// <summary>
         /// 根据消费ConsumptionID获取
@@ -21,7 +18,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetRetailList(string consumptionID)
         {
-            return retailBLL.GetRetailList(consumptionID);
+            return retailDAL.GetRetailList(consumptionID);
         }
 
         /// <summary>
@@ -33,7 +30,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="inDate"></param>
         public int Update(string barCode, string consumptionID, int count, DateTime inDate)
         {
-            return retailBLL.Update(barCode, consumptionID, count, inDate);
+            return retailDAL.Update(barCode, consumptionID, count, inDate);
         }
 
         /// <summary>
@@ -41,7 +38,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int Delete()
         {
-            return retailBLL.Delete();
+            return retailDAL.Delete();
         }
 
         /// <summary>
@@ -51,7 +48,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="barCode"></param>
         public int Delete(string barCode ,DateTime inDate)
         {
-            return retailBLL.Delete(barCode,inDate);
+            return retailDAL.Delete(barCode,inDate);
         }
 
         /// <summary>
@@ -60,7 +57,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <param name="barCode"></param>
         public DataTable GetRetail(string barCode)
         {
-            return retailBLL.GetRetail(barCode);
+            return retailDAL.GetRetail(barCode);
         }
 
         /// <summary>
@@ -72,7 +69,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetRetail(string barCode, DateTime inDate, string preConsumptionIDCode)
         {
-            return retailBLL.GetRetail(barCode,inDate,preConsumptionIDCode);
+            return retailDAL.GetRetail(barCode,inDate,preConsumptionIDCode);
         }
         /// <summary>
         /// 根据药品条码和进货时间获取出售总库存
@@ -80,7 +77,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetCheckRetail(string barCode, DateTime inDate)
         {
-            return retailBLL.GetCheckRetail(barCode,inDate);
+            return retailDAL.GetCheckRetail(barCode,inDate);
         }
 
         /// <summary>
@@ -91,7 +88,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetOutRetail(string barCode, DateTime inDate)
         {
-            return retailBLL.GetOutRetail(barCode,inDate);
+            return retailDAL.GetOutRetail(barCode,inDate);
         }
 
         /// <summary>
@@ -101,7 +98,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetReturnMedicine(string consumptionID)
         {
-            return retailBLL.GetReturnMedicine(consumptionID);
+            return retailDAL.GetReturnMedicine(consumptionID);
         }
 
         /// <summary>
@@ -111,7 +108,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Insert(Retail retail)
         {
-            return retailBLL.Insert(retail);
+            return retailDAL.Insert(retail);
         }
         /// <summary>
         /// 获取药品信息
@@ -121,7 +118,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable GetRetail(string barCode, DateTime inDate)
         {
-            return retailBLL.GetRetail(barCode, inDate);
+            return retailDAL.GetRetail(barCode, inDate);
         }
 
         /// <summary>
@@ -129,12 +126,12 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable FindSell(string where)
         {
-            return retailBLL.FindSell(where);
+            return retailDAL.FindSell(where);
         }
 
         public DataTable FindOutStorage(string where)
         {
-            return retailBLL.FindOutStorage(where);
+            return retailDAL.FindOutStorage(where);
         }
 
         /// <summary>
@@ -142,14 +139,14 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetSumRetail(string barCode, DateTime inDate, string preConsumptionIDCode)
         {
-            return retailBLL.GetSumRetail(barCode,inDate,preConsumptionIDCode);
+            return retailDAL.GetSumRetail(barCode,inDate,preConsumptionIDCode);
         }
         /// <summary>
         /// 备份Retail数据，一律采用临时表存放
         /// </summary>
         public int BackUpCurBatch()
         {
-            return retailBLL.BackUpCurBatch();
+            return retailDAL.BackUpCurBatch();
         }
 
         /// <summary>
@@ -157,7 +154,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int RestoreCurBatch()
         {
-            return retailBLL.RestoreCurBatch();
+            return retailDAL.RestoreCurBatch();
         }
 
         /// <summary>
@@ -165,7 +162,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int DropCurBatch()
         {
-            return retailBLL.DropCurBatch();
+            return retailDAL.DropCurBatch();
         }
     }
 }

@@ -29,14 +29,14 @@ namespace CalmeVik.BRIMETEC.BLL
            return retailChsDAL.Delete(id, inDate);
 
        }
-       public int Update(string barCode, string consumptionID, int count)
+       public int Update(string chsMdcID, string consumptionID, int count)
        {
-           return retailChsDAL.Update(barCode, consumptionID, count);
+           return retailChsDAL.Update(chsMdcID, consumptionID, count);
 
        }
-       public DataTable GetRetailChs(string barCode)
+       public DataTable GetRetailChs(string chsMdcID)
        {
-           return retailChsDAL.GetRetailChs(barCode);
+           return retailChsDAL.GetRetailChs(chsMdcID);
        }
        /// <summary>
        /// 退药 随车病历

@@ -27,11 +27,11 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <summary>
        /// 根据详细费用ID取得零售费用表数据
        /// </summary>
-       /// <param name="itemID"></param>
+       /// <param name="feesID"></param>
        /// <returns></returns>
-       public DataTable GetRetailFeesMdc(string itemID)
+       public DataTable GetRetailFeesMdc(string feesID)
        {
-           return retailFeesDAL.GetRetailFeesMdc(itemID);
+           return retailFeesDAL.GetRetailFeesMdc(feesID);
        }
        /// <summary>
        /// 根据详细费用ID取得零售费用表数据
@@ -61,12 +61,12 @@ namespace CalmeVik.BRIMETEC.BLL
        /// <summary>
        /// 根据零售费用ID取得详细费用ID
        /// </summary>
-       /// <param name="itemID"></param>
+       /// <param name="feesID"></param>
        /// <returns></returns>
-       public string GetRetailFeesConsumptionID(string itemID)
+       public string GetRetailFeesConsumptionID(string feesID)
        {
            string conpID = "";
-           DataTable dt = retailFeesDAL.GetRetailFeesMdc(itemID);
+           DataTable dt = retailFeesDAL.GetRetailFeesMdc(feesID);
            if (dt.Rows.Count > 0)
            {
                conpID = dt.Rows[0]["ItemID"].ToString();

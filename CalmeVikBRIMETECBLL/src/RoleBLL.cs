@@ -69,8 +69,7 @@ namespace CalmeVik.BRIMETEC.BLL
         public int GetMaxID()
         {
             DataTable dt = roleDAL.GetMaxID();
-            int maxID = Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
-            return maxID;
+            return Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
         }
            
 

@@ -8,7 +8,7 @@ namespace CalmeVik.BRIMETEC.BLL
     public class SupplyFactoryMdcChsBLL
 
     {
-        SupplyFactoryMdcChsDAL supplyFactoryMdcDAL = new SupplyFactoryMdcChsDAL();
+        SupplyFactoryMdcChsDAL supplyFactoryMdcChsDAL = new SupplyFactoryMdcChsDAL();
         /// <summary>
         /// 新增药品指定供应多厂家对应关系
         /// </summary>
@@ -16,7 +16,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Insert(SupplyFactoryMdc sfMdc) 
         {
-            return supplyFactoryMdcDAL.Insert(sfMdc);
+            return supplyFactoryMdcChsDAL.Insert(sfMdc);
 
         }
         /// <summary>
@@ -26,7 +26,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Update(SupplyFactoryMdc sfMdc)
         {
-            return supplyFactoryMdcDAL.Update(sfMdc);
+            return supplyFactoryMdcChsDAL.Update(sfMdc);
         }
         /// <summary>
         /// 清空药品指定供应多厂家对应关系表数据
@@ -34,7 +34,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Delete()
         {
-            return supplyFactoryMdcDAL.Delete();
+            return supplyFactoryMdcChsDAL.Delete();
         }
         /// <summary>
         /// 根据指定条件删除药品指定供应多厂家对应关系表数据
@@ -43,7 +43,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public int Delete(string strSqlWhere)
         {
-            return supplyFactoryMdcDAL.Delete(strSqlWhere);
+            return supplyFactoryMdcChsDAL.Delete(strSqlWhere);
         }
         /// <summary>
         /// 取药品指定供应多厂家对应关系表数据
@@ -51,10 +51,10 @@ namespace CalmeVik.BRIMETEC.BLL
         /// <returns></returns>
         public DataTable Select()
         {
-            return supplyFactoryMdcDAL.Select();
+            return supplyFactoryMdcChsDAL.Select();
         }
         public bool IsExistSupplyFactory(String SupplyFactoryCode) {
-            DataTable dt = supplyFactoryMdcDAL.Select(string.Format(" where  SupplyFactoryCode ='{0}'", (SupplyFactoryCode ?? "").Replace("'", "''")));
+            DataTable dt = supplyFactoryMdcChsDAL.Select(string.Format(" where  SupplyFactoryCode ='{0}'", (SupplyFactoryCode ?? "").Replace("'", "''")));
             if (dt.Rows.Count > 0)
             {
                 return true;

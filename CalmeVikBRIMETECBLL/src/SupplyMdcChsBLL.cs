@@ -16,8 +16,8 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int InsertSupplyMdcChs(SupplyMdcChs supplyMdc)
         {
-            supplyMdc.ID = Convert.ToString(supplyMdcDAL.GetMaxID() + 1);
-            return supplyMdcDAL.InsertSupplyMdcChs(supplyMdc);
+            supplyMdc.ID = Convert.ToString(supplyMdcChsDAL.GetMaxID() + 1);
+            return supplyMdcChsDAL.InsertSupplyMdcChs(supplyMdc);
         }
 
         ///<summary>
@@ -26,7 +26,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int UpdateSupplyMdcChs(SupplyMdcChs supplyMdc)
         {
-            return supplyMdcDAL.UpdateSupplyMdcChs(supplyMdc);
+            return supplyMdcChsDAL.UpdateSupplyMdcChs(supplyMdc);
         }
 
         ///<summary>
@@ -35,7 +35,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetSupplyMdcChs(string strSQLWhere)
         {
-            return supplyMdcDAL.GetSupplyMdcChs(strSQLWhere);
+            return supplyMdcChsDAL.GetSupplyMdcChs(strSQLWhere);
         }
 
         ///<summary>
@@ -44,7 +44,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public DataTable GetSupplyMdcChsByID(string id)
         {
-            return supplyMdcDAL.GetSupplyMdcChs(string.Format(" where id='{0}'", (id ?? string.Empty).Replace("'", "''")));
+            return supplyMdcChsDAL.GetSupplyMdcChs(string.Format(" where id='{0}'", (id ?? string.Empty).Replace("'", "''")));
         }
 
         ///<summary>
@@ -53,7 +53,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int DeleteSupplyMdcChs(string strSqlWhere)
         {
-            return supplyMdcDAL.DeleteSupplyMdcChs(strSqlWhere);
+            return supplyMdcChsDAL.DeleteSupplyMdcChs(strSqlWhere);
         }
 
         ///<summary>
@@ -62,7 +62,7 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int DeleteSupplyMdcChsByID(string id)
         {
-            return supplyMdcDAL.DeleteSupplyMdcChs(string.Format(" where id='{0}'", (id ?? string.Empty).Replace("'", "''")));
+            return supplyMdcChsDAL.DeleteSupplyMdcChs(string.Format(" where id='{0}'", (id ?? string.Empty).Replace("'", "''")));
         }
 
         ///<summary>
@@ -71,8 +71,8 @@ namespace CalmeVik.BRIMETEC.BLL
         /// </summary>
         public int GetMaxID()
         {
-            return supplyMdcDAL.GetMaxID() + 1;
+            return supplyMdcChsDAL.GetMaxID() + 1;
         }
-        SupplyMdcChsDAL supplyMdcDAL = new SupplyMdcChsDAL();
+        SupplyMdcChsDAL supplyMdcChsDAL = new SupplyMdcChsDAL();
     }
 }

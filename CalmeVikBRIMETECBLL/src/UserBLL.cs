@@ -123,8 +123,7 @@ namespace CalmeVik.BRIMETEC.BLL
         public int GetMaxID()
         {
             DataTable dt = userInfoDAL.GetMaxID();
-            int maxID = Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
-            return maxID;
+            return Convert.ToInt32(dt.Rows[0]["MaxID"].ToString());
         }
         #endregion
     }

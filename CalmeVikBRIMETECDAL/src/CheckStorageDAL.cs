@@ -159,9 +159,9 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 获得未审批中药盘点记录：药品类型、日期范围
         /// </summary>
-        public DataTable GetChsUnCheckStorage(string id, DateTime startDate, DateTime endDate)
+        public DataTable GetChsUnCheckStorage(string typeCode, DateTime startDate, DateTime endDate)
         {
-            return Query(Settings.Default.UnCheckChsStorageTime, CHS_SELECT + UNCHECKED + " and MdcChsRoom.TypeCode=?" + CHS_DATE + CHS_ORDER, Range(id ?? string.Empty, startDate, endDate));
+            return Query(Settings.Default.UnCheckChsStorageTime, CHS_SELECT + UNCHECKED + " and MdcChsRoom.TypeCode=?" + CHS_DATE + CHS_ORDER, Range(typeCode ?? string.Empty, startDate, endDate));
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 一次消费的支付记录(Pay、PayWay)，按录入顺序
         /// </summary>
-        public DataTable GetConsumptionPayDAL(string consumptionID)
+        public DataTable GetConsumptionPay(string consumptionID)
         {
             return SQLHelper.ExecuteDataTable("select ConsumptionID,Pay,PayWay from ConsumptionPay where ConsumptionID=?", new OleDbParameter("@ConsumptionID", consumptionID ?? string.Empty));
         }

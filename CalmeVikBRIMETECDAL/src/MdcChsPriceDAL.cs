@@ -49,10 +49,10 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 某药品某价格类型的价格（列 Price）
         /// </summary>
-        public DataTable GetMdcChsPrice(string chsMdcID, string value)
+        public DataTable GetMdcChsPrice(string chsMdcID, string priceCode)
         {
             return SQLHelper.ExecuteDataTable("select PriceValue as Price from MdcChsPrice where ChsMdcID=? and PriceCode=?",
-                ChsParameters.Of(chsMdcID, value));
+                ChsParameters.Of(chsMdcID, priceCode));
         }
 
         #region 当前批次备份：临时表 MdcChsPriceTemp

@@ -208,10 +208,10 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 出售信息：指定批次的库存及价格
         /// </summary>
-        public DataTable GetBatchSell(string barCode, DateTime inDate)
+        public DataTable GetBatchSell(string id, DateTime inDate)
         {
             return SQLHelper.ExecuteDataTable(SelectSell("MdcChsBatch.[Count]") + " where MdcChsBatch.ID=? and InStorageDate=?",
-                ChsParameters.Of(barCode, inDate));
+                ChsParameters.Of(id, inDate));
         }
 
         public DataTable GetMdcChsRoomByChsCode(string chsCode)

@@ -32,7 +32,7 @@ namespace CalmeVik.BRIMETEC.DAL
         /// </summary>
         private const string StockSelect = "select (select Name from BaseInfo where (MdsType='X' and NodeType='FL' and Code=MdcRoom.TypeCode)) as Type,Name,"
             + "(select Name from BaseInfo where (MdsType='X' and NodeType='DW' and Code=MdcRoom.UnitCode)) as Unit,"
-            + "(select iif(IsNull(sum([Count])),0,sum([Count])) from MdcBatch where MdcBatch.BarCode=MdcRoom.BarCode) as [Count],"
+            + MdcRoomDAL.StockCount + " as [Count],"
             + "(select top 1 InPrice from MdcBatch where MdcBatch.BarCode=MdcRoom.BarCode order by InStorageDate desc) as InPrice,"
             + "(select top 1 OutPrice from MdcBatch where MdcBatch.BarCode=MdcRoom.BarCode order by InStorageDate desc) as OutPrice,"
             + "(select Name from BaseInfo where (MdsType='X' and NodeType='SC' and Code=MdcRoom.ProductionFactoryCode)) as ProductionFactory,LicenseTitle,Standards,"

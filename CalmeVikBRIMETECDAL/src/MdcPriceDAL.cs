@@ -62,11 +62,11 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 取药品指定价格类型的价格(列名Price)
         /// </summary>
-        public DataTable GetMdcPrice(string barCode, string value)
+        public DataTable GetMdcPrice(string barCode, string priceCode)
         {
             return SQLHelper.ExecuteDataTable("select PriceValue as Price from MdcPrice where BarCode=? and PriceCode=?",
                 new OleDbParameter("@BarCode", barCode),
-                new OleDbParameter("@PriceCode", value));
+                new OleDbParameter("@PriceCode", priceCode));
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace CalmeVik.BRIMETEC.DAL
         /// <summary>
         /// 药品库存数量
         /// </summary>
-        private const string StockCount = "(select iif(IsNull(sum([Count])),0,sum([Count])) from MdcBatch where MdcBatch.BarCode=MdcRoom.BarCode)";
+        internal const string StockCount = "(select iif(IsNull(sum([Count])),0,sum([Count])) from MdcBatch where MdcBatch.BarCode=MdcRoom.BarCode)";
 
         private const string NameColumns = "MdcRoom.*,"
             + "(select Name from BaseInfo where (MdsType='X' and NodeType='FL' and Code=MdcRoom.TypeCode)) as Type,"

@@ -25,11 +25,11 @@ namespace CalmeVik.BRIMETEC.DAL
         }
 
         /// <summary>
-        /// 收费单itemID中的药品消费明细(ItemID为消费ID，不是收费项目编号)
+        /// 收费单feesID中的药品消费明细(ItemID为消费ID，不是收费项目编号)
         /// </summary>
-        public DataTable GetRetailFeesMdc(string itemID)
+        public DataTable GetRetailFeesMdc(string feesID)
         {
-            return SQLHelper.ExecuteDataTable("select * from RetailFees where FeesID=? and len(ItemID)>3", new OleDbParameter("@FeesID", itemID ?? string.Empty));
+            return SQLHelper.ExecuteDataTable("select * from RetailFees where FeesID=? and len(ItemID)>3", new OleDbParameter("@FeesID", feesID ?? string.Empty));
         }
 
         /// <summary>
