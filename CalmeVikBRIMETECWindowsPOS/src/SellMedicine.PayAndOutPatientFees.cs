@@ -665,9 +665,10 @@ namespace CalmeVik.BRIMETEC.Windows.POS
             }
             return true;
             }
-            finally
+            catch
             {
                 oneTime = false;
+                throw;
             }
         }
 
