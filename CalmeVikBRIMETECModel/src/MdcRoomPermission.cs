@@ -28,14 +28,12 @@ namespace CalmeVik.BRIMETEC.Model
         public MdcRoomPermission() { }
 
         /// <summary>
-        /// Sets every flag to value except Add. Add is always false after this constructor, even
-        /// for true.
+        /// Sets every flag to value.
         /// </summary>
         public MdcRoomPermission(bool value)
         {
             View = value;
-            // Stays false whatever value is passed; it must be set afterwards to grant it.
-            Add = false;
+            Add = value;
             Edit = value;
             Delete = value;
             Report = value;
