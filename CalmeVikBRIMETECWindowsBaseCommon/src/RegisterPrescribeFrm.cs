@@ -13,7 +13,7 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
     {
         private BaseCommonFCD baseCommonFCD = new BaseCommonFCD();
         /// <summary>
-        /// 调用者给出的类别（销售界面给 "0"）
+        /// 调用者给出的类别（销售界面：西药单给 "0"，只有中药的单给 "1"）
         /// </summary>
         private string prescribeType = "0";
 
@@ -27,17 +27,18 @@ namespace CalmeVik.BRIMETEC.Windows.BaseCommon
         }
 
         /// <summary>
-        /// 为销售界面当前的消费单登记，列出单中的药品
+        /// 为销售界面当前的消费单登记，列出单中的药品（西药和中药都有时列出两张表）
         /// </summary>
         /// <param name="consumptionID">消费单号</param>
         /// <param name="prescribeType">类别</param>
-        /// <param name="grid">销售界面的药品列表</param>
-        public RegisterPrescribeFrm(string consumptionID, string prescribeType, DataGridView grid)
+        /// <param name="grids">销售界面的药品列表</param>
+        public RegisterPrescribeFrm(string consumptionID, string prescribeType, params DataGridView[] grids)
             : this()
         {
             this.prescribeType = prescribeType;
             txtConsumptionID.Text = consumptionID;
             txtConsumptionID.ReadOnly = true;
+            foreach (DataGridView grid in grids)
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if (row.IsNewRow)

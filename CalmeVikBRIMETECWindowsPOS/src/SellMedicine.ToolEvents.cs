@@ -728,12 +728,16 @@ namespace CalmeVik.BRIMETEC.Windows.POS
                 {
                     if (dgvSellChsList.RowCount > 0)
                     {
-                        prescribe = new BaseCommon.RegisterPrescribeFrm(lblConsumptionID.Text, "0",dgvSellList);
+                        prescribe = new BaseCommon.RegisterPrescribeFrm(lblConsumptionID.Text, "0",dgvSellList, dgvSellChsList);
                     }
                     else
                     {
                         prescribe = new BaseCommon.RegisterPrescribeFrm(lblConsumptionID.Text, "0",dgvSellList);
                     }
+                }
+                else if (dgvSellChsList.RowCount > 0)
+                {
+                    prescribe = new BaseCommon.RegisterPrescribeFrm(lblChsConsumptionID.Text, "1", dgvSellChsList);
                 }
                 prescribe.ShowDialog();
             }
